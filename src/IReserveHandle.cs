@@ -1,0 +1,8 @@
+using ServerLibrary;
+
+public interface IReserveHandle
+{
+	IPacket Packet { get; }
+
+	void Abort();
+}

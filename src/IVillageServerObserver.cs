@@ -1,0 +1,6 @@
+using ServerLibrary.Packets;
+
+public interface IVillageServerObserver
+{
+	void OnEnterVillageConfirm(AuthorizeVillageConfirmPacket confirm, int villageId, bool showNotice);
+}

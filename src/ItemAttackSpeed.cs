@@ -1,0 +1,7 @@
+public enum ItemAttackSpeed
+{
+	None,
+	Normal,
+	Fast,
+	Slow
+}

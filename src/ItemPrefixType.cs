@@ -1,0 +1,5 @@
+public enum ItemPrefixType
+{
+	Dynamic,
+	Elite_Dynamic
+}

@@ -1,0 +1,6 @@
+public enum KillByCountType
+{
+	None,
+	AtLeast,
+	Equal
+}

@@ -1,0 +1,8 @@
+public enum LegendType
+{
+	None,
+	fire,
+	ice,
+	poision,
+	lightining
+}

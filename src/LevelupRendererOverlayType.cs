@@ -1,0 +1,7 @@
+public enum LevelupRendererOverlayType
+{
+	None,
+	Select,
+	Lock,
+	NeedMore
+}

@@ -1,0 +1,6 @@
+public enum LoadPolicy
+{
+	Block,
+	AsyncAsset,
+	AsyncAll
+}

@@ -1,0 +1,7 @@
+public enum MailBoxCategory
+{
+	Presents,
+	Tickets,
+	Gachas,
+	Auction
+}

@@ -1,0 +1,21 @@
+public enum MapType
+{
+	Normal,
+	Mission,
+	Boss,
+	Raid,
+	EliteBoss,
+	Challenge,
+	Sunday,
+	Monday,
+	Tuesday,
+	Wednesday,
+	Thursday,
+	Friday,
+	Saturday,
+	Everyday,
+	EliteRaid,
+	EliteNormal,
+	EliteNormalBoss,
+	MidBoss
+}

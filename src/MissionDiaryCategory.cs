@@ -1,0 +1,5 @@
+public enum MissionDiaryCategory
+{
+	Diary,
+	Title
+}

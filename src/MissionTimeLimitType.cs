@@ -1,0 +1,10 @@
+public enum MissionTimeLimitType
+{
+	Daily,
+	Weekly,
+	Monthly,
+	Event,
+	GuildDiary,
+	GuildCoop,
+	GuildWeekly
+}

@@ -1,0 +1,8 @@
+public enum MultiBattleResult
+{
+	Win,
+	Lose,
+	Cancel,
+	Fail,
+	Draw
+}

@@ -1,0 +1,7 @@
+public enum NavMode
+{
+	Seize,
+	ByCreature,
+	NoObstacleAvoidance,
+	JustBelowBoss
+}

@@ -1,0 +1,7 @@
+public enum OldMissionType
+{
+	CatchMonster,
+	PVE,
+	PVP,
+	ITEM_LEVELUP
+}

@@ -1,0 +1,6 @@
+public enum PackageCommonNoticeType
+{
+	GilgameshPackage,
+	WarzRunePackage,
+	SmithUpgradePackage
+}

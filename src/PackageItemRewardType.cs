@@ -1,0 +1,5 @@
+public enum PackageItemRewardType
+{
+	StackItem,
+	Gacha
+}

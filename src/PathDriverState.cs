@@ -1,0 +1,6 @@
+public enum PathDriverState
+{
+	Moving,
+	TurningPoint,
+	Arrived
+}

@@ -1,0 +1,7 @@
+public enum ProducedType
+{
+	Legend_Equip,
+	Potion,
+	Material,
+	Guardian_Equip
+}

@@ -1,0 +1,5 @@
+public enum ProductCloseType
+{
+	None,
+	Hour
+}

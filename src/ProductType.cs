@@ -1,0 +1,21 @@
+public enum ProductType
+{
+	ItemBox,
+	PackageItem,
+	LevelPackageItem,
+	Ticket,
+	Gold,
+	Gem,
+	Buff,
+	PackageCommon,
+	HonorPoint,
+	Gacha,
+	NickNameChangeTicket,
+	AccessoriesSelect,
+	GuildGold,
+	GuildPoint,
+	GuildContribution,
+	GuildExp,
+	Akkad,
+	EventRewardID
+}

@@ -1,0 +1,5 @@
+public enum ProgressResult
+{
+	KeepGoing,
+	Abort
+}

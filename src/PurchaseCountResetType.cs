@@ -1,0 +1,6 @@
+public enum PurchaseCountResetType
+{
+	None,
+	AfterSomeDays,
+	SpecificDayOfMonth
+}

@@ -1,0 +1,6 @@
+public enum PurchaseRestrictionType
+{
+	None,
+	User,
+	Creature
+}

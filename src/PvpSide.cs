@@ -1,0 +1,6 @@
+public enum PvpSide
+{
+	SideA,
+	SideB,
+	None
+}

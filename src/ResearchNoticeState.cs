@@ -1,0 +1,7 @@
+public enum ResearchNoticeState
+{
+	ShowWaiting,
+	LoseAndDontShow,
+	ShowAndWin,
+	Done
+}

@@ -1,0 +1,6 @@
+public enum ResolutionOption
+{
+	High,
+	Middle,
+	Low
+}

@@ -1,0 +1,23 @@
+public enum RewardType
+{
+	Gold,
+	Gem,
+	Honor,
+	RewardExp,
+	RewardRoyalRankExp,
+	RewardTicketCount,
+	RewardMailBox,
+	RewardGuildContributionBox,
+	PackageItem,
+	LevelPackageItem,
+	HonorPoint,
+	Ticket,
+	Exp,
+	Title,
+	PackageCommon,
+	GuildGold,
+	GuildPoint,
+	Akkad,
+	SelectedItem,
+	None
+}

@@ -1,0 +1,6 @@
+public enum RoomType
+{
+	NormalStage,
+	EliteStage,
+	NormalStageNoHaveStory
+}

@@ -1,0 +1,9 @@
+public enum SceneLogicType
+{
+	Combat,
+	Village,
+	VillageBattle,
+	Camp,
+	Credit,
+	PartyCamp
+}

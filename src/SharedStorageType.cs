@@ -1,0 +1,5 @@
+public enum SharedStorageType : byte
+{
+	PUT,
+	POP
+}

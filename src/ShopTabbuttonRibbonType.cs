@@ -1,0 +1,7 @@
+public enum ShopTabbuttonRibbonType
+{
+	None,
+	Event,
+	Hot,
+	Mileage
+}

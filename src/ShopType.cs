@@ -1,0 +1,6 @@
+public enum ShopType : byte
+{
+	Normal,
+	BlackMarket,
+	Guild
+}

@@ -1,0 +1,7 @@
+public enum SkillTreeLineObstacleCheck
+{
+	StartVertical,
+	EndVertical,
+	StartHorizon,
+	EndHorizon
+}

@@ -1,0 +1,5 @@
+public enum SortDirection
+{
+	UpDirection,
+	DownDirection
+}

@@ -1,0 +1,6 @@
+public enum SpawnPositionOption
+{
+	Original,
+	NearByPlayer,
+	NearByTarget
+}

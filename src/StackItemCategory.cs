@@ -1,0 +1,10 @@
+public enum StackItemCategory
+{
+	Rune,
+	Stone,
+	Potion,
+	Buff,
+	Material,
+	SealStone,
+	All
+}

@@ -1,0 +1,5 @@
+public enum StackItemSellType : byte
+{
+	GRADE,
+	SINGLE
+}

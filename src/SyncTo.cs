@@ -1,0 +1,7 @@
+public enum SyncTo
+{
+	None,
+	GameServer,
+	VillageServer,
+	GameServerSendSomePackets
+}

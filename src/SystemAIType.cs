@@ -1,0 +1,8 @@
+public enum SystemAIType
+{
+	Dummy,
+	Player,
+	PvpPlayer,
+	Statue,
+	GoldenToad
+}

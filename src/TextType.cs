@@ -1,0 +1,7 @@
+public enum TextType
+{
+	TabName,
+	SubTabName,
+	Title,
+	Desc
+}

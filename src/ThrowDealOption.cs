@@ -1,0 +1,6 @@
+public enum ThrowDealOption
+{
+	Explosion,
+	MeleeMulti,
+	Melee
+}

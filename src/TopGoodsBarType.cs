@@ -1,0 +1,6 @@
+public enum TopGoodsBarType
+{
+	NormalType,
+	GuildType,
+	AkkadType
+}

@@ -1,0 +1,7 @@
+public enum TouchEvent
+{
+	None,
+	Down,
+	Up,
+	Pressed
+}

@@ -1,0 +1,6 @@
+public enum Turn
+{
+	NotChange,
+	TurnOn,
+	TurnOff
+}

@@ -1,0 +1,5 @@
+public enum WeaponBoneType
+{
+	WeaponBone1,
+	WeaponBone2
+}
