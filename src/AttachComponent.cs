@@ -17,7 +17,7 @@ using ServerLibrary.Packets.Cheat;
 using UnityEngine;
 using Social = Assets.Script.Social;
 
-public partial class AttachComponent : MonoBehaviour
+public partial class UIContainer : MonoBehaviour
 {
     public void CreateQuestMapDialog()
     {

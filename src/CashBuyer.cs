@@ -70,7 +70,7 @@ public class CashBuyer : MonoBehaviour
     /// Flow: a start packet to the game server, then the store purchase, then an end packet whose
     /// reply grants the rewards.
     /// </summary>
-    public void CashBuyProcess(int shopTableID, Action onReceiveComplete)
+    public void CashBuyProcess(int shopTableID, Action onReceiveComplete = null)
     {
         AnalyticsSingleton.Instance.InitLogEventPurchaseWith(shopTableID);
         Engine.Instance.UIContainer.ShowLoadingWaitingDialogForPurchaseIAP(true);

@@ -3,5 +3,6 @@ public enum MailBoxCategory
 	Presents,
 	Tickets,
 	Gachas,
-	Auction
+	Auction,
+	AuctionReceived
 }

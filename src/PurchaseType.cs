@@ -1,5 +1,5 @@
 /// <summary>
-/// Stored in a byte; None is the last value, 7.
+/// Stored in a byte; None is 7 and MailItem, for items claimed from the mail box, is 8.
 /// </summary>
 public enum PurchaseType : byte
 {
@@ -10,5 +10,6 @@ public enum PurchaseType : byte
 	Free,
 	GuildPoint,
 	Akkad,
-	None
+	None,
+	MailItem
 }

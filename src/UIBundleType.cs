@@ -104,5 +104,7 @@ public enum UIBundleType
 	MissionDialogs_QuestDialog,
 	MissionDialogs_QuestMapDialog,
 	MissionDialogs_QuestMapDialog2,
-	MissionDialogs_RoyalRankSkillSelectDialog
+	MissionDialogs_RoyalRankSkillSelectDialog,
+	WorldMapDialog_Main,
+	WorldMapDialog_Extra
 }

@@ -365,11 +365,11 @@ public class UIDefines
 		// listed keeps the empty name.
 		if (type.IsEquip)
 		{
-			if (type.Category == (int)ItemCategory.Equip)
+			if (type.Category == (int)ItemCategory.WeaponGear)
 			{
 				tabName = UIStringDatas.GetStringData(UIStringDatas.StringData.Weapon);
 			}
-			else if (type.Category == (int)ItemCategory.DefenceEquip)
+			else if (type.Category == (int)ItemCategory.DefenceGear)
 			{
 				tabName = UIStringDatas.GetStringData(UIStringDatas.StringData.DefenceItem);
 			}
@@ -554,16 +554,16 @@ public class UIDefines
 	}
 
 	/// <summary>
-	/// Drop-down index 0 is always All; any other index n maps to UpgradeMaterial + (n - 1), e.g.
-	/// index 3 gives UpgradeMaterial + 2. This relies on the StackItemCategory values after
-	/// UpgradeMaterial being consecutive and in the same order as the menu entries.
+	/// Drop-down index 0 is always All; any other index n maps to Rune + (n - 1), e.g.
+	/// index 3 gives Rune + 2. This relies on the StackItemCategory values from Rune being
+	/// consecutive and in the same order as the menu entries.
 	/// </summary>
 	public static StackItemCategory GetDropDownMenuStackItemtype(int itemTypeIndex)
 	{
 		if (itemTypeIndex == 0)
 			return StackItemCategory.All;
 
-		int temp = (int)StackItemCategory.UpgradeMaterial + (itemTypeIndex - 1);
+		int temp = (int)StackItemCategory.Rune + (itemTypeIndex - 1);
 
 		return (StackItemCategory)temp;
 		

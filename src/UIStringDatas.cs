@@ -2726,6 +2726,11 @@ public static class UIStringDatas {
 		/// EOF would break both uses.
 		/// </summary>
 		EOF,
+		/// <summary>
+		/// Reward dialog titles, kept in the reserved buffer slots so that no value moves.
+		/// </summary>
+		RewardSuccess = Temporary_Buffer_0,
+		RareRewardSuccess = Temporary_Buffer_1,
 	}
 	
 	/// <summary>

@@ -1,0 +1,11 @@
+namespace Assets.Script.Engine
+{
+	public enum ChatType
+	{
+		All,
+		Combat,
+		Whisper,
+		Guild,
+		Village
+	}
+}

@@ -1,0 +1,11 @@
+namespace Assets.Script.Engine
+{
+	public enum CreatureType
+	{
+		Monster,
+		SemiBossMonster,
+		BossMonster,
+		ChapterBossMonster,
+		RaidBossMonster
+	}
+}

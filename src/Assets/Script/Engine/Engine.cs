@@ -1,0 +1,73 @@
+using System;
+using ServerLibrary.Packets;
+using UnityEngine;
+
+namespace Assets.Script.Engine
+{
+	/// <summary>
+	/// The game's singleton: it holds the UI container, the managers, the player's state and the
+	/// connection to the game server. The start creates it once the player has logged in.
+	/// </summary>
+	public class Engine : MonoBehaviour, IEngine
+	{
+		public static Engine Instance { get; private set; }
+
+		public static bool GuestLoginMode;
+
+		public static LoginConfirmPacket.ServerTypeEnum ServerType;
+
+		[SerializeField]
+		private UIContainer m_uiContainer;
+		[SerializeField]
+		private DataManager m_dataManager;
+
+		public UIContainer UIContainer { get { return m_uiContainer; } }
+		public DataManager DataManager { get { return m_dataManager; } }
+
+		public INetwork Network { get; set; }
+
+		public float UnscaledDeltaTime { get { return Time.unscaledDeltaTime; } }
+
+		public readonly MailBoxManager MailBoxManager = new MailBoxManager();
+		public readonly InventoryManager InventoryManager = new InventoryManager();
+		public readonly TicketManager TicketManager = new TicketManager();
+		public readonly ShopDataManager ShopDataManager = new ShopDataManager();
+		public readonly EventInfoManager EventInfoManager = new EventInfoManager();
+		public readonly GuildManager GuildManager = new GuildManager();
+		public readonly TreasureChestManager TreasureChestManager = new TreasureChestManager();
+		public readonly ContentsLogicManager ContentsLogicManager = new ContentsLogicManager();
+		public readonly MissionManager MissionManager = new MissionManager();
+		public readonly FriendsManager FriendsManager = new FriendsManager();
+		public readonly DispatchManager DispatchManager = new DispatchManager();
+
+		public readonly PlayerInfo PlayerInfo = new PlayerInfo();
+		public readonly Player Player = new Player();
+
+		public AuthorizeConfirmPacket.AttendInfo[] PurchaseAttendInfos { get; set; }
+
+		public AutoGameMode AutoGameMode { get; set; }
+		public CombatType CombatType { get; set; }
+		public MapID MapID { get; set; }
+		public int VillageID { get; set; }
+
+		private void Awake()
+		{
+			Instance = this;
+		}
+
+		public static void CullingMask(bool enable)
+		{
+			throw new NotImplementedException();
+		}
+
+		public void LoadCombatLevel(MapID mapID)
+		{
+			throw new NotImplementedException();
+		}
+
+		public void CreateNotice(bool isTop, string text)
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

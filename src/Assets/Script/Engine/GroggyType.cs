@@ -1,0 +1,9 @@
+namespace Assets.Script.Engine
+{
+	public enum GroggyType
+	{
+		Groggy,
+		GroggyDown,
+		GroggyRidable
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Assets.Script.Engine
+{
+	/// <summary>
+	/// The player's guild.
+	/// </summary>
+	public class GuildManager
+	{
+		public bool HasJoinedGuild()
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace Assets.Script.Engine
+{
+	public class SupportGiveBirthSet
+	{
+	}
+}

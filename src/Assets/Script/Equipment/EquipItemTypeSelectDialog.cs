@@ -1,0 +1,6 @@
+namespace Assets.Script.Equipment
+{
+	public class EquipItemTypeSelectDialog : DialogComponent
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Assets.Script.Equipment.Runestone
+{
+	public class JewarlySelectDialog : DialogComponent
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Assets.Script
+{
+	public class EventHandler
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace Assets.Script
+{
+	public enum FriendListType
+	{
+		FriendList,
+		InvitedFriendList,
+		RandomList,
+		RequestFriendList
+	}
+}

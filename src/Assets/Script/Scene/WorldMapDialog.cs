@@ -1,0 +1,6 @@
+namespace Assets.Script.Scene
+{
+	public class WorldMapDialog : DialogComponent
+	{
+	}
+}

@@ -1,0 +1,17 @@
+using ServerLibrary.Packets;
+
+namespace Assets.Script
+{
+	/// <summary>
+	/// A friend as the friend lists keep it; two are the same friend when their user ids match.
+	/// </summary>
+	public class WarppedFriendInfo
+	{
+		public readonly FriendInfo Info;
+
+		public WarppedFriendInfo(FriendInfo info)
+		{
+			Info = info;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The questions the download asks the player.
+/// </summary>
+public enum BootingDownloadQuery
+{
+	AllowCarrierData
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The client's settings.
+/// </summary>
+public static class Config
+{
+	public static string ServerURL;
+}

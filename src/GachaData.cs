@@ -1,0 +1,6 @@
+/// <summary>
+/// A drawn reward as the result screen shows it.
+/// </summary>
+public class GachaData
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A reward drawn at the end of a battle.
+/// </summary>
+public class GachaResult
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace GameDataLibrary
+{
+	public class VillageMenuRenderer : MonoBehaviour
+	{
+	}
+}

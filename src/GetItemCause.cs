@@ -1,0 +1,7 @@
+/// <summary>
+/// How the player came by a reward.
+/// </summary>
+public enum GetItemCause
+{
+	Buy
+}

@@ -1,0 +1,5 @@
+public enum ItemProducedRewardType
+{
+	StackItem,
+	Item
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Lobby
+{
+	public class EventPopUp : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The confirm (and cancel) message box: a title, a message and a confirm button with its text.
+/// Its buttons send OnButtonClick; confirm runs OnConfirm, cancel runs OnCancel, and both close it.
+/// </summary>
+public class NormalDialog : DialogComponent
+{
+	public UILabel m_titleLabel;
+	public UILabel m_infoLabel;
+	public UILabel m_confirmButtonLabel;
+	public UIButton m_confirmButton;
+	public UIButton m_cancelButton;
+
+	public Action OnConfirm;
+	public Action OnCancel;
+
+	public int Index { get; private set; }
+
+	/// <summary>
+	/// A positive lifeTime closes the dialog by itself after that many seconds.
+	/// </summary>
+	public void setData(int index, string title, string confirmBtn, string info, float lifeTime = -1, bool canCancel = false)
+	{
+		Index = index;
+		m_titleLabel.text = title;
+		m_confirmButtonLabel.text = confirmBtn;
+		m_infoLabel.text = info;
+		m_cancelButton.gameObject.SetActive(canCancel);
+
+		if (lifeTime > 0)
+			fadeOutEffect(lifeTime);
+	}
+
+	public void OnButtonClick(GameObject target)
+	{
+		if (target == m_confirmButton.gameObject)
+		{
+			if (OnConfirm != null)
+				OnConfirm();
+		}
+		else if (target == m_cancelButton.gameObject)
+		{
+			if (OnCancel != null)
+				OnCancel();
+		}
+
+		Close();
+	}
+
+	public void Close()
+	{
+		fadeOutEffect();
+	}
+}

@@ -1,5 +1,0 @@
-public enum ProducedRewardType
-{
-	StackItem,
-	Item
-}

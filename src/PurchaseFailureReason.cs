@@ -1,0 +1,9 @@
+/// <summary>
+/// Why a store purchase failed.
+/// </summary>
+public enum PurchaseFailureReason
+{
+	Unknown,
+	UserCancelled,
+	PaymentDeclined
+}

@@ -1,0 +1,6 @@
+namespace ServerLibrary.Packets
+{
+	public class AuthorizeVillageConfirmPacket : Packet
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace ServerLibrary.Packets.Cheat
+{
+	public class CheatRequestPacket : Packet
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ServerLibrary.Packets
+{
+	/// <summary>
+	/// One player's line in a free-for-all result.
+	/// </summary>
+	public class FreeForAllScore
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace ServerLibrary.Packets
+{
+	public class FriendInfo
+	{
+		public UserID UserID { get; set; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace ServerLibrary.Packets
+{
+	/// <summary>
+	/// The invited player.
+	/// </summary>
+	public class FriendInviteConfirmPacket : Packet
+	{
+		public FriendInfo FriendInfo;
+	}
+}

@@ -1,0 +1,15 @@
+namespace ServerLibrary.Packets
+{
+	/// <summary>
+	/// An amount of gold.
+	/// </summary>
+	public struct Gold
+	{
+		public long RawValue;
+
+		public Gold(long rawValue)
+		{
+			RawValue = rawValue;
+		}
+	}
+}

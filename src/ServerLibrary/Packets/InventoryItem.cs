@@ -1,0 +1,10 @@
+namespace ServerLibrary.Packets
+{
+	/// <summary>
+	/// One equipment item in the player's bag.
+	/// </summary>
+	public class InventoryItem
+	{
+		public ItemTableID ItemTableID;
+	}
+}

@@ -1,0 +1,11 @@
+namespace ServerLibrary.Packets
+{
+	/// <summary>
+	/// The item the equipment mail gave.
+	/// </summary>
+	public class ItemSelectedConfirmPacket : Packet
+	{
+		public bool IsSuccess;
+		public InventoryItem InventoryItem;
+	}
+}

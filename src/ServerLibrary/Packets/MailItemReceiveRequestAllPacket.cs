@@ -1,0 +1,10 @@
+namespace ServerLibrary.Packets
+{
+	/// <summary>
+	/// Claims every mail of a category.
+	/// </summary>
+	public class MailItemReceiveRequestAllPacket : Packet
+	{
+		public MailBoxCategory MailBoxCategory { get; set; }
+	}
+}

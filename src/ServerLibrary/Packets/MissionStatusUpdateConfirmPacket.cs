@@ -1,0 +1,10 @@
+namespace ServerLibrary.Packets
+{
+	/// <summary>
+	/// The missions whose state changed.
+	/// </summary>
+	public class MissionStatusUpdateConfirmPacket : Packet
+	{
+		public int[] UpdatedMissions;
+	}
+}

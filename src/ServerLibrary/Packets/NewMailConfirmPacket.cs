@@ -1,0 +1,12 @@
+namespace ServerLibrary.Packets
+{
+	/// <summary>
+	/// The mail box's mail.
+	/// </summary>
+	public class NewMailConfirmPacket : Packet
+	{
+		public bool IsSuccess;
+		public MailBoxInfo[] MailBoxInfos;
+		public AuthorizeConfirmPacket.AttendInfo[] PurchaseAttendInfos;
+	}
+}

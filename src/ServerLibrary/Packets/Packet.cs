@@ -1,0 +1,10 @@
+namespace ServerLibrary.Packets
+{
+	/// <summary>
+	/// What every packet carries.
+	/// </summary>
+	public abstract class Packet : IPacket
+	{
+		public int MessageIndex { get; set; }
+	}
+}

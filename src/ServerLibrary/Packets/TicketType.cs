@@ -1,0 +1,8 @@
+namespace ServerLibrary.Packets
+{
+	public enum TicketType
+	{
+		PVE,
+		PVP
+	}
+}
