@@ -1,10 +1,11 @@
 using System;
+using System.IO;
 
 public static class AssetBundleUtil
 {
 	public static string AssetBundleFullPath(string assetBundleName)
 	{
-		throw new NotImplementedException();
+		return Path.Combine(AssetBundlePaths.RootFullPath, assetBundleName);
 	}
 
 	public static void DeleteFile(string path)

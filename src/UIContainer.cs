@@ -13,6 +13,11 @@ public partial class UIContainer : MonoBehaviour
 {
 	private UIBundleLoader m_bundleLoader;
 
+	private void Awake()
+	{
+		m_bundleLoader = new UIBundleLoader(transform);
+	}
+
 	public HUDScene HudScene { get; set; }
 
 	public GameObject GetDimmer { get { throw new NotImplementedException(); } }

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Builds what the game's scenes and prefabs hold, as the host does: a component's GameObject with
+/// a child for each serialized NGUI widget, GameObject and Transform field left empty (a dialog's
+/// root also gets its UIPanel). Fields holding the game's own components are the test's to set.
+/// </summary>
+public static class Prefabs
+{
+	/// <summary>
+	/// Built inactive, so that its Awake waits until it is wired and placed.
+	/// </summary>
+	public static T Build<T>(string name = null) where T : Component
+	{
+		GameObject go = new GameObject(name ?? typeof(T).Name);
+		go.SetActive(false);
+		if (typeof(DialogComponent).IsAssignableFrom(typeof(T)))
+			go.AddComponent<UIPanel>();
+		T component = go.AddComponent<T>();
+		Wire(component);
+		return component;
+	}
+
+	/// <summary>
+	/// Placed in the scene (under the parent when given) and made active: its Awake runs now.
+	/// </summary>
+	public static T Scene<T>(string name = null, Transform parent = null) where T : Component
+	{
+		T component = Build<T>(name);
+		component.transform.parent = parent;
+		component.gameObject.SetActive(true);
+		return component;
+	}
+
+	/// <summary>
+	/// A prefab: asset data that a field points at and the game instantiates.
+	/// </summary>
+	public static T Asset<T>(string bundleName = "prefabs") where T : Component
+	{
+		T component = Build<T>();
+		Host.RegisterAsset(bundleName, component.gameObject);
+		return component;
+	}
+
+	/// <summary>
+	/// A dialog's prefab in its UI bundle, with the bundle's file installed.
+	/// </summary>
+	public static T Bundle<T>(UIBundleType bundleType) where T : Component
+	{
+		string bundleName = bundleType.ToString().ToLower();
+		T component = Build<T>(bundleName);
+		Host.RegisterAsset(bundleName, component.gameObject);
+		Directory.CreateDirectory(AssetBundlePaths.RootFullPath);
+		File.WriteAllText(AssetBundleUtil.AssetBundleFullPath(bundleName), string.Empty);
+		return component;
+	}
+
+	/// <summary>
+	/// Gives each empty serialized widget, GameObject and Transform field its own child object.
+	/// </summary>
+	public static void Wire(Component component)
+	{
+		for (Type type = component.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
+		{
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				Type fieldType = field.FieldType;
+				bool serialized = field.IsPublic || field.IsDefined(typeof(SerializeField), false);
+				bool widget = fieldType == typeof(GameObject) || fieldType == typeof(Transform) || (typeof(Component).IsAssignableFrom(fieldType) && fieldType.Assembly == typeof(UIWidget).Assembly && !fieldType.IsAbstract);
+				if (!serialized || !widget || field.GetValue(component) as Object != null)
+					continue;
+
+				GameObject child = new GameObject(field.Name);
+				child.transform.parent = component.transform;
+				field.SetValue(component, fieldType == typeof(GameObject) ? child : fieldType == typeof(Transform) ? (object)child.transform : child.AddComponent(fieldType));
+			}
+		}
+	}
+}
