@@ -12,5 +12,8 @@ public static class AssetBundlePaths
 	/// </summary>
 	public static string RootFullPath { get { return Path.Combine(Application.persistentDataPath, "AssetBundles"); } }
 
-	public static string TempPath { get { throw new NotImplementedException(); } }
+	/// <summary>
+	/// The folder of the files being downloaded, ending in a separator: a file name is added to it.
+	/// </summary>
+	public static string TempPath { get { return Application.temporaryCachePath + Path.DirectorySeparatorChar; } }
 }

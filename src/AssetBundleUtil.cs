@@ -8,8 +8,14 @@ public static class AssetBundleUtil
 		return Path.Combine(AssetBundlePaths.RootFullPath, assetBundleName);
 	}
 
+	/// <summary>
+	/// Nothing happens for a null path or a missing file.
+	/// </summary>
 	public static void DeleteFile(string path)
 	{
-		throw new NotImplementedException();
+		if (File.Exists(path))
+		{
+			File.Delete(path);
+		}
 	}
 }

@@ -151,12 +151,15 @@ public partial class UIContainer : MonoBehaviour
             dialog.SetData(onUIReflash);
         });
     }
-    public void CreateDivisionDownloadNoticeDialog(Action onQueryAbort, Func<float> onGetProgressBar, Func<string> onGetProgressBarDesc, Func<string> onGetDesc)
+    public DivisionDownloadNoticeDialog CreateDivisionDownloadNoticeDialog(Action onQueryAbort, Func<float> onGetProgressBar, Func<string> onGetProgressBarDesc, Func<string> onGetDesc)
     {
+        DivisionDownloadNoticeDialog notice = null;
         m_bundleLoader.OnLoadFromAssetBundle<DivisionDownloadNoticeDialog>(UIBundleType.DivisionDownloadNoticeDialog, dialog =>
         {
             dialog.SetData(onQueryAbort, onGetProgressBar, onGetProgressBarDesc, onGetDesc);
+            notice = dialog;
         });
+        return notice;
     }
 
     /// <summary>

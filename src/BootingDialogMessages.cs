@@ -1,12 +1,11 @@
-using System;
-
 /// <summary>
-/// The message of each download question on the booting screen.
+/// The message of each download question on the booting screen ({0} is the bundle's name), from
+/// the same rows as BootingDialogTitles.
 /// </summary>
 public static class BootingDialogMessages
 {
 	public static string GetDownloadQueryString(BootingDownloadQuery query, string assetBundleName)
 	{
-		throw new NotImplementedException();
+		return string.Format(BootingDialogTitles.Row(query)[2], assetBundleName);
 	}
 }

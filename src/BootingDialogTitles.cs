@@ -1,12 +1,27 @@
-using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// The title of each download question on the booting screen.
+/// The title of each download question on the booting screen, read once from
+/// Data/BootingDialog.txt (query TAB title TAB message).
 /// </summary>
 public static class BootingDialogTitles
 {
+	private static Dictionary<BootingDownloadQuery, string[]> m_rows;
+
 	public static string GetDownloadQueryString(BootingDownloadQuery query)
 	{
-		throw new NotImplementedException();
+		return Row(query)[1];
+	}
+
+	public static string[] Row(BootingDownloadQuery query)
+	{
+		if (m_rows == null)
+		{
+			m_rows = new Dictionary<BootingDownloadQuery, string[]>();
+			foreach (string[] row in TableLoader.Load("BootingDialog.txt"))
+				m_rows[(BootingDownloadQuery)System.Enum.Parse(typeof(BootingDownloadQuery), row[0])] = row;
+		}
+
+		return m_rows[query];
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -6,8 +5,11 @@ using UnityEngine;
 /// </summary>
 public class CreatureMarkContainer : MonoBehaviour
 {
+	/// <summary>
+	/// Fades the marks in or out over fadeTime seconds.
+	/// </summary>
 	public void SetContainerVisibleMode(bool visible, float fadeTime)
 	{
-		throw new NotImplementedException();
+		TweenAlpha.Begin(gameObject, fadeTime, visible ? 1f : 0f);
 	}
 }

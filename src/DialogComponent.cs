@@ -43,6 +43,11 @@ public class DialogComponent : MonoBehaviour
 		alpha.callWhenFinished = "DisposeImplement";
 	}
 
+	public virtual void Close()
+	{
+		fadeOutEffect();
+	}
+
 	public virtual void DisposeDialog()
 	{
 		DisposeImplement();

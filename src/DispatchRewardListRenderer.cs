@@ -37,8 +37,8 @@ public class DispatchRewardListRenderer : MonoBehaviour
 
         if (plusRate > 0)
         {
-            // Integer division drops the last two digits, so a plusRate of 250 shows as 2.
-            m_eventLabel.text = string.Format(UIStringDatas.GetStringData(UIStringDatas.StringData.EventDispatchDropPercent), plusRate / 100);
+            // A plusRate of 250 shows as 2.5.
+            m_eventLabel.text = string.Format(UIStringDatas.GetStringData(UIStringDatas.StringData.EventDispatchDropPercent), plusRate / 100f);
         }
 
         // There is no clamp, so a sum above 10000 scales the bar past its full width.

@@ -1,12 +1,23 @@
-using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// The text of each error the game server reports.
+/// The text of each error the game server reports, read once from Data/Error.txt (code TAB text).
+/// A code the file does not hold reads as its number.
 /// </summary>
 public static class ErrorTable
 {
+	private static Dictionary<int, string> m_texts;
+
 	public static string Get(int errorCode)
 	{
-		throw new NotImplementedException();
+		if (m_texts == null)
+		{
+			m_texts = new Dictionary<int, string>();
+			foreach (string[] row in TableLoader.Load("Error.txt"))
+				m_texts[int.Parse(row[0])] = row[1];
+		}
+
+		string text;
+		return m_texts.TryGetValue(errorCode, out text) ? text : errorCode.ToString();
 	}
 }

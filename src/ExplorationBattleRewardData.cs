@@ -6,5 +6,6 @@ using ServerLibrary.Packets;
 public class ExplorationBattleRewardData
 {
 	public NetID NetID;
+	public string UserName;
 	public long CurrentContribution;
 }

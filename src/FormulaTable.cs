@@ -1,7 +1,7 @@
-using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// The game's numbers by FormulaDataTitle.
+/// The game's numbers by FormulaDataTitle, read once from Data/Formula.txt (title TAB value).
 /// </summary>
 public static class FormulaTable
 {
@@ -10,8 +10,17 @@ public static class FormulaTable
 		public int Value;
 	}
 
+	private static Dictionary<string, FormulaInfo> m_infos;
+
 	public static FormulaInfo Get(FormulaDataTitle title)
 	{
-		throw new NotImplementedException();
+		if (m_infos == null)
+		{
+			m_infos = new Dictionary<string, FormulaInfo>();
+			foreach (string[] row in TableLoader.Load("Formula.txt"))
+				m_infos[row[0]] = new FormulaInfo { Value = int.Parse(row[1]) };
+		}
+
+		return m_infos[title.ToString()];
 	}
 }

@@ -1,6 +1,8 @@
 /// <summary>
-/// A drawn reward as the result screen shows it.
+/// A drawn reward as the result screen shows it: its icon and its count.
 /// </summary>
 public class GachaData
 {
+	public string IconName;
+	public string CountText;
 }

@@ -10,18 +10,25 @@ public class HUDScene : MonoBehaviour
 
 	public Assets.Script.VillageUI villageUI;
 
+	public UILabel[] m_noticeLabels;
+	public GameObject m_systemDialog;
+
 	public virtual void SetVisibleUI(bool val)
 	{
-		throw new NotImplementedException();
+		gameObject.SetActive(val);
 	}
 
 	public void setNoticeLabel(int index, string text)
 	{
-		throw new NotImplementedException();
+		m_noticeLabels[index].text = text;
 	}
 
-	public void ShowSystemDialog(bool show)
+	/// <summary>
+	/// Opens the system (settings) dialog over the screen; fromDialog tells that a dialog, not the
+	/// screen's own button, asked for it.
+	/// </summary>
+	public void ShowSystemDialog(bool fromDialog)
 	{
-		throw new NotImplementedException();
+		m_systemDialog.SetActive(true);
 	}
 }

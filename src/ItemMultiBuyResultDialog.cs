@@ -1,3 +1,6 @@
-public class ItemMultiBuyResultDialog : DialogComponent
+/// <summary>
+/// The result dialog for several items: one line each.
+/// </summary>
+public class ItemMultiBuyResultDialog : ItemBuyResultDialog
 {
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// A crafting recipe.
+/// A crafting recipe: what it makes, how it shows, and the stack item it uses up.
 /// </summary>
 public class ItemProducedInfo
 {
@@ -10,4 +10,6 @@ public class ItemProducedInfo
 	public string Icon;
 	public string Title;
 	public string FrontExplanation;
+	public int MaterialID;
+	public int MaterialCount;
 }

@@ -1,5 +1,2 @@
-public enum ItemProducedRewardType
-{
-	StackItem,
-	Item
-}
+// A recipe's reward kind is the fragment's own ProducedRewardType under the name the recipe code uses.
+global using ItemProducedRewardType = ProducedRewardType;

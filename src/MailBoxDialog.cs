@@ -615,9 +615,7 @@ public class MailBoxDialog : DialogComponent
             Engine.Instance.TicketManager.Set(currentTicketInfo.TicketType, currentTicketInfo);
 
             RefreshRenderers();
-            // This local variable hides the field, so the field keeps its old list while the view
-            // shows the new one.
-            List<MailBoxInfo> m_mailInfos = mailboxManager.Get((MailBoxCategory)tabContainer.selectedTabbuttonIndex);
+            m_mailInfos = mailboxManager.Get((MailBoxCategory)tabContainer.selectedTabbuttonIndex);
             m_mailInfos.Sort(CompareMailBoxInfo);
             setData(m_mailInfos.ToArray());
         }

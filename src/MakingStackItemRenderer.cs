@@ -45,8 +45,9 @@ public class MakingStackItemRenderer : MonoBehaviour
         m_itemProducedInfo = info ;
         if (m_itemProducedInfo == null)
             return;
-        // Only one of the two table ids is set per call. The other is never reset, so reusing this
-        // entry for a different reward type can leave a stale id in place.
+        // Only one of the two table ids is set per call. The stack item id, which wins when valid,
+        // is cleared first, so an entry reused for an item recipe shows that item.
+        m_stackItemTableId = StackItemTableID.Invalid;
         if (m_itemProducedInfo.RewardType == ItemProducedRewardType.StackItem)
             m_stackItemTableId = new StackItemTableID(m_itemProducedInfo.RewardID);
         else 

@@ -1,7 +1,9 @@
-using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// The mileage reward steps: the points each needs, its description and its reward.
+/// The mileage reward steps: the points each needs, its description and its reward, read once from
+/// Data/Mileage.txt (step TAB points TAB description TAB reward). A step the file does not hold is
+/// null.
 /// </summary>
 public static class MileageTable
 {
@@ -12,8 +14,19 @@ public static class MileageTable
 		public string m_rewardDesc;
 	}
 
+	private static Dictionary<int, MileageInfo> m_infos;
+
 	public static MileageInfo Get(int step)
 	{
-		throw new NotImplementedException();
+		if (m_infos == null)
+		{
+			m_infos = new Dictionary<int, MileageInfo>();
+			foreach (string[] row in TableLoader.Load("Mileage.txt"))
+				m_infos[int.Parse(row[0])] = new MileageInfo { m_mileagePoint = int.Parse(row[1]), m_desc = row[2], m_rewardDesc = row[3] };
+		}
+
+		MileageInfo info;
+		m_infos.TryGetValue(step, out info);
+		return info;
 	}
 }

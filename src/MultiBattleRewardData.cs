@@ -1,3 +1,5 @@
+using ServerLibrary.Packets;
+
 /// <summary>
 /// One player's line in a raid result.
 /// </summary>
@@ -5,4 +7,7 @@ public class MultiBattleRewardData
 {
 	public bool IsMyself;
 	public GachaResult GachaResult;
+	public UserID UserID;
+	public string UserName;
+	public long Score;
 }

@@ -3,18 +3,23 @@ using UnityEngine;
 
 /// <summary>
 /// The confirm (and cancel) message box: a title, a message and a confirm button with its text.
-/// Its buttons send OnButtonClick; confirm runs OnConfirm, cancel runs OnCancel, and both close it.
+/// Its buttons send OnButtonClick; confirm runs OnConfirm, cancel runs OnCancel, and both close it
+/// unless CloseOnClick is off.
 /// </summary>
 public class NormalDialog : DialogComponent
 {
 	public UILabel m_titleLabel;
 	public UILabel m_infoLabel;
+	public UILabel m_subInfoLabel;
 	public UILabel m_confirmButtonLabel;
 	public UIButton m_confirmButton;
 	public UIButton m_cancelButton;
+	public UILabel m_priceLabel;
+	public UISprite m_priceIcon;
 
 	public Action OnConfirm;
 	public Action OnCancel;
+	public bool CloseOnClick = true;
 
 	public int Index { get; private set; }
 
@@ -28,9 +33,25 @@ public class NormalDialog : DialogComponent
 		m_confirmButtonLabel.text = confirmBtn;
 		m_infoLabel.text = info;
 		m_cancelButton.gameObject.SetActive(canCancel);
+		m_priceLabel.gameObject.SetActive(false);
 
 		if (lifeTime > 0)
 			fadeOutEffect(lifeTime);
+	}
+
+	public void SetSubInfo(string subInfo)
+	{
+		m_subInfoLabel.text = subInfo;
+	}
+
+	/// <summary>
+	/// Shows the price, with the currency's icon named after the purchase type.
+	/// </summary>
+	public void SetPrice(string price, PurchaseType purchaseType)
+	{
+		m_priceLabel.gameObject.SetActive(true);
+		m_priceLabel.text = price;
+		m_priceIcon.spriteName = purchaseType.ToString();
 	}
 
 	public void OnButtonClick(GameObject target)
@@ -46,11 +67,7 @@ public class NormalDialog : DialogComponent
 				OnCancel();
 		}
 
-		Close();
-	}
-
-	public void Close()
-	{
-		fadeOutEffect();
+		if (CloseOnClick)
+			Close();
 	}
 }

@@ -332,9 +332,8 @@ public class PVPResultScene : MonoBehaviour
 
         // The loop adds deltaTime until it reaches delayTime, so on a normal finish fTime ends at
         // or past delayTime; it ends below only when auto play is turned off, which then skips the
-        // lobby exit. An exact landing on delayTime also skips the exit, because this test is
-        // strict.
-        if (fTime > delayTime)
+        // lobby exit.
+        if (fTime >= delayTime)
         {
             OnExitToLobbyButtonClick();
         }

@@ -1,17 +1,42 @@
-using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// The packages the shop sells: how many bag slots each needs.
+/// The packages the shop sells, from Data/PackageItem.txt (PackageItemID, BagCount, Gold, Gem,
+/// ItemTableIDs separated by commas): how many bag slots each needs and what it holds.
 /// </summary>
 public static class PackageItemTable
 {
 	public class PackageItemInfo
 	{
 		public int BagCount;
+		public int Gold;
+		public int Gem;
+		public int[] ItemTableIDs;
 	}
+
+	private static Dictionary<int, PackageItemInfo> m_infos;
 
 	public static PackageItemInfo Get(int packageItemID)
 	{
-		throw new NotImplementedException();
+		if (m_infos == null)
+			m_infos = Load("PackageItem.txt");
+		PackageItemInfo info;
+		return m_infos.TryGetValue(packageItemID, out info) ? info : null;
+	}
+
+	public static Dictionary<int, PackageItemInfo> Load(string fileName)
+	{
+		Dictionary<int, PackageItemInfo> infos = new Dictionary<int, PackageItemInfo>();
+		foreach (string[] row in TableLoader.Load(fileName))
+		{
+			infos[int.Parse(row[0])] = new PackageItemInfo
+			{
+				BagCount = int.Parse(row[1]),
+				Gold = int.Parse(row[2]),
+				Gem = int.Parse(row[3]),
+				ItemTableIDs = row[4].Length > 0 ? System.Array.ConvertAll(row[4].Split(','), int.Parse) : new int[0],
+			};
+		}
+		return infos;
 	}
 }

@@ -5,10 +5,39 @@ using System;
 /// </summary>
 public class ReuseCrc32
 {
-	public byte[] Hash { get { throw new NotImplementedException(); } }
+	private static readonly uint[] s_table = MakeTable();
+
+	private uint m_crc = 0xFFFFFFFF;
+
+	/// <summary>
+	/// The CRC of every byte so far, in machine byte order (BitConverter.ToUInt32 reads it back).
+	/// </summary>
+	public byte[] Hash { get { return BitConverter.GetBytes(~m_crc); } }
 
 	public byte[] ComputeHash(byte[] buffer, int offset, int count)
 	{
-		throw new NotImplementedException();
+		for (int i = offset; i < offset + count; i++)
+		{
+			m_crc = s_table[(m_crc ^ buffer[i]) & 0xFF] ^ (m_crc >> 8);
+		}
+
+		return Hash;
+	}
+
+	private static uint[] MakeTable()
+	{
+		uint[] table = new uint[256];
+		for (uint n = 0; n < 256; n++)
+		{
+			uint c = n;
+			for (int k = 0; k < 8; k++)
+			{
+				c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1;
+			}
+
+			table[n] = c;
+		}
+
+		return table;
 	}
 }

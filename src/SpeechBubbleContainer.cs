@@ -1,13 +1,6 @@
-using System;
-using UnityEngine;
-
 /// <summary>
-/// Holds the speech bubbles over the creatures in the scene.
+/// Holds the speech bubbles over the creatures in the scene; they fade as the marks do.
 /// </summary>
-public class SpeechBubbleContainer : MonoBehaviour
+public class SpeechBubbleContainer : CreatureMarkContainer
 {
-	public void SetContainerVisibleMode(bool visible, float fadeTime)
-	{
-		throw new NotImplementedException();
-	}
 }

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// The texts of the booting screen, which shows before the string table is loaded.
+/// The texts of the booting screen, which shows before the string table is loaded: read once from
+/// Data/SystemMessage.txt (key TAB text).
 /// </summary>
 public static class SystemMessage
 {
@@ -13,8 +15,17 @@ public static class SystemMessage
 		Progress
 	}
 
+	private static Dictionary<Key, string> m_texts;
+
 	public static string Get(Key key)
 	{
-		throw new NotImplementedException();
+		if (m_texts == null)
+		{
+			m_texts = new Dictionary<Key, string>();
+			foreach (string[] row in TableLoader.Load("SystemMessage.txt"))
+				m_texts[(Key)Enum.Parse(typeof(Key), row[0])] = row[1];
+		}
+
+		return m_texts[key];
 	}
 }

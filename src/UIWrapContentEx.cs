@@ -1,8 +1,10 @@
-using System;
 using UnityEngine;
 
 /// <summary>
-/// The game's wrap content: keeps the list's data and calls onInitializeItem for each row shown.
+/// The game's wrap content: its children are the list's row objects, reused for the data. It keeps
+/// the data and calls onInitializeItem for each row, with the row's data index and data (null past
+/// the end, where the callback hides the row). Nothing scrolls in it, so the rows show the data from
+/// its start; they are drawn again when the data or the count changes, and at Start.
 /// </summary>
 public class UIWrapContentEx : MonoBehaviour
 {
@@ -10,14 +12,36 @@ public class UIWrapContentEx : MonoBehaviour
 
 	public OnInitializeItem onInitializeItem;
 
+	private object[] m_datas = new object[0];
+	private int m_totalDataCount;
+
 	public int totalDataCount
 	{
-		get { throw new NotImplementedException(); }
-		set { throw new NotImplementedException(); }
+		get { return m_totalDataCount; }
+		set
+		{
+			m_totalDataCount = value;
+			WrapContent();
+		}
 	}
 
 	public void SetDatas(object[] datas, bool keepPosition)
 	{
-		throw new NotImplementedException();
+		m_datas = datas;
+		totalDataCount = datas.Length;
+	}
+
+	private void Start()
+	{
+		WrapContent();
+	}
+
+	private void WrapContent()
+	{
+		if (onInitializeItem == null)
+			return;
+
+		for (int i = 0; i < transform.childCount; i++)
+			onInitializeItem(transform.GetChild(i).gameObject, i, i, i < m_totalDataCount ? m_datas[i] : null);
 	}
 }

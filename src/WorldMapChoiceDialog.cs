@@ -64,10 +64,10 @@ public class WorldMapChoiceDialog : DialogComponent
 	{
 		List<string> starRewardData = new List<string>();
 		// Only the first two areas get renderers refreshed here, although four buttons are
-		// handled.
+		// handled. Area index 0 is NormalStage1, as for the titles and install states.
 		for (int mapTypeCounter = 0; mapTypeCounter < 2; mapTypeCounter++)
 		{
-			WorldMapCategorySelector.WorldMapData mapData = WorldMapCategorySelector.GetMapDisplayData((WorldMapDisplayType)mapTypeCounter);
+			WorldMapCategorySelector.WorldMapData mapData = WorldMapCategorySelector.GetMapDisplayData((WorldMapDisplayType)(mapTypeCounter + 1));
 			starRewardData.Add(this.MakeStarRewardData(mapData.MapDisplayType, this.m_worldMapLevelChoice.SelectedToggleIndex));
 			// An area renderer is hidden when the selected level exceeds that area's level limit.
 			this.m_renderers[mapTypeCounter].gameObject.SetActive(this.m_worldMapLevelChoice.SelectedToggleIndex <= mapData.CategoryLevelLimit);
@@ -165,8 +165,7 @@ public class WorldMapChoiceDialog : DialogComponent
 		int mapIndex = data.StartIndex[level];
 		MapInfoKey mapInfo = new MapInfoKey(mapIndex, data.MapInfoKey.MapLevel);
 		string stageString = MapTable.GetNotClearStageString(mapInfo);
-		// The title array is read at type minus one, so the display type enum values are assumed
-		// to be offset by one from title order.
+		// The title array is read at type minus one: NormalStage1's title is the first.
 		string notice = string.Format(UIStringDatas.GetStringData(UIStringDatas.StringData.NotEnougClearStage), this.WorldMapChoiceTitles[(int)type - 1], stageString);
 		engine.UIContainer.CreateNoticeDialog(0, UIStringDatas.GetStringData(UIStringDatas.StringData.Notice), UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm), notice, null, -1f, string.Empty, true, false, false);
 	}

@@ -8,9 +8,13 @@ namespace Lobby
 	/// </summary>
 	public class CartoonCutScene : MonoBehaviour
 	{
+		public UILabel m_stateLabel;
+		public UIProgressBar m_gauge;
+
 		public void SetStateInformation(string stateInfo, float value)
 		{
-			throw new NotImplementedException();
+			m_stateLabel.text = stateInfo;
+			m_gauge.value = value;
 		}
 	}
 }

@@ -1,35 +1,36 @@
-// Stand-in for the native Android plugin: the calls the game makes into it.
-using System;
+// Stand-in for the native Android plugin: the calls the game makes into it, passed on to the
+// TelraNix SDK stand-in, which answers later through CallBacFromNative.
+using Caltevia.OpenID.Unity;
 
 public static class AndroidPluginWrapper
 {
 	public static void InitAndroidNative()
 	{
-		throw new NotImplementedException();
+		NativeBridge.Create();
 	}
 
 	public static void InitTelraNixSdk(string apiKey, string language, string serverId, string userId, string roleLevel)
 	{
-		throw new NotImplementedException();
+		TelraNixSdk.Init(apiKey, language, serverId, userId);
 	}
 
 	public static void LoginTelraNixSdk(string serverId)
 	{
-		throw new NotImplementedException();
+		TelraNixSdk.Login(serverId);
 	}
 
 	public static void Buy(string serverId, string roleId, string roleLevel, string productId)
 	{
-		throw new NotImplementedException();
+		TelraNixSdk.Buy(serverId, roleId, productId);
 	}
 
 	public static void SetLanguage(string language)
 	{
-		throw new NotImplementedException();
+		TelraNixSdk.Language = language;
 	}
 
 	public static string GetAdvertisingId()
 	{
-		throw new NotImplementedException();
+		return TelraNixSdk.AdvertisingId;
 	}
 }

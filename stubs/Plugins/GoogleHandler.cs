@@ -1,25 +1,26 @@
-// Stand-in for the native plugin's event-log calls.
-using System;
+// Stand-in for the native plugin's event-log calls: each event goes to the TelraNix SDK stand-in's
+// event log.
+using Caltevia.OpenID.Unity;
 
 public static class GoogleHandler
 {
 	public static void SendTelranixEvnetLogLevelUp(string level)
 	{
-		throw new NotImplementedException();
+		TelraNixSdk.LogEvent("level_up", level);
 	}
 
 	public static void SendTelranixEvnetLogTutorialComplete(string contentId)
 	{
-		throw new NotImplementedException();
+		TelraNixSdk.LogEvent("tutorial_complete", contentId);
 	}
 
 	public static void SendTelranixEvnetLogSpentGem(int gem)
 	{
-		throw new NotImplementedException();
+		TelraNixSdk.LogEvent("spent_gem", gem.ToString());
 	}
 
 	public static void SendTelranixEvnetLogUnlockAchievement(string desc)
 	{
-		throw new NotImplementedException();
+		TelraNixSdk.LogEvent("unlock_achievement", desc);
 	}
 }

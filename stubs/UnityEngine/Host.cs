@@ -37,6 +37,9 @@ namespace UnityEngine
 		/// <summary>Exceptions thrown by the game's messages, coroutines and invokes: logged and kept on, as Unity does; listed here for tests.</summary>
 		public static readonly List<Exception> Exceptions = new List<Exception>();
 
+		/// <summary>The pages the game asked the device's browser to open (Application.OpenURL), in order.</summary>
+		public static readonly List<string> OpenedURLs = new List<string>();
+
 		/// <summary>Folder under which Application.persistentDataPath and temporaryCachePath are made.</summary>
 		public static string DataRoot = Path.Combine(Path.GetTempPath(), "UnityEngineStandIn");
 
@@ -151,7 +154,7 @@ namespace UnityEngine
 			Broadcast("OnApplicationQuit", null);
 		}
 
-		/// <summary>Destroys every object (OnDisable/OnDestroy as usual) and clears assets, bundles, time, coroutines, timers, pending destroys, Exceptions, internetReachability and the cached PlayerPrefs (their file stays).</summary>
+		/// <summary>Destroys every object (OnDisable/OnDestroy as usual) and clears assets, bundles, time, coroutines, timers, pending destroys, Exceptions, OpenedURLs, internetReachability and the cached PlayerPrefs (their file stays).</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in s_objects.ToArray())
@@ -177,6 +180,7 @@ namespace UnityEngine
 			s_destroys.Clear();
 			s_assets.Clear();
 			Exceptions.Clear();
+			OpenedURLs.Clear();
 			Time.Reset();
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			PlayerPrefs.Forget();

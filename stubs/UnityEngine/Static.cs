@@ -61,6 +61,12 @@ namespace UnityEngine
 		public static string persistentDataPath { get { return Folder("persistent"); } }
 		public static string temporaryCachePath { get { return Folder("cache"); } }
 
+		/// <summary>Hands the page to the device's browser: the host's Host.OpenedURLs.</summary>
+		public static void OpenURL(string url)
+		{
+			Host.OpenedURLs.Add(url);
+		}
+
 		static string Folder(string name)
 		{
 			string path = Path.Combine(Host.DataRoot, name);

@@ -1,4 +1,3 @@
-using System;
 using Assets.Script.Engine;
 
 namespace Assets.Script
@@ -10,9 +9,12 @@ namespace Assets.Script
 	{
 		public class TimeOptionManager
 		{
+			/// <summary>
+			/// The fragment holds no time-limited option (no table, no packet brings one), so there
+			/// is nothing to apply to the player.
+			/// </summary>
 			public void ApplyAll(Player player)
 			{
-				throw new NotImplementedException();
 			}
 		}
 
@@ -23,9 +25,12 @@ namespace Assets.Script
 
 		public readonly VillageLogic logicScript = new VillageLogic();
 
+		/// <summary>
+		/// A buff is used from the bag: the menu's buff button opens it.
+		/// </summary>
 		public void OnClickUseBuffEvent()
 		{
-			throw new NotImplementedException();
+			Engine.Engine.Instance.UIContainer.CreateInventoryDialog(null);
 		}
 	}
 }

@@ -13,5 +13,16 @@ namespace Assets.Script
 		{
 			Info = info;
 		}
+
+		public override bool Equals(object obj)
+		{
+			WarppedFriendInfo other = obj as WarppedFriendInfo;
+			return other != null && other.Info.UserID == Info.UserID;
+		}
+
+		public override int GetHashCode()
+		{
+			return Info.UserID.GetHashCode();
+		}
 	}
 }

@@ -5,5 +5,7 @@ namespace ServerLibrary.Packets
 	/// </summary>
 	public class FreeForAllScore
 	{
+		public string UserName;
+		public int KillCount;
 	}
 }

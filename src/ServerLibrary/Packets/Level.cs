@@ -1,10 +1,8 @@
-using System;
-
 namespace ServerLibrary.Packets
 {
 	/// <summary>
-	/// A character level as the server sends it; levels past the class's top level are guardian
-	/// levels.
+	/// A character level as the server sends it; levels past the class's top level
+	/// (FormulaDataTitle.Max_Class_Level) are guardian levels, counted again from 1.
 	/// </summary>
 	public struct Level
 	{
@@ -15,13 +13,19 @@ namespace ServerLibrary.Packets
 			RawValue = rawValue;
 		}
 
-		public int DisplayValue { get { throw new NotImplementedException(); } }
+		/// <summary>
+		/// The level the screens show: the guardian level once past the class's top level.
+		/// </summary>
+		public int DisplayValue { get { return IsGuardianLevel() ? GuardianValue : RawValue; } }
 
-		public int GuardianValue { get { throw new NotImplementedException(); } }
+		/// <summary>
+		/// Levels past the class's top level; 0 below it.
+		/// </summary>
+		public int GuardianValue { get { return IsGuardianLevel() ? RawValue - FormulaTable.Get(FormulaDataTitle.Max_Class_Level).Value : 0; } }
 
 		public bool IsGuardianLevel()
 		{
-			throw new NotImplementedException();
+			return RawValue > FormulaTable.Get(FormulaDataTitle.Max_Class_Level).Value;
 		}
 	}
 }

@@ -5,6 +5,6 @@ namespace ServerLibrary.Packets
 	/// </summary>
 	public class MissionStatusUpdateConfirmPacket : Packet
 	{
-		public int[] UpdatedMissions;
+		public MissionStatus[] UpdatedMissions;
 	}
 }

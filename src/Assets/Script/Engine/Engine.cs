@@ -24,7 +24,22 @@ namespace Assets.Script.Engine
 		public UIContainer UIContainer { get { return m_uiContainer; } }
 		public DataManager DataManager { get { return m_dataManager; } }
 
-		public INetwork Network { get; set; }
+		private INetwork m_network;
+
+		/// <summary>
+		/// The connection to the game server. The host hands the Engine its network; the Engine
+		/// connects it to the address and port in Config.
+		/// </summary>
+		public INetwork Network
+		{
+			get { return m_network; }
+			set
+			{
+				m_network = value;
+				if (m_network != null)
+					m_network.Connect(Config.ServerURL, Config.ServerPort);
+			}
+		}
 
 		public float UnscaledDeltaTime { get { return Time.unscaledDeltaTime; } }
 
@@ -50,24 +65,36 @@ namespace Assets.Script.Engine
 		public MapID MapID { get; set; }
 		public int VillageID { get; set; }
 
+		private const float NoticeTime = 1.5f;
+
 		private void Awake()
 		{
 			Instance = this;
 		}
 
+		/// <summary>
+		/// What the world camera draws: everything, or nothing while a full-screen dialog covers it.
+		/// </summary>
+		public static int WorldCullingMask = ~0;
+
 		public static void CullingMask(bool enable)
 		{
-			throw new NotImplementedException();
+			WorldCullingMask = enable ? ~0 : 0;
 		}
 
+		/// <summary>
+		/// The battle goes on to the map: it becomes the current map, and its combat type the
+		/// current one. The stand-in engine has no scenes to load.
+		/// </summary>
 		public void LoadCombatLevel(MapID mapID)
 		{
-			throw new NotImplementedException();
+			MapID = mapID;
+			CombatType = MapTable.Get(mapID).CombatType;
 		}
 
 		public void CreateNotice(bool isTop, string text)
 		{
-			throw new NotImplementedException();
+			UIContainer.CreateNotice(isTop, text, null, string.Empty, NoticeWindow.CloseType.Timer, NoticeTime);
 		}
 	}
 }

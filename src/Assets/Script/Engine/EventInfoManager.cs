@@ -1,9 +1,9 @@
-using System;
+using System.Collections.Generic;
 
 namespace Assets.Script.Engine
 {
 	/// <summary>
-	/// The running events, as the server last reported them.
+	/// The running events, as the server last reported them: the shop events by shop table id.
 	/// </summary>
 	public class EventInfoManager
 	{
@@ -17,9 +17,11 @@ namespace Assets.Script.Engine
 			public EventInfo m_eventInfo;
 		}
 
+		public readonly Dictionary<int, Element> ShopEventInfos = new Dictionary<int, Element>();
+
 		public bool FindShopEventInfo(int shopTableID, out Element element)
 		{
-			throw new NotImplementedException();
+			return ShopEventInfos.TryGetValue(shopTableID, out element);
 		}
 	}
 }

@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 
 namespace Assets.Script.Engine
 {
@@ -7,14 +7,19 @@ namespace Assets.Script.Engine
 	/// </summary>
 	public class FriendsManager
 	{
+		public readonly Dictionary<FriendListType, List<WarppedFriendInfo>> Lists = new Dictionary<FriendListType, List<WarppedFriendInfo>>();
+
 		public void Add(FriendListType type, WarppedFriendInfo info)
 		{
-			throw new NotImplementedException();
+			if (!Lists.ContainsKey(type))
+				Lists[type] = new List<WarppedFriendInfo>();
+			Lists[type].Add(info);
 		}
 
 		public void Remove(FriendListType type, WarppedFriendInfo info)
 		{
-			throw new NotImplementedException();
+			if (Lists.ContainsKey(type))
+				Lists[type].Remove(info);
 		}
 	}
 }

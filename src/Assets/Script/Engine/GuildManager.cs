@@ -1,15 +1,15 @@
-using System;
-
 namespace Assets.Script.Engine
 {
 	/// <summary>
-	/// The player's guild.
+	/// The player's guild: the id of the guild joined, 0 for none.
 	/// </summary>
 	public class GuildManager
 	{
+		public int GuildID;
+
 		public bool HasJoinedGuild()
 		{
-			throw new NotImplementedException();
+			return GuildID != 0;
 		}
 	}
 }

@@ -1,37 +1,48 @@
-using System;
 using System.Collections.Generic;
 using ServerLibrary.Packets;
 
 namespace Assets.Script.Engine
 {
 	/// <summary>
-	/// The mail box's mail by category, as the server last reported it.
+	/// The mail box's mail by category, as the server last reported it. Get hands out the manager's
+	/// own list of the category (never null), which its callers sort and clear in place; a refresh
+	/// puts the server's mail into new lists.
 	/// </summary>
 	public class MailBoxManager
 	{
+		private readonly Dictionary<MailBoxCategory, List<MailBoxInfo>> m_mails = new Dictionary<MailBoxCategory, List<MailBoxInfo>>();
+
 		public List<MailBoxInfo> Get(MailBoxCategory category)
 		{
-			throw new NotImplementedException();
+			List<MailBoxInfo> mails;
+			if (!m_mails.TryGetValue(category, out mails))
+				m_mails[category] = mails = new List<MailBoxInfo>();
+			return mails;
 		}
 
 		public int GetMailTypeCount(MailBoxCategory category)
 		{
-			throw new NotImplementedException();
+			return Get(category).Count;
 		}
 
 		public int GetTotalMailCount()
 		{
-			throw new NotImplementedException();
+			int count = 0;
+			foreach (List<MailBoxInfo> mails in m_mails.Values)
+				count += mails.Count;
+			return count;
 		}
 
 		public void ReceiveMail(MailBoxCategory category, long mailNo)
 		{
-			throw new NotImplementedException();
+			Get(category).RemoveAll(mail => mail.MailNO == mailNo);
 		}
 
 		public void Refresh(MailBoxInfo[] infos)
 		{
-			throw new NotImplementedException();
+			m_mails.Clear();
+			foreach (MailBoxInfo info in infos)
+				Get(info.MailBoxCategory).Add(info);
 		}
 	}
 }

@@ -3,18 +3,23 @@ using System;
 namespace Assets.Script.HumanResources
 {
 	/// <summary>
-	/// Invites players to the party or the guild.
+	/// Invites players to the party or the guild: its title tells which, and the names it was given
+	/// are listed one a line.
 	/// </summary>
 	public class InviteMemberDialog : DialogComponent
 	{
+		public UILabel m_titleLabel;
+		public UILabel m_namesLabel;
+
 		public void SetData(bool joinGuild)
 		{
-			throw new NotImplementedException();
+			m_titleLabel.text = UIStringDatas.GetStringData(joinGuild ? UIStringDatas.StringData.InviteGuildMember : UIStringDatas.StringData.Invite);
 		}
 
 		public void SetData(string[] creatureNames)
 		{
-			throw new NotImplementedException();
+			SetData(true);
+			m_namesLabel.text = creatureNames == null ? string.Empty : string.Join("\n", creatureNames);
 		}
 	}
 }

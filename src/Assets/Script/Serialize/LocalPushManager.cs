@@ -1,22 +1,36 @@
-using System;
+using UnityEngine;
 
 namespace Assets.Script.Serialize
 {
 	/// <summary>
-	/// The player's local notification options.
+	/// The player's local notification options: one bit per LocalPushType, saved through PlayerPrefs.
+	/// A new install has every option of the settings screen on.
 	/// </summary>
 	public class LocalPushManager
 	{
-		public static LocalPushManager Instance { get { throw new NotImplementedException(); } }
+		private const string OptionKey = "LocalPushOption";
+
+		private static LocalPushManager m_instance;
+
+		public static LocalPushManager Instance
+		{
+			get
+			{
+				if (m_instance == null)
+					m_instance = new LocalPushManager();
+				return m_instance;
+			}
+		}
 
 		public bool IsEnableLocalPushOption(LocalPushType type)
 		{
-			throw new NotImplementedException();
+			return (PlayerPrefs.GetInt(OptionKey, (int)LocalPushType.Setting) & (int)type) == (int)type;
 		}
 
 		public void SetLocalPushOption(LocalPushType type, bool enable)
 		{
-			throw new NotImplementedException();
+			int options = PlayerPrefs.GetInt(OptionKey, (int)LocalPushType.Setting);
+			PlayerPrefs.SetInt(OptionKey, enable ? options | (int)type : options & ~(int)type);
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using Assets.Script.Engine;
 
 namespace ServerLibrary.Packets.LoginServer
@@ -9,6 +8,7 @@ namespace ServerLibrary.Packets.LoginServer
 	public class ShopItemInfo
 	{
 		public int ShopTableID;
+		public ShopType ShopType;
 		public string NameText;
 		public string Desc;
 		public PurchaseType PurchaseType;
@@ -20,19 +20,22 @@ namespace ServerLibrary.Packets.LoginServer
 		public int RequireMinLevel;
 		public string AOSMarketProductID;
 
+		/// <summary>
+		/// The store's product id: the Android market's.
+		/// </summary>
 		public string GetProductID()
 		{
-			throw new NotImplementedException();
+			return AOSMarketProductID;
 		}
 
 		public string GetPriceString()
 		{
-			throw new NotImplementedException();
+			return Util.GetCurrencyFormat(Price, false);
 		}
 
 		public bool GetEventElementInfo(out EventInfoManager.Element element)
 		{
-			throw new NotImplementedException();
+			return Engine.Instance.EventInfoManager.FindShopEventInfo(ShopTableID, out element);
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 namespace Assets.Script.Engine.AI
@@ -8,9 +7,12 @@ namespace Assets.Script.Engine.AI
 	/// </summary>
 	public class AIInfoScript : MonoBehaviour
 	{
+		/// <summary>
+		/// The settings are this prefab's serialized fields; the combat code that reads them is not
+		/// part of this program, so there is nothing to prepare.
+		/// </summary>
 		public void Init()
 		{
-			throw new NotImplementedException();
 		}
 	}
 }

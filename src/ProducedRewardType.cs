@@ -1,0 +1,5 @@
+public enum ProducedRewardType
+{
+	StackItem,
+	Item
+}

@@ -1,0 +1,145 @@
+// Stand-in for the game server: the mail box. The mail is ServerMail's; what a mail holds is its
+// entry in Contents, or else the items of the package its MailID names (the shop's package mail).
+// A claim removes the mail, moves what it holds into the wallet and the bag, and replies with the
+// player's new totals; claiming mail that is not there fails.
+using System;
+using System.Collections.Generic;
+using ServerLibrary;
+using ServerLibrary.Packets;
+
+public class ServerMailContents
+{
+	public Gold Gold;
+	public Gem Gem;
+	public int HonorPoint;
+	public int Akkad;
+	public int TicketCount;
+	public InventoryItem[] Items = new InventoryItem[0];
+	public StackInventoryItem[] StackItems = new StackInventoryItem[0];
+}
+
+public partial class ServerMail
+{
+	/// <summary>
+	/// What each mail holds, by mail number.
+	/// </summary>
+	public readonly Dictionary<long, ServerMailContents> Contents = new Dictionary<long, ServerMailContents>();
+}
+
+public partial class ServerWallet
+{
+	/// <summary>
+	/// The PVE tickets, and the seconds until the next one comes.
+	/// </summary>
+	public int TicketCount;
+	public long TicketRemainSec;
+}
+
+public partial class GameServer
+{
+	private IPacket Handle(NewMailRequestPacket request)
+	{
+		NewMailConfirmPacket reply = new NewMailConfirmPacket();
+		reply.IsSuccess = true;
+		reply.MailBoxInfos = Mail.Mails.ToArray();
+		reply.PurchaseAttendInfos = new AuthorizeConfirmPacket.AttendInfo[0];
+		return reply;
+	}
+
+	/// <summary>
+	/// The items and the new totals of the stacks the mail gave; a TicketCount of -1 when it gave
+	/// no tickets.
+	/// </summary>
+	private IPacket Handle(MailItemReceiveRequestPacket request)
+	{
+		MailItemReceiveConfirmPacket reply = new MailItemReceiveConfirmPacket();
+		reply.MailNO = request.MailNO;
+		reply.TicketCount = -1;
+		reply.InventoryItem = new InventoryItem[0];
+		reply.StackInventoryItem = new StackInventoryItem[0];
+		MailBoxInfo mail = Mail.Mails.Find(m => m.MailNO == request.MailNO);
+		if (mail == null)
+		{
+			reply.Result = MailTransitionResult.RESULT_NOT_FOUND_MAIL;
+			return reply;
+		}
+
+		ServerMailContents contents = Claim(mail);
+		reply.InventoryItem = contents.Items;
+		reply.StackInventoryItem = Array.ConvertAll(contents.StackItems, s => Inventory.StackItems.Find(i => i.StackItemTableID == s.StackItemTableID));
+		if (contents.TicketCount > 0)
+			reply.TicketCount = Wallet.TicketCount;
+		reply.Gold = Wallet.Gold;
+		reply.Gem = Wallet.Gem;
+		reply.HonorPoint = Wallet.HonorPoint;
+		reply.Akkad = Wallet.Akkad;
+		reply.RemainTime = Wallet.TicketRemainSec;
+		return reply;
+	}
+
+	/// <summary>
+	/// Claims every mail of the category; fails when it holds none.
+	/// </summary>
+	private IPacket Handle(MailItemReceiveRequestAllPacket request)
+	{
+		MailItemReceiveAllConfirmPacket reply = new MailItemReceiveAllConfirmPacket();
+		List<MailBoxInfo> mails = Mail.Mails.FindAll(m => m.MailBoxCategory == request.MailBoxCategory);
+		foreach (MailBoxInfo mail in mails)
+			Claim(mail);
+		reply.IsSuccess = mails.Count > 0;
+		reply.Gold = Wallet.Gold;
+		reply.Gem = Wallet.Gem;
+		reply.HonorPoint = Wallet.HonorPoint;
+		reply.Akkad = Wallet.Akkad;
+		reply.TicketCount = Wallet.TicketCount;
+		reply.RemainTime = Wallet.TicketRemainSec;
+		return reply;
+	}
+
+	/// <summary>
+	/// Claims a jewellery or equipment mail as the item of the chosen type: its ItemTableID is the
+	/// type's number plus the mail's MailID.
+	/// </summary>
+	private IPacket Handle(ItemSelectedRequestPacket request)
+	{
+		ItemSelectedConfirmPacket reply = new ItemSelectedConfirmPacket();
+		MailBoxInfo mail = Mail.Mails.Find(m => m.MailNO == request.MailNO && (m.MailType == MailType.JewerlySelection || m.MailType == MailType.SelectedItem));
+		if (mail == null)
+			return reply;
+
+		Mail.Mails.Remove(mail);
+		reply.IsSuccess = true;
+		reply.InventoryItem = new InventoryItem { ItemTableID = new ItemTableID((int)request.ItemType + mail.MailID) };
+		Inventory.Items.Add(reply.InventoryItem);
+		return reply;
+	}
+
+	private ServerMailContents Claim(MailBoxInfo mail)
+	{
+		Mail.Mails.Remove(mail);
+		ServerMailContents contents;
+		if (!Mail.Contents.TryGetValue(mail.MailNO, out contents))
+		{
+			PackageItemTable.PackageItemInfo package = PackageItemTable.Get(mail.MailID);
+			contents = new ServerMailContents();
+			if (package != null)
+				contents.Items = Array.ConvertAll(package.ItemTableIDs, id => new InventoryItem { ItemTableID = new ItemTableID(id) });
+		}
+		Mail.Contents.Remove(mail.MailNO);
+
+		Wallet.Gold = new Gold(Wallet.Gold.RawValue + contents.Gold.RawValue);
+		Wallet.Gem = new Gem(Wallet.Gem.RawValue + contents.Gem.RawValue);
+		Wallet.HonorPoint += contents.HonorPoint;
+		Wallet.Akkad += contents.Akkad;
+		Wallet.TicketCount += contents.TicketCount;
+		Inventory.Items.AddRange(contents.Items);
+		foreach (StackInventoryItem stack in contents.StackItems)
+		{
+			StackInventoryItem owned = Inventory.StackItems.Find(i => i.StackItemTableID == stack.StackItemTableID);
+			if (owned == null)
+				Inventory.StackItems.Add(owned = new StackInventoryItem { StackItemTableID = stack.StackItemTableID });
+			owned.Count += stack.Count;
+		}
+		return contents;
+	}
+}

@@ -1,0 +1,46 @@
+using System.Reflection;
+using Assets.Script.Engine;
+using UnityEngine;
+
+/// <summary>
+/// The game scene's Engine as the scene holds it: the "Engine" object (Engine.Instance) whose
+/// m_uiContainer points at the "UI Root" object's UIContainer. The container's prefab fields hold
+/// a NormalDialog, LoadingWaitingDialog, NoticeWindow, ItemRewardCompleteDialog and HelpDialog
+/// (Prefabs.Asset, their buttons wired to their handlers); its dimmer (the block screen) is an
+/// inactive child. No DataManager and no network: a test sets those it needs. Call World.Create() after
+/// Host.Reset (GameTest does it), then open dialogs through Engine.Instance.UIContainer.
+/// </summary>
+public static class World
+{
+	public static Engine Create()
+	{
+		UIContainer ui = Prefabs.Build<UIContainer>("UI Root");
+		ui.m_normalDialog = Prefabs.Asset<NormalDialog>();
+		OnClick(ui.m_normalDialog.m_confirmButton, ui.m_normalDialog, "OnButtonClick", true);
+		OnClick(ui.m_normalDialog.m_cancelButton, ui.m_normalDialog, "OnButtonClick", true);
+		ui.m_loadingWaitingDialog = Prefabs.Asset<LoadingWaitingDialog>();
+		ui.m_noticeWindow = Prefabs.Asset<NoticeWindow>();
+		ui.m_itemRewardCompleteDialog = Prefabs.Asset<ItemRewardCompleteDialog>();
+		OnClick(ui.m_itemRewardCompleteDialog.m_closeButton, ui.m_itemRewardCompleteDialog, "Close", false);
+		ui.m_helpDialog = Prefabs.Asset<HelpDialog>();
+		OnClick(ui.m_helpDialog.m_closeButton, ui.m_helpDialog, "Close", false);
+		ui.m_dimmer.gameObject.SetActive(false);
+		ui.gameObject.SetActive(true);
+
+		Engine engine = Prefabs.Build<Engine>("Engine");
+		typeof(Engine).GetField("m_uiContainer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(engine, ui);
+		engine.gameObject.SetActive(true);
+		return engine;
+	}
+
+	/// <summary>
+	/// Wires a prefab button's click to a handler of its dialog, passing the button when asked.
+	/// </summary>
+	public static void OnClick(UIButton button, MonoBehaviour target, string method, bool passButton)
+	{
+		EventDelegate handler = new EventDelegate(target, method);
+		if (passButton)
+			handler.parameters = new[] { new EventDelegate.Parameter(button.gameObject) };
+		button.onClick.Add(handler);
+	}
+}
