@@ -6,6 +6,8 @@ using System;
 using System.IO;
 using System.Text;
 using System.Threading;
+using Assets.Script.Engine;
+using ServerLibrary.Packets;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -30,7 +32,7 @@ public static class Program
 			server.Files["patch.txt"] = Encoding.ASCII.GetBytes(patchList.ToString());
 
 			s_start = BootingScene.Build(server.Url);
-			s_start.m_engine.Network = new GameServer();
+			s_start.m_engine.Network = SeedGame(s_start.m_engine);
 			s_start.gameObject.SetActive(true);
 			Run(5);
 			Run(20);
@@ -45,6 +47,27 @@ public static class Program
 			Host.Quit();
 		}
 		Directory.Delete(Host.DataRoot, true);
+	}
+
+	/// <summary>
+	/// The game server stand-in with a player who has a purse and two mails, and the player's state
+	/// as the server's login answer gives it to the client.
+	/// </summary>
+	private static GameServer SeedGame(Engine engine)
+	{
+		GameServer game = new GameServer();
+		game.Wallet.Gold = engine.InventoryManager.CurrentGold = new Gold(5000);
+		game.Wallet.Gem = engine.InventoryManager.CurrentGem = new Gem(120);
+		game.Mail.Contents[game.Mail.Send(MailType.Normal, 0).MailNO] = new ServerMailContents { Gold = new Gold(1000) };
+		game.Mail.Contents[game.Mail.Send(MailType.Normal, 0).MailNO] = new ServerMailContents { Gem = new Gem(30), TicketCount = 2 };
+		engine.MailBoxManager.Refresh(game.Mail.Mails.ToArray());
+
+		engine.PlayerInfo.UserName = "Dawn";
+		engine.PlayerInfo.CreatureName = "Aria";
+		engine.PlayerInfo.Level = new Level(12);
+		engine.PlayerInfo.Exp = engine.Player.Stat.Exp = 300;
+		engine.Player.Stat.NextLevelExp = 1000;
+		return game;
 	}
 
 	/// <summary>
