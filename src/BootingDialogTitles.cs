@@ -16,11 +16,7 @@ public static class BootingDialogTitles
 	public static string[] Row(BootingDownloadQuery query)
 	{
 		if (m_rows == null)
-		{
-			m_rows = new Dictionary<BootingDownloadQuery, string[]>();
-			foreach (string[] row in TableLoader.Load("BootingDialog.txt"))
-				m_rows[(BootingDownloadQuery)System.Enum.Parse(typeof(BootingDownloadQuery), row[0])] = row;
-		}
+			m_rows = TableLoader.Load("BootingDialog.txt", row => (BootingDownloadQuery)System.Enum.Parse(typeof(BootingDownloadQuery), row[0]), row => row);
 
 		return m_rows[query];
 	}

@@ -15,7 +15,7 @@ using UnityEngine;
 /// </summary>
 public class BootingSceneController : MonoBehaviour
 {
-	private static readonly HttpClient s_client = new HttpClient();
+	private static readonly HttpClient m_client = new HttpClient();
 
 	public BootingSceneUI m_ui;
 	/// <summary>
@@ -77,7 +77,7 @@ public class BootingSceneController : MonoBehaviour
 		Task<string> patchList = null;
 		while (patchList == null || !patchList.IsCompletedSuccessfully)
 		{
-			patchList = s_client.GetStringAsync(m_patchUrl + "patch.txt");
+			patchList = m_client.GetStringAsync(m_patchUrl + "patch.txt");
 			while (!patchList.IsCompleted)
 			{
 				yield return null;

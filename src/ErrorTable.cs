@@ -11,11 +11,7 @@ public static class ErrorTable
 	public static string Get(int errorCode)
 	{
 		if (m_texts == null)
-		{
-			m_texts = new Dictionary<int, string>();
-			foreach (string[] row in TableLoader.Load("Error.txt"))
-				m_texts[int.Parse(row[0])] = row[1];
-		}
+			m_texts = TableLoader.Load("Error.txt", row => int.Parse(row[0]), row => row[1]);
 
 		string text;
 		return m_texts.TryGetValue(errorCode, out text) ? text : errorCode.ToString();

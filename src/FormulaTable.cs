@@ -15,11 +15,7 @@ public static class FormulaTable
 	public static FormulaInfo Get(FormulaDataTitle title)
 	{
 		if (m_infos == null)
-		{
-			m_infos = new Dictionary<string, FormulaInfo>();
-			foreach (string[] row in TableLoader.Load("Formula.txt"))
-				m_infos[row[0]] = new FormulaInfo { Value = int.Parse(row[1]) };
-		}
+			m_infos = TableLoader.Load("Formula.txt", row => row[0], row => new FormulaInfo { Value = int.Parse(row[1]) });
 
 		return m_infos[title.ToString()];
 	}

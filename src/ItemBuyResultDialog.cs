@@ -2,15 +2,15 @@ using System;
 using ServerLibrary.Packets;
 
 /// <summary>
-/// What a purchase or a claimed reward gave: a title for how it came, the item with its count, and
-/// the price paid when there is one. The close button closes it (Close); onClose runs when it is gone.
+/// What a purchase or a claimed reward gave: a title for how it came, the item (or the items, a line
+/// each) with its count, and the price paid when there is one. Its close button calls Close; onClose
+/// runs when it is gone.
 /// </summary>
 public class ItemBuyResultDialog : DialogComponent
 {
 	public UILabel m_titleLabel;
 	public UILabel m_itemLabel;
 	public UILabel m_priceLabel;
-	public UIButton m_closeButton;
 
 	public void SetData(string title, string itemText, int price, int depth, Action onClose)
 	{

@@ -16,11 +16,7 @@ public static class ItemProducedTable
 		get
 		{
 			if (m_infos == null)
-			{
-				m_infos = new List<ItemProducedInfo>();
-				foreach (string[] row in TableLoader.Load("ItemProduced.txt"))
-					m_infos.Add(new ItemProducedInfo { ItemProducedID = int.Parse(row[0]), GroupID = int.Parse(row[1]), RewardType = (ItemProducedRewardType)Enum.Parse(typeof(ItemProducedRewardType), row[2]), RewardID = int.Parse(row[3]), Icon = row[4], Title = row[5], FrontExplanation = row[6], MaterialID = int.Parse(row[7]), MaterialCount = int.Parse(row[8]) });
-			}
+				m_infos = TableLoader.Load("ItemProduced.txt").ConvertAll(row => new ItemProducedInfo { ItemProducedID = int.Parse(row[0]), GroupID = int.Parse(row[1]), RewardType = (ItemProducedRewardType)Enum.Parse(typeof(ItemProducedRewardType), row[2]), RewardID = int.Parse(row[3]), Icon = row[4], Title = row[5], FrontExplanation = row[6], MaterialID = int.Parse(row[7]), MaterialCount = int.Parse(row[8]) });
 			return m_infos;
 		}
 	}

@@ -28,11 +28,7 @@ public static class MapTable
 		get
 		{
 			if (m_maps == null)
-			{
-				m_maps = new List<MapInfo>();
-				foreach (string[] row in TableLoader.Load("Map.txt"))
-					m_maps.Add(new MapInfo { MapID = new MapID(int.Parse(row[0])), CombatType = (CombatType)Enum.Parse(typeof(CombatType), row[1]), MapType = (MapType)Enum.Parse(typeof(MapType), row[2]), Area = (WorldMapDisplayType)Enum.Parse(typeof(WorldMapDisplayType), row[3]), Key = new MapInfoKey(int.Parse(row[4]), int.Parse(row[5])), DisplayName = row[6], SpendTicket = int.Parse(row[7]) });
-			}
+				m_maps = TableLoader.Load("Map.txt").ConvertAll(row => new MapInfo { MapID = new MapID(int.Parse(row[0])), CombatType = (CombatType)Enum.Parse(typeof(CombatType), row[1]), MapType = (MapType)Enum.Parse(typeof(MapType), row[2]), Area = (WorldMapDisplayType)Enum.Parse(typeof(WorldMapDisplayType), row[3]), Key = new MapInfoKey(int.Parse(row[4]), int.Parse(row[5])), DisplayName = row[6], SpendTicket = int.Parse(row[7]) });
 			return m_maps;
 		}
 	}

@@ -19,11 +19,7 @@ public static class MileageTable
 	public static MileageInfo Get(int step)
 	{
 		if (m_infos == null)
-		{
-			m_infos = new Dictionary<int, MileageInfo>();
-			foreach (string[] row in TableLoader.Load("Mileage.txt"))
-				m_infos[int.Parse(row[0])] = new MileageInfo { m_mileagePoint = int.Parse(row[1]), m_desc = row[2], m_rewardDesc = row[3] };
-		}
+			m_infos = TableLoader.Load("Mileage.txt", row => int.Parse(row[0]), row => new MileageInfo { m_mileagePoint = int.Parse(row[1]), m_desc = row[2], m_rewardDesc = row[3] });
 
 		MileageInfo info;
 		m_infos.TryGetValue(step, out info);

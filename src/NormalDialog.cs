@@ -21,14 +21,11 @@ public class NormalDialog : DialogComponent
 	public Action OnCancel;
 	public bool CloseOnClick = true;
 
-	public int Index { get; private set; }
-
 	/// <summary>
 	/// A positive lifeTime closes the dialog by itself after that many seconds.
 	/// </summary>
 	public void setData(int index, string title, string confirmBtn, string info, float lifeTime = -1, bool canCancel = false)
 	{
-		Index = index;
 		m_titleLabel.text = title;
 		m_confirmButtonLabel.text = confirmBtn;
 		m_infoLabel.text = info;

@@ -26,17 +26,12 @@ public static class PackageItemTable
 
 	public static Dictionary<int, PackageItemInfo> Load(string fileName)
 	{
-		Dictionary<int, PackageItemInfo> infos = new Dictionary<int, PackageItemInfo>();
-		foreach (string[] row in TableLoader.Load(fileName))
+		return TableLoader.Load(fileName, row => int.Parse(row[0]), row => new PackageItemInfo
 		{
-			infos[int.Parse(row[0])] = new PackageItemInfo
-			{
-				BagCount = int.Parse(row[1]),
-				Gold = int.Parse(row[2]),
-				Gem = int.Parse(row[3]),
-				ItemTableIDs = row[4].Length > 0 ? System.Array.ConvertAll(row[4].Split(','), int.Parse) : new int[0],
-			};
-		}
-		return infos;
+			BagCount = int.Parse(row[1]),
+			Gold = int.Parse(row[2]),
+			Gem = int.Parse(row[3]),
+			ItemTableIDs = row[4].Length > 0 ? System.Array.ConvertAll(row[4].Split(','), int.Parse) : new int[0],
+		});
 	}
 }

@@ -3,7 +3,4 @@
 /// </summary>
 public enum PurchaseFailureReason
 {
-	Unknown,
-	UserCancelled,
-	PaymentDeclined
 }

@@ -5,7 +5,7 @@ using System;
 /// </summary>
 public class ReuseCrc32
 {
-	private static readonly uint[] s_table = MakeTable();
+	private static readonly uint[] m_table = MakeTable();
 
 	private uint m_crc = 0xFFFFFFFF;
 
@@ -18,7 +18,7 @@ public class ReuseCrc32
 	{
 		for (int i = offset; i < offset + count; i++)
 		{
-			m_crc = s_table[(m_crc ^ buffer[i]) & 0xFF] ^ (m_crc >> 8);
+			m_crc = m_table[(m_crc ^ buffer[i]) & 0xFF] ^ (m_crc >> 8);
 		}
 
 		return Hash;

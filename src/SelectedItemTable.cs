@@ -11,11 +11,7 @@ public static class SelectedItemTable
 	public static SelectedItemInfo Get(int id)
 	{
 		if (m_infos == null)
-		{
-			m_infos = new Dictionary<int, SelectedItemInfo>();
-			foreach (string[] row in TableLoader.Load("SelectedItem.txt"))
-				m_infos[int.Parse(row[0])] = new SelectedItemInfo { ID = int.Parse(row[0]) };
-		}
+			m_infos = TableLoader.Load("SelectedItem.txt", row => int.Parse(row[0]), row => new SelectedItemInfo { ID = int.Parse(row[0]) });
 
 		SelectedItemInfo info;
 		m_infos.TryGetValue(id, out info);

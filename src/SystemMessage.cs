@@ -20,11 +20,7 @@ public static class SystemMessage
 	public static string Get(Key key)
 	{
 		if (m_texts == null)
-		{
-			m_texts = new Dictionary<Key, string>();
-			foreach (string[] row in TableLoader.Load("SystemMessage.txt"))
-				m_texts[(Key)Enum.Parse(typeof(Key), row[0])] = row[1];
-		}
+			m_texts = TableLoader.Load("SystemMessage.txt", row => (Key)Enum.Parse(typeof(Key), row[0]), row => row[1]);
 
 		return m_texts[key];
 	}

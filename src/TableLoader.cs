@@ -20,4 +20,15 @@ public static class TableLoader
 		}
 		return rows;
 	}
+
+	/// <summary>
+	/// The rows by key: each row's key and value as key and value make them (a later row wins).
+	/// </summary>
+	public static Dictionary<TKey, TValue> Load<TKey, TValue>(string fileName, Func<string[], TKey> key, Func<string[], TValue> value)
+	{
+		Dictionary<TKey, TValue> table = new Dictionary<TKey, TValue>();
+		foreach (string[] row in Load(fileName))
+			table[key(row)] = value(row);
+		return table;
+	}
 }

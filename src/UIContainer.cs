@@ -1,5 +1,4 @@
 using System;
-using Assets.Script;
 using Assets.Script.AssetBundles;
 using Assets.Script.Engine;
 using ServerLibrary.Packets;
@@ -17,6 +16,25 @@ public partial class UIContainer : MonoBehaviour
 	public ItemRewardCompleteDialog m_itemRewardCompleteDialog;
 	public HelpDialog m_helpDialog;
 	/// <summary>
+	/// The dialogs with no UI bundle of their own: the result of a purchase or claimed mail (one
+	/// item or several), the mail box's choices and the split download's delete notice.
+	/// </summary>
+	public ItemBuyResultDialog m_itemBuyResultDialog;
+	public NameChangeDialog m_nameChangeDialog;
+	public JewarlySelectDialog m_jewarlySelectDialog;
+	public ItemSelectDialog m_itemSelectDialog;
+	public EquipItemTypeSelectDialog m_equipItemTypeSelectDialog;
+	public DivisionDeleteNoticeDialog m_divisionDeleteNoticeDialog;
+	/// <summary>
+	/// The chat window's tabs, the containers of the creatures' marks and speech bubbles, and the
+	/// prefabs of the menu bar and the auction house.
+	/// </summary>
+	public UIToggle[] m_chatTabs;
+	public CreatureMarkContainer m_creatureMarkContainer;
+	public SpeechBubbleContainer m_speechBubbleContainer;
+	public CommonMenuBar m_commonMenuBar;
+	public AuctionDialog m_auctionDialog;
+	/// <summary>
 	/// The full-screen blocker over the dialogs: it takes every touch while it is active, and
 	/// darkens what lies under it when shown with its dim.
 	/// </summary>
@@ -29,6 +47,8 @@ public partial class UIContainer : MonoBehaviour
 	private const float DimmerAlpha = 0.5f;
 	private const int TopDepth = 100;
 	private const float RewardNoticeTime = 2f;
+
+	private static readonly UIStringDatas.StringData[] m_chatTabNames = { UIStringDatas.StringData.ChatTargetAll, UIStringDatas.StringData.ChatTargetBattle, UIStringDatas.StringData.ChatTargetWhisper, UIStringDatas.StringData.ChatTargetGuild, UIStringDatas.StringData.ChatTargetVillage };
 
 	private UIBundleLoader m_bundleLoader;
 	private LoadingWaitingDialog m_openLoadingWaitingDialog;
@@ -227,12 +247,12 @@ public partial class UIContainer : MonoBehaviour
 
 	public void CreateItemBuyResultDialog(InventoryItem item, UIDefines.ItemRecieveType type, Action onClose = null, int count = -1, PurchaseType purchaseType = PurchaseType.None, int price = -1, int depth = 0)
 	{
-		OpenItemBuyResultDialog(m_itemBuyResultDialog, type, ItemBuyResultDialog.ItemText(item), price, depth, onClose);
+		OpenItemBuyResultDialog(type, ItemBuyResultDialog.ItemText(item), price, depth, onClose);
 	}
 
 	public void CreateItemBuyResultDialog(StackInventoryItem item, UIDefines.ItemRecieveType type, int depth = 0)
 	{
-		OpenItemBuyResultDialog(m_itemBuyResultDialog, type, ItemBuyResultDialog.ItemText(item), -1, depth, null);
+		OpenItemBuyResultDialog(type, ItemBuyResultDialog.ItemText(item), -1, depth, null);
 	}
 
 	public void CreateItemMultiBuyResultDialog(InventoryItem[] items, Action onClose, PurchaseType purchaseType, int price = -1, int shopTableID = -1)
@@ -283,7 +303,7 @@ public partial class UIContainer : MonoBehaviour
 		{
 			m_chatTabs[i].gameObject.SetActive(i < chatTypes.Length);
 			if (i < chatTypes.Length)
-				m_chatTabs[i].GetComponentInChildren<UILabel>().text = UIStringDatas.GetStringData(s_chatTabNames[(int)chatTypes[i]]);
+				m_chatTabs[i].GetComponentInChildren<UILabel>().text = UIStringDatas.GetStringData(m_chatTabNames[(int)chatTypes[i]]);
 		}
 		m_chatTabs[index].value = true;
 	}
@@ -322,11 +342,6 @@ public partial class UIContainer : MonoBehaviour
 		Instantiate(m_auctionDialog, transform).SetData(authKey);
 	}
 
-	/// <summary>
-	/// The split download's delete notice: it has no UI bundle, its prefab is this field.
-	/// </summary>
-	public DivisionDeleteNoticeDialog m_divisionDeleteNoticeDialog;
-
 	public DivisionDeleteNoticeDialog CreateDivisionDeleteNoticeDialog(string desc)
 	{
 		DivisionDeleteNoticeDialog dialog = Instantiate(m_divisionDeleteNoticeDialog, transform);
@@ -334,15 +349,12 @@ public partial class UIContainer : MonoBehaviour
 		return dialog;
 	}
 
-	public ItemBuyResultDialog m_itemBuyResultDialog;
-	public ItemMultiBuyResultDialog m_itemMultiBuyResultDialog;
-
 	/// <summary>
 	/// The items carry no grade, so the title is the plain one of how they came.
 	/// </summary>
-	private void OpenItemBuyResultDialog(ItemBuyResultDialog prefab, UIDefines.ItemRecieveType type, string itemText, int price, int depth, Action onClose)
+	private void OpenItemBuyResultDialog(UIDefines.ItemRecieveType type, string itemText, int price, int depth, Action onClose)
 	{
-		Instantiate(prefab, transform).SetData(UIDefines.GetReciveTypeTitleString(type, GradeType.D), itemText, price, depth, onClose);
+		Instantiate(m_itemBuyResultDialog, transform).SetData(UIDefines.GetReciveTypeTitleString(type, GradeType.D), itemText, price, depth, onClose);
 	}
 
 	/// <summary>
@@ -351,26 +363,6 @@ public partial class UIContainer : MonoBehaviour
 	private void OpenItemMultiBuyResultDialog(string[] itemTexts, Action onClose, PurchaseType purchaseType, int price)
 	{
 		UIDefines.ItemRecieveType type = purchaseType == PurchaseType.MailItem ? UIDefines.ItemRecieveType.Reward : UIDefines.ItemRecieveType.Buy;
-		OpenItemBuyResultDialog(m_itemMultiBuyResultDialog, type, string.Join("\n", itemTexts), price, 0, onClose);
+		OpenItemBuyResultDialog(type, string.Join("\n", itemTexts), price, 0, onClose);
 	}
-
-	/// <summary>
-	/// The mail box's choice dialogs: they have no UI bundle, their prefabs are these fields.
-	/// </summary>
-	public NameChangeDialog m_nameChangeDialog;
-	public JewarlySelectDialog m_jewarlySelectDialog;
-	public ItemSelectDialog m_itemSelectDialog;
-	public EquipItemTypeSelectDialog m_equipItemTypeSelectDialog;
-
-	/// <summary>
-	/// The chat window's tabs, the containers of the creatures' marks and speech bubbles, and the
-	/// prefabs of the menu bar and the auction house.
-	/// </summary>
-	public UIToggle[] m_chatTabs;
-	public CreatureMarkContainer m_creatureMarkContainer;
-	public SpeechBubbleContainer m_speechBubbleContainer;
-	public CommonMenuBar m_commonMenuBar;
-	public AuctionDialog m_auctionDialog;
-
-	private static readonly UIStringDatas.StringData[] s_chatTabNames = { UIStringDatas.StringData.ChatTargetAll, UIStringDatas.StringData.ChatTargetBattle, UIStringDatas.StringData.ChatTargetWhisper, UIStringDatas.StringData.ChatTargetGuild, UIStringDatas.StringData.ChatTargetVillage };
 }

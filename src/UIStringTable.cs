@@ -11,11 +11,7 @@ public static class UIStringTable
 	public static string Get(UIStringDatas.StringData type)
 	{
 		if (m_texts == null)
-		{
-			m_texts = new Dictionary<UIStringDatas.StringData, string>();
-			foreach (string[] row in TableLoader.Load("UIString.txt"))
-				m_texts[UIStringDatas.MakeUIStringDataID(row[0])] = row[1].Replace("\\n", "\n");
-		}
+			m_texts = TableLoader.Load("UIString.txt", row => UIStringDatas.MakeUIStringDataID(row[0]), row => row[1].Replace("\\n", "\n"));
 
 		string text;
 		return m_texts.TryGetValue(type, out text) ? text : type.ToString();

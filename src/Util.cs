@@ -1,4 +1,3 @@
-using System;
 using ServerLibrary.Packets;
 using UnityEngine;
 

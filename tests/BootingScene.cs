@@ -1,6 +1,5 @@
 using System.Reflection;
 using Lobby;
-using UnityEngine;
 
 /// <summary>
 /// The first scene as its scene file holds it: the "Booting" object with its BootingSceneUI (every
@@ -16,11 +15,8 @@ public static class BootingScene
 	public static BootingSceneUI BuildUI()
 	{
 		BootingSceneUI ui = Prefabs.Build<BootingSceneUI>("Booting");
-		ui.m_logoScene = new GameObject("m_logoScene").AddComponent<LogoScene>();
-		ui.m_logoScene.transform.parent = ui.transform;
-		ui.m_dialogPrefeb = Prefabs.Asset<NormalDialog>();
-		World.OnClick(ui.m_dialogPrefeb.m_confirmButton, ui.m_dialogPrefeb, "OnButtonClick", true);
-		World.OnClick(ui.m_dialogPrefeb.m_cancelButton, ui.m_dialogPrefeb, "OnButtonClick", true);
+		ui.m_logoScene = Prefabs.Child<LogoScene>("m_logoScene", ui.gameObject);
+		ui.m_dialogPrefeb = World.Dialog();
 		ui.m_eventPopUpPrefeb = Prefabs.Asset<EventPopUp>();
 		typeof(BootingSceneUI).GetField("m_cartoonCutScenePrefab", Private).SetValue(ui, Prefabs.Asset<CartoonCutScene>());
 		typeof(BootingSceneUI).GetField("lightSettingPosition", Private).SetValue(ui, 400);

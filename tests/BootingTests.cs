@@ -140,7 +140,7 @@ public class BootingTests : GameTest
 			UICamera.Click(ui.m_agreementButton.gameObject);
 			Frames(1);
 			Assert.Equal(BootingSceneUI.State.ProgressBar, ui.CurrentState);
-			DownloadTests.Until(() => ui.CurrentState == BootingSceneUI.State.LoginGoogle);
+			Until(() => ui.CurrentState == BootingSceneUI.State.LoginGoogle);
 			Assert.Equal("100%", ui.m_progressPercentLabel.text);
 			Assert.True(InstallState.IsInstalled(0));
 			Assert.False(InstallState.IsInstalled(1));
@@ -149,6 +149,7 @@ public class BootingTests : GameTest
 			Frames(3);
 			Assert.True(start.m_engine.gameObject.activeSelf);
 			Assert.False(ui.gameObject.activeSelf);
+			Assert.Same(start.m_firstScreen, start.m_engine.UIContainer.HudScene);
 		}
 	}
 }

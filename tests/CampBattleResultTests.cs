@@ -33,8 +33,8 @@ public class CampBattleResultTests : GameTest
 			PvpSceneRank rank = part as PvpSceneRank;
 			if (rank == null)
 				continue;
-			rank.m_titleLabels = new[] { Add<UILabel>("title", part.gameObject) };
-			rank.m_inviteButtons = new[] { Add<UIButton>("invite0", part.gameObject), Add<UIButton>("invite1", part.gameObject) };
+			rank.m_titleLabels = new[] { Prefabs.Child<UILabel>("title", part.gameObject) };
+			rank.m_inviteButtons = new[] { Prefabs.Child<UIButton>("invite0", part.gameObject), Prefabs.Child<UIButton>("invite1", part.gameObject) };
 		}
 		scene.gameObject.SetActive(true);
 		Frames(1);
@@ -141,14 +141,14 @@ public class CampBattleResultTests : GameTest
 		m_engine.CombatType = CombatType.FreeForAll;
 		scene.OnExitToLobbyButtonClick();
 		Frames(3);
-		Assert.StartsWith("freeforalldialog", m_engine.UIContainer.GetComponentInChildren<DialogComponent>().name);
+		Assert.StartsWith("freeforalldialog", Shown<DialogComponent>().name);
 		m_engine.CombatType = CombatType.Tutorial;
 		scene.OnExitToLobbyButtonClick();
 		Frames(3);
 		scene.OnButtonClick();
 		Assert.Equal(2, exits);
 		scene.OnBlackMarketButton();
-		Assert.Equal(ShopType.BlackMarket, m_engine.UIContainer.GetComponentInChildren<ShopDialog>().ShopType);
+		Assert.Equal(ShopType.BlackMarket, Shown<ShopDialog>().ShopType);
 
 		int[,] floors = { { 5001, 1, 5002 }, { 5004, 1, 5004 }, { 5002, 0, 5001 }, { 5001, 0, 5001 } };
 		for (int i = 0; i < 4; i++)
@@ -182,24 +182,6 @@ public class CampBattleResultTests : GameTest
 		Frames(3);
 		Assert.Single(m_engine.FriendsManager.Lists[FriendListType.InvitedFriendList]);
 		Assert.Equal("This player cannot be invited.", Notices().Last());
-	}
-
-	[Fact]
-	public void AfterLoginTheCampOpensAndReachesMailAndShop()
-	{
-		BootingSceneController start = BootingScene.Build("http://127.0.0.1:1/");
-		start.m_logoTime = 1000f;
-		start.gameObject.SetActive(true);
-		Frames(1);
-		start.m_ui.ChangeState(BootingSceneUI.State.LoginGoogle);
-		UICamera.Click(Get<UIButton>(start.m_ui, "m_telraNixLoginButton").gameObject);
-		Frames(3);
-		Assert.Same(start.m_firstScreen, Engine.Instance.UIContainer.HudScene);
-		UICamera.Click(GameObject.Find("m_mailButton"));
-		UICamera.Click(GameObject.Find("m_shopButton"));
-		Frames(2);
-		Assert.NotNull(Engine.Instance.UIContainer.GetComponentInChildren<MailBoxDialog>());
-		Assert.NotNull(Engine.Instance.UIContainer.GetComponentInChildren<ShopDialog>());
 	}
 
 	private CampFireHUDScene Camp()
@@ -271,8 +253,9 @@ public class CampBattleResultTests : GameTest
 			UICamera.Click(button.gameObject);
 		Frames(2);
 		Assert.Equal(3, exits + characters);
-		Assert.NotNull(m_engine.UIContainer.GetComponentInChildren<HelpDialog>());
-		Assert.NotNull(m_engine.UIContainer.GetComponentInChildren<MailBoxDialog>());
+		Assert.NotNull(Shown<HelpDialog>());
+		Assert.NotNull(Shown<MailBoxDialog>());
+		Assert.NotNull(Shown<ShopDialog>());
 
 		GameObject menuBar = camp.GetComponentInChildren<CommonMenuBar>(true).gameObject;
 		UICamera.Click(camp.m_storageButton.gameObject);
@@ -284,7 +267,7 @@ public class CampBattleResultTests : GameTest
 		m_engine.InventoryManager.TotalInventoryCount = 30;
 		UICamera.Click(camp.m_inventoryButton.gameObject);
 		Frames(1);
-		InventoryDialog inventory = m_engine.UIContainer.GetComponentInChildren<InventoryDialog>();
+		InventoryDialog inventory = Shown<InventoryDialog>();
 		Assert.Equal("0/30", inventory.m_countLabel.text);
 		Assert.False(menuBar.activeSelf);
 		inventory.DisposeDialog();

@@ -13,48 +13,60 @@ public static class CampScene
 	{
 		ui.m_chatTabs = new UIToggle[4];
 		for (int i = 0; i < 4; i++)
-		{
-			ui.m_chatTabs[i] = Child<UIToggle>("chatTab" + i, ui.gameObject);
-			ui.m_chatTabs[i].gameObject.AddComponent<UILabel>();
-		}
-		ui.m_creatureMarkContainer = Child<CreatureMarkContainer>("marks", ui.gameObject);
-		ui.m_speechBubbleContainer = Child<SpeechBubbleContainer>("bubbles", ui.gameObject);
+			ui.m_chatTabs[i] = Prefabs.Child<UILabel>("chatTab" + i, ui.gameObject).gameObject.AddComponent<UIToggle>();
+		ui.m_creatureMarkContainer = Prefabs.Child<CreatureMarkContainer>("marks", ui.gameObject);
+		ui.m_speechBubbleContainer = Prefabs.Child<SpeechBubbleContainer>("bubbles", ui.gameObject);
 		ui.m_commonMenuBar = Prefabs.Asset<CommonMenuBar>();
 		ui.m_auctionDialog = Prefabs.Asset<AuctionDialog>();
 		Prefabs.Bundle<InventoryDialog>(UIBundleType.InventoryDialog);
 		Prefabs.Bundle<ShopDialog>(UIBundleType.ShopDialog);
-		MailBoxDialog mailBox = Prefabs.Bundle<MailBoxDialog>(UIBundleType.MailBoxDialog);
-		mailBox.tabContainer = Child<TabContainer>("tabs", mailBox.gameObject);
-		mailBox.tabContainer.m_tabbuttonPrefab = Prefabs.Asset<Tabbutton>();
-		Prefabs.Wire(mailBox.tabContainer);
-		mailBox.scrollViewWrap = Child<UIWrapContentEx>("wrap", Child<UIScrollView>("scroll", mailBox.gameObject).gameObject);
-		for (int i = 0; i < 4; i++)
-			Prefabs.Build<MailBoxListRenderer>("row" + i).transform.parent = mailBox.scrollViewWrap.transform;
-		mailBox.TopGoodsBarPrefeb = Prefabs.Asset<TopGoodsBar>();
-
-		VillageTypeTopGoodsBar bar = Prefabs.Build<VillageTypeTopGoodsBar>("topBar");
-		bar.m_creatureImage = Child<UITexture>("image", bar.gameObject).gameObject.AddComponent<UITextureLoaderFromAssetBundle>();
-		bar.m_guardianCreatureImage = Child<UITexture>("guardianImage", bar.gameObject).gameObject.AddComponent<UITextureLoaderFromAssetBundle>();
-		Child<UILabel>("LvLabel", bar.m_creatureLevel.gameObject);
-		Host.RegisterAsset("prefabs", bar.gameObject);
+		MailBox();
 
 		CampFireHUDScene camp = Prefabs.Build<CampFireHUDScene>("Camp");
 		camp.gameObject.AddComponent<TweenAlpha>();
-		camp.m_topgoodsBarPrefab = bar;
+		camp.m_topgoodsBarPrefab = TopBar();
+		Host.RegisterAsset("prefabs", camp.m_topgoodsBarPrefab.gameObject);
 		camp.villageUI = new VillageUI();
-		camp.m_villageEventBadge = new[] { Child<EventBadge>("eventBadge", camp.gameObject) };
+		camp.m_villageEventBadge = new[] { Prefabs.Child<EventBadge>("eventBadge", camp.gameObject) };
 		camp.m_villageEventBadge[0].m_shopTableID = 1;
-		camp.m_noticeLabels = new[] { Child<UILabel>("notice", camp.gameObject) };
-		Child<UISprite>("Sprite", camp.m_gotoVillageButton2.gameObject);
+		camp.m_noticeLabels = new[] { Prefabs.Child<UILabel>("notice", camp.gameObject) };
+		Prefabs.Child<UISprite>("Sprite", camp.m_gotoVillageButton2.gameObject);
 		foreach (UIButton button in camp.GetComponentsInChildren<UIButton>(true))
 			World.OnClick(button, camp, "OnButtonClick", true);
 		return camp;
 	}
 
-	private static T Child<T>(string name, GameObject parent) where T : Component
+	/// <summary>
+	/// The mail box bundle: tabs, a scroll view of four rows, the top bar; refresh and receive-all wired.
+	/// </summary>
+	public static MailBoxDialog MailBox()
 	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go.AddComponent<T>();
+		MailBoxDialog mailBox = Prefabs.Bundle<MailBoxDialog>(UIBundleType.MailBoxDialog);
+		mailBox.tabContainer = Prefabs.Child<TabContainer>("tabs", mailBox.gameObject);
+		mailBox.tabContainer.m_tabbuttonPrefab = Prefabs.Asset<Tabbutton>();
+		Prefabs.Wire(mailBox.tabContainer);
+		mailBox.scrollViewWrap = Prefabs.Child<UIWrapContentEx>("wrap", Prefabs.Child<UIScrollView>("scroll", mailBox.gameObject).gameObject);
+		for (int i = 0; i < 4; i++)
+			Prefabs.Build<MailBoxListRenderer>("row" + i).transform.parent = mailBox.scrollViewWrap.transform;
+		mailBox.TopGoodsBarPrefeb = Prefabs.Asset<TopGoodsBar>();
+		World.OnClick(mailBox.refreshButton, mailBox, "OnButtonClick", true);
+		World.OnClick(mailBox.receiveAllButton, mailBox, "OnButtonClick", true);
+		return mailBox;
+	}
+
+	/// <summary>
+	/// The lobby top bar, inactive: portraits, level label, buff icon and tooltip prefabs.
+	/// </summary>
+	public static VillageTypeTopGoodsBar TopBar()
+	{
+		VillageTypeTopGoodsBar bar = Prefabs.Build<VillageTypeTopGoodsBar>("topBar");
+		bar.m_creatureImage = Prefabs.TextureLoader(bar);
+		bar.m_guardianCreatureImage = Prefabs.TextureLoader(bar);
+		bar.m_guardianCreatureImageFrame = Prefabs.TextureLoader(bar);
+		Prefabs.Child<UILabel>("LvLabel", bar.m_creatureLevel.gameObject);
+		bar.m_tooltipRanderer = Prefabs.Asset<TooltipRenderer>();
+		bar.m_buffComponentRenderer = Prefabs.Asset<BuffComponent>();
+		bar.m_buffComponentRenderer.m_animator = bar.m_buffComponentRenderer.gameObject.AddComponent<Animator>();
+		return bar;
 	}
 }

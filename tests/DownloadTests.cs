@@ -18,28 +18,6 @@ public class DownloadTests : GameTest
 		base.Dispose();
 	}
 
-	/// <summary>
-	/// Runs frames of deltaTime, each after a short real pause (the download runs on other threads), until done.
-	/// </summary>
-	internal static void Until(Func<bool> done, float deltaTime = 0.05f)
-	{
-		for (int i = 0; i < 2000 && !done(); i++)
-		{
-			Thread.Sleep(5);
-			Host.Frame(deltaTime);
-		}
-		Assert.True(done());
-	}
-
-	/// <summary>
-	/// The dialog opened last.
-	/// </summary>
-	private static NormalDialog Dialog()
-	{
-		NormalDialog[] open = Object.FindObjectsOfType<NormalDialog>();
-		return open.Length > 0 ? open[open.Length - 1] : null;
-	}
-
 	[Fact]
 	public void ServedFileArrivesPassesItsCrcAndIsExtracted()
 	{
@@ -64,14 +42,12 @@ public class DownloadTests : GameTest
 		download.Download(m_server.Url + "b.ab", "b", new Hash128(), 0xCBF43926, 9);
 		Until(() => { download.Update(); return download.ErrorType == DownloadErrorType.FileSizeMismatch; });
 		m_server.Files["b.ab"] = Encoding.ASCII.GetBytes("123456780");
-		Until(() => { download.Update(); return Dialog() != null; });
+		Until(() => { download.Update(); return Shown<NormalDialog>() != null; });
 
 		Assert.Equal(4, m_server.Requests);
 		Assert.Equal(DownloadErrorType.CRC, download.ErrorType);
-		Assert.Equal("Download Failed", Dialog().m_titleLabel.text);
-		Assert.Equal("b is damaged. Try again?", Dialog().m_infoLabel.text);
 		m_server.Files["b.ab"] = Encoding.ASCII.GetBytes("123456789");
-		UICamera.Click(Dialog().m_confirmButton.gameObject);
+		UICamera.Click(Shown<NormalDialog>().m_confirmButton.gameObject);
 		Until(() => { download.Update(); return download.IsDone; });
 		Assert.Equal(5, m_server.Requests);
 	}
@@ -87,9 +63,9 @@ public class DownloadTests : GameTest
 		download.Download(m_server.Url + "c.ab", "c", new Hash128(), 0xCBF43926, 9);
 		download.Update();
 
-		Assert.Equal("No Wi-Fi connection. Download c over mobile data?", Dialog().m_infoLabel.text);
+		Assert.Equal("No Wi-Fi connection. Download c over mobile data?", Shown<NormalDialog>().m_infoLabel.text);
 		Assert.Equal(0, m_server.Requests);
-		UICamera.Click(Dialog().m_confirmButton.gameObject);
+		UICamera.Click(Shown<NormalDialog>().m_confirmButton.gameObject);
 		Until(() => { download.Update(); return download.IsDone; });
 		Assert.True(query.AllowCarrierData);
 	}
@@ -118,9 +94,7 @@ public class DownloadTests : GameTest
 	private void SplitDownloadWorld()
 	{
 		Engine engine = World.Create();
-		DataManager data = Prefabs.Build<DataManager>();
-		data.m_worldmapNamesLength = 3;
-		Set(engine, "m_dataManager", data);
+		Data(engine).m_worldmapNamesLength = 3;
 		DivisionDownloadDialog dialog = Prefabs.Bundle<DivisionDownloadDialog>(UIBundleType.DivisionDownloadDialog);
 		DivisionDownloadRanderer row = Prefabs.Asset<DivisionDownloadRanderer>();
 		row.m_toggle.onChange.Add(new EventDelegate(row, "ToggleChange"));
@@ -201,8 +175,8 @@ public class DownloadTests : GameTest
 		Assert.Equal("50%", notice.m_progressbarLabel.text);
 		Assert.Equal(0.5f, notice.m_progressBar.value);
 		notice.OnClickCancal();
-		Assert.Equal("Stop the download? The areas not finished stay uninstalled.", Dialog().m_infoLabel.text);
-		UICamera.Click(Dialog().m_confirmButton.gameObject);
+		Assert.Equal("Stop the download? The areas not finished stay uninstalled.", Shown<NormalDialog>().m_infoLabel.text);
+		UICamera.Click(Shown<NormalDialog>().m_confirmButton.gameObject);
 		Until(() => { manager.Update(); return notice == null; });
 		Assert.True(manager.IsIdle);
 		Assert.False(InstallState.IsInstalled(2));

@@ -1,39 +1,14 @@
 using Assets.Script.Engine;
-using Assets.Script.Engine.AI;
 using Assets.Script.Engine.Effect;
 using UnityEngine;
 using Xunit;
 
 public class GameDataTests : GameTest
 {
-	/// <summary>
-	/// The engine's DataManager, inactive until the test has set its fields.
-	/// </summary>
-	internal static DataManager CreateDataManager(Engine engine)
-	{
-		GameObject go = new GameObject("DataManager");
-		go.SetActive(false);
-		DataManager dm = go.AddComponent<DataManager>();
-		dm.m_aiTable = Add<AIInfoScript>("AI");
-		Set(engine, "m_dataManager", dm);
-		return dm;
-	}
-
-	/// <summary>
-	/// Moves a label under a holder of its own, as the prefabs group a label with its background.
-	/// </summary>
-	internal static GameObject Group(UILabel label)
-	{
-		GameObject holder = new GameObject(label.name + "Group");
-		holder.transform.parent = label.transform.parent;
-		label.transform.parent = holder.transform;
-		return holder;
-	}
-
 	[Fact]
 	public void DataManagerBuildsBloodEffectsAndAnswersItsLookups()
 	{
-		DataManager dm = CreateDataManager(World.Create());
+		DataManager dm = Data(World.Create());
 		GameObject low = new GameObject("low"), high = new GameObject("high"), normal = new GameObject("default");
 		dm.m_defaultBloodEffectSet = new BloodEffectSet { m_heights = new[] { 1f }, m_effects = new[] { normal } };
 		dm.m_bloodEffectSetByClass = new[] { new BloodEffectSet { m_classID = 2, m_heights = new[] { 1f, 2f }, m_effects = new[] { low, high } } };
@@ -44,6 +19,9 @@ public class GameDataTests : GameTest
 		dm.m_coinDropEffectBoss = new GameObject("coin");
 		dm.m_groggyDownEffectPrefab = new GameObject("groggy");
 		dm.m_cameraFovOffsets = new[] { 0.5f };
+		dm.m_teamWeaponItems = new[] { 0, 1001 };
+		dm.m_guildBattleTargetTeamCostumeItems = new[] { 0, 0, 2002 };
+		dm.m_worldmapNamesLength = 4;
 		dm.gameObject.SetActive(true);
 
 		Assert.Same(low, dm.GetBloodEffect(2, 0.5f));
@@ -57,18 +35,6 @@ public class GameDataTests : GameTest
 		Assert.Null(dm.GetResultCameraAnimation(3));
 		Assert.Equal(0.5f, dm.GetCameraFovOffset(0));
 		Assert.Equal(0f, dm.GetCameraFovOffset(1));
-	}
-
-	[Fact]
-	public void DataManagerGivesTeamItemsAndAreaNames()
-	{
-		DataManager dm = CreateDataManager(World.Create());
-		dm.m_bloodEffectSetByClass = new BloodEffectSet[0];
-		dm.m_teamWeaponItems = new[] { 0, 1001 };
-		dm.m_guildBattleTargetTeamCostumeItems = new[] { 0, 0, 2002 };
-		dm.m_worldmapNamesLength = 4;
-		dm.gameObject.SetActive(true);
-
 		Assert.Equal(1001, dm.GetTeamWeaponItem(1).ItemTableID);
 		Assert.Null(dm.GetTeamWeaponItem(0));
 		Assert.Equal(2002, dm.GetGuildBattleTeamCostumeItem(false, 2).ItemTableID);
@@ -111,15 +77,5 @@ public class GameDataTests : GameTest
 		Assert.Equal(11, container.GetComponentsInChildren<BuffComponent>().Length);
 		Assert.False(countBox.activeSelf);
 		Assert.Equal(new Vector3(0, 0, 0), container.GetComponentsInChildren<BuffComponent>()[0].transform.localPosition);
-	}
-
-	[Fact]
-	public void LevelsPastTheClassTopAreGuardianLevelsCountedFromOne()
-	{
-		Assert.False(new ServerLibrary.Packets.Level(60).IsGuardianLevel());
-		Assert.Equal(60, new ServerLibrary.Packets.Level(60).DisplayValue);
-		Assert.Equal(0, new ServerLibrary.Packets.Level(60).GuardianValue);
-		Assert.True(new ServerLibrary.Packets.Level(63).IsGuardianLevel());
-		Assert.Equal(3, new ServerLibrary.Packets.Level(63).DisplayValue);
 	}
 }

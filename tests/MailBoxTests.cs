@@ -27,17 +27,7 @@ public class MailBoxTests : GameTest
 		ui.m_jewarlySelectDialog = Choice<JewarlySelectDialog>(4, "m_accessoryButtons");
 		ui.m_equipItemTypeSelectDialog = Choice<EquipItemTypeSelectDialog>(6, "m_typeButtons");
 		Prefabs.Bundle<ShopDialog>(UIBundleType.ShopDialog);
-
-		MailBoxDialog prefab = Prefabs.Bundle<MailBoxDialog>(UIBundleType.MailBoxDialog);
-		prefab.tabContainer = Add<TabContainer>("tabs", prefab.gameObject);
-		prefab.tabContainer.m_tabbuttonPrefab = Prefabs.Asset<Tabbutton>();
-		Prefabs.Wire(prefab.tabContainer);
-		prefab.scrollViewWrap = Add<UIWrapContentEx>("wrap", Add<UIScrollView>("scroll", prefab.gameObject).gameObject);
-		for (int i = 0; i < 4; i++)
-			Prefabs.Build<MailBoxListRenderer>("row" + i).transform.parent = prefab.scrollViewWrap.transform;
-		prefab.TopGoodsBarPrefeb = Prefabs.Asset<TopGoodsBar>();
-		World.OnClick(prefab.refreshButton, prefab, "OnButtonClick", true);
-		World.OnClick(prefab.receiveAllButton, prefab, "OnButtonClick", true);
+		CampScene.MailBox();
 	}
 
 	public override void Dispose()
@@ -51,7 +41,7 @@ public class MailBoxTests : GameTest
 		T prefab = Prefabs.Asset<T>();
 		UIButton[] buttons = new UIButton[buttonCount];
 		for (int i = 0; i < buttonCount; i++)
-			World.OnClick(buttons[i] = Add<UIButton>("button" + i, prefab.gameObject), prefab, "OnButtonClick", true);
+			World.OnClick(buttons[i] = Prefabs.Child<UIButton>("button" + i, prefab.gameObject), prefab, "OnButtonClick", true);
 		if (buttonsField != null)
 			Set(prefab, buttonsField, buttons);
 		return prefab;
@@ -70,17 +60,6 @@ public class MailBoxTests : GameTest
 		m_engine.UIContainer.CreateMailBoxDialog();
 		Frames(2);
 		m_dialog = Shown<MailBoxDialog>();
-	}
-
-	private T Shown<T>() where T : Component
-	{
-		return m_engine.UIContainer.GetComponentsInChildren<T>().LastOrDefault();
-	}
-
-	private void Click(Component button)
-	{
-		Assert.True(UICamera.Click(button.gameObject));
-		Frames(3);
 	}
 
 	private string[] Rows()
@@ -240,6 +219,9 @@ public class MailBoxTests : GameTest
 		Mail(2, MailBoxCategory.Presents, 2, new ServerMailContents { HonorPoint = 3 });
 		Mail(3, MailBoxCategory.Tickets, 3);
 		Open();
+		// New mail comes while the box is open (as the shop's mileage reward refreshes it).
+		Mail(4, MailBoxCategory.Presents, 4);
+		m_engine.MailBoxManager.Refresh(m_server.Mail.Mails.ToArray());
 
 		Click(m_dialog.receiveAllButton);
 		Assert.Empty(Rows());
@@ -247,22 +229,6 @@ public class MailBoxTests : GameTest
 		Assert.Equal(new long[] { 100, 5, 3 }, new[] { m_engine.InventoryManager.CurrentGold.RawValue, m_engine.InventoryManager.CurrentGem.RawValue, m_engine.InventoryManager.CurrentHonor });
 		Assert.Equal(new[] { "Gold x100", "Gem x5", "Honor x3" }, NoticesOneAfterAnother());
 		Assert.Equal(3, m_server.Mail.Mails.Single().MailNO);
-	}
-
-	[Fact]
-	public void ReceiveAllAfterTheMailWasRefreshedElsewhereLeavesNoClaimedRows()
-	{
-		Mail(1, MailBoxCategory.Presents, 1);
-		Mail(2, MailBoxCategory.Presents, 2);
-		Open();
-		// New mail comes while the box is open (as the shop's mileage reward refreshes it).
-		Mail(3, MailBoxCategory.Presents, 3);
-		m_engine.MailBoxManager.Refresh(m_server.Mail.Mails.ToArray());
-
-		Click(m_dialog.receiveAllButton);
-		Assert.Empty(m_server.Mail.Mails);
-		Assert.Empty(Rows());
-		Assert.True(m_dialog.m_emptyLabel.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -284,17 +250,24 @@ public class MailBoxTests : GameTest
 	[Fact]
 	public void TopBarCloseFadesOutAndDestroysTheBoxAndItsShopLinkOpensTheShop()
 	{
+		m_engine.UIContainer.CreateShopDialog(0);
+		UIPanel shopPanel = Shown<ShopDialog>().GetComponent<UIPanel>();
+		shopPanel.depth = 5;
+		Frames(1);
 		bool closed = false;
 		m_engine.UIContainer.CreateMailBoxDialog(() => closed = true);
 		Frames(2);
-		TopGoodsBar bar = Object.FindObjectOfType<MailBoxDialog>().GetComponentInChildren<TopGoodsBar>();
+		Assert.Equal(5, Shown<MailBoxDialog>().GetComponent<UIPanel>().depth);
+		Assert.Equal(0, shopPanel.depth);
+		TopGoodsBar bar = Shown<MailBoxDialog>().GetComponentInChildren<TopGoodsBar>();
 		Assert.Equal("Mail Box", bar.m_titleLabel.text);
 		bar.OnClickShop();
 		Frames(2);
-		Assert.NotNull(Shown<ShopDialog>());
+		Assert.Equal(2, Object.FindObjectsOfType<ShopDialog>().Length);
 
 		bar.OnClickClose();
 		Assert.True(closed);
+		Assert.Equal(5, shopPanel.depth);
 		Assert.Equal(~0, Engine.WorldCullingMask);
 		Frames(3);
 		Assert.Null(Object.FindObjectOfType<MailBoxDialog>());

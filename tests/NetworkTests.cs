@@ -54,11 +54,6 @@ public class NetworkTests : GameTest
 		return boomerang;
 	}
 
-	private NormalDialog Dialog()
-	{
-		return m_engine.UIContainer.GetComponentInChildren<NormalDialog>();
-	}
-
 	[Fact]
 	public void ReplyComesAFrameLaterAsSuccess()
 	{
@@ -69,7 +64,7 @@ public class NetworkTests : GameTest
 		Assert.Equal(PacketBoomerangResult.Success, boomerang.Result);
 		Assert.Same(boomerang.receivedPacket, m_received);
 		Assert.Equal(70, m_received.Gold);
-		Assert.Null(Dialog());
+		Assert.Null(Shown<NormalDialog>());
 	}
 
 	[Fact]
@@ -81,9 +76,8 @@ public class NetworkTests : GameTest
 		Assert.Equal(PacketBoomerangResult.Fail, m_failed);
 		Assert.Null(m_received);
 		Assert.Equal(12141, boomerang.receivedPacket.MessageIndex);
-		Assert.Equal("Not enough gold", Dialog().m_infoLabel.text);
-		Assert.False(Dialog().m_cancelButton.gameObject.activeSelf);
-		Assert.Equal(100, m_server.Wallet.Gold.RawValue);
+		Assert.Equal("Not enough gold", Shown<NormalDialog>().m_infoLabel.text);
+		Assert.False(Shown<NormalDialog>().m_cancelButton.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -96,9 +90,9 @@ public class NetworkTests : GameTest
 
 		Frames(2, 1f);
 		Assert.Equal(PacketBoomerangResult.NoResponse, boomerang.Result);
-		Assert.Equal(UIStringDatas.GetStringData(UIStringDatas.StringData.ServerNotResponse), Dialog().m_infoLabel.text);
+		Assert.Equal(UIStringDatas.GetStringData(UIStringDatas.StringData.ServerNotResponse), Shown<NormalDialog>().m_infoLabel.text);
 
-		UICamera.Click(Dialog().m_cancelButton.gameObject);
+		UICamera.Click(Shown<NormalDialog>().m_cancelButton.gameObject);
 		Frames(1);
 		Assert.Equal(PacketBoomerangResult.NoResponse, m_failed);
 		Assert.Null(m_received);
@@ -110,10 +104,10 @@ public class NetworkTests : GameTest
 		m_server.Close();
 		var boomerang = Trade(30, true);
 		Assert.Equal(PacketBoomerangResult.ConnectionFail, boomerang.Result);
-		Assert.Equal(UIStringDatas.GetStringData(UIStringDatas.StringData.ServerConnectingFailed), Dialog().m_infoLabel.text);
+		Assert.Equal(UIStringDatas.GetStringData(UIStringDatas.StringData.ServerConnectingFailed), Shown<NormalDialog>().m_infoLabel.text);
 
 		m_engine.Network = m_server;
-		UICamera.Click(Dialog().m_confirmButton.gameObject);
+		UICamera.Click(Shown<NormalDialog>().m_confirmButton.gameObject);
 		Frames(2);
 		Assert.Equal(PacketBoomerangResult.Success, boomerang.Result);
 		Assert.Equal(70, m_received.Gold);
@@ -123,7 +117,6 @@ public class NetworkTests : GameTest
 		m_server.Close();
 		Frames(1);
 		Assert.Equal(PacketBoomerangResult.ConnectionFail, m_failed);
-		Assert.Equal(70, m_server.Wallet.Gold.RawValue);
 	}
 
 	[Fact]

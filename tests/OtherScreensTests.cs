@@ -6,17 +6,12 @@ using Xunit;
 
 public class OtherScreensTests : GameTest
 {
-	private static UITextureLoaderFromAssetBundle TextureLoader(Component parent)
-	{
-		return Add<UITexture>("texture", parent.gameObject).gameObject.AddComponent<UITextureLoaderFromAssetBundle>();
-	}
-
 	[Fact]
 	public void GrownSuccessDialogShowsStoneAndRankThenCloses()
 	{
 		GrownSuccessDialog dialog = Prefabs.Build<GrownSuccessDialog>();
-		dialog.m_kingdomStoneTexture = TextureLoader(dialog);
-		dialog.m_progressbar = Add<UIProgressEx>("bar", dialog.gameObject);
+		dialog.m_kingdomStoneTexture = Prefabs.TextureLoader(dialog);
+		dialog.m_progressbar = Prefabs.Child<UIProgressEx>("bar", dialog.gameObject);
 		World.OnClick(dialog.m_confirmButton, dialog, "OnButtonClick", true);
 		bool confirmed = false;
 		dialog.OnConfirmEvent = () => confirmed = true;
@@ -49,7 +44,7 @@ public class OtherScreensTests : GameTest
 		Engine.Instance.InventoryManager.RefreshStackItem(new StackItemTableID(7001), 3, false);
 		MakingStackItemRenderer row = Prefabs.Build<MakingStackItemRenderer>();
 		row.m_equipSlotPrefab = Prefabs.Asset<InventoryEquipSlot>();
-		GameObject ownedGroup = GameDataTests.Group(row.m_ownedCountLabel);
+		GameObject ownedGroup = Group(row.m_ownedCountLabel);
 		World.OnClick(row.gameObject.AddComponent<UIButton>(), row, "OnClickRenderer", false);
 		row.gameObject.SetActive(true);
 		int chosen = 0;
@@ -95,14 +90,14 @@ public class OtherScreensTests : GameTest
 	public void MasteryComboBoxListsSetsAndReportsTheChosenOne()
 	{
 		MasteryComboBox box = Prefabs.Build<MasteryComboBox>();
-		Add<UILabel>("label", box.m_mainButton.gameObject);
+		Prefabs.Child<UILabel>("label", box.m_mainButton.gameObject);
 		box.m_itemButtons = new UIButton[3];
 		box.m_itemLocks = new UISprite[3];
 		for (int i = 0; i < 3; i++)
 		{
-			box.m_itemButtons[i] = Add<UIButton>("item" + i, box.gameObject);
-			Add<UILabel>("label", box.m_itemButtons[i].gameObject);
-			box.m_itemLocks[i] = Add<UISprite>("lock", box.m_itemButtons[i].gameObject);
+			box.m_itemButtons[i] = Prefabs.Child<UIButton>("item" + i, box.gameObject);
+			Prefabs.Child<UILabel>("label", box.m_itemButtons[i].gameObject);
+			box.m_itemLocks[i] = Prefabs.Child<UISprite>("lock", box.m_itemButtons[i].gameObject);
 			UIEventListener.Get(box.m_itemButtons[i].gameObject).onClick = box.OnItemButtonClick;
 		}
 		World.OnClick(box.m_mainButton, box, "OnMainButtonClick", false);
@@ -127,10 +122,10 @@ public class OtherScreensTests : GameTest
 	private static DispatchMapListRenderer DispatchRow()
 	{
 		DispatchMapListRenderer row = Prefabs.Build<DispatchMapListRenderer>();
-		row.m_uiTextureLoader = TextureLoader(row);
+		row.m_uiTextureLoader = Prefabs.TextureLoader(row);
 		UIToggle toggle = row.gameObject.AddComponent<UIToggle>();
 		toggle.group = 1;
-		toggle.activeSprite = Add<UISprite>("check", row.gameObject);
+		toggle.activeSprite = Prefabs.Child<UISprite>("check", row.gameObject);
 		toggle.onChange.Add(new EventDelegate(row, "OnToggleMapList"));
 		row.gameObject.AddComponent<UIButton>();
 		row.gameObject.SetActive(true);
@@ -171,7 +166,7 @@ public class OtherScreensTests : GameTest
 	public void DispatchRewardListRendererShowsRewardAndProbability()
 	{
 		DispatchRewardListRenderer row = Prefabs.Scene<DispatchRewardListRenderer>();
-		row.m_textureLoader = TextureLoader(row);
+		row.m_textureLoader = Prefabs.TextureLoader(row);
 		DispatchRewardInfo.DispatchRewardData gold = new DispatchRewardInfo.DispatchRewardData { m_type = RewardType.Gold, m_value = 5000, m_rate = 2000 };
 
 		row.SetData(gold, gold, 250);
@@ -239,8 +234,7 @@ public class OtherScreensTests : GameTest
 	{
 		Engine engine = World.Create();
 		engine.PlayerInfo.Level = new Level(63);
-		DataManager dm = GameDataTests.CreateDataManager(engine);
-		dm.m_bloodEffectSetByClass = new Assets.Script.Engine.Effect.BloodEffectSet[0];
+		DataManager dm = Data(engine);
 		dm.m_worldmapNamesLength = 4;
 		dm.gameObject.SetActive(true);
 		MapTable.SetStageStar(new MapID(1001), 3);
@@ -251,16 +245,16 @@ public class OtherScreensTests : GameTest
 		toggle.gameObject.AddComponent<UIPanel>();
 		toggle.m_toggles = new UIToggle[3];
 		for (int i = 0; i < 3; i++)
-			toggle.m_toggles[i] = Add<UIToggle>("level" + i, toggle.gameObject);
+			toggle.m_toggles[i] = Prefabs.Child<UIToggle>("level" + i, toggle.gameObject);
 		Host.RegisterAsset("prefabs", toggle.gameObject);
 
 		WorldMapChoiceDialog dialog = Prefabs.Build<WorldMapChoiceDialog>();
 		Set(dialog, "m_worldmapLevelChoiceTogglePrefab", toggle);
 		dialog.m_topGoodsBarPrefab = Prefabs.Asset<TopGoodsBar>();
-		dialog.m_backGroundTexture = TextureLoader(dialog);
+		dialog.m_backGroundTexture = Prefabs.TextureLoader(dialog);
 		dialog.m_buttons = new UIButton[4];
 		for (int i = 0; i < 4; i++)
-			World.OnClick(dialog.m_buttons[i] = Add<UIButton>("area" + (i + 1), dialog.gameObject), dialog, "OnButtonClick", true);
+			World.OnClick(dialog.m_buttons[i] = Prefabs.Child<UIButton>("area" + (i + 1), dialog.gameObject), dialog, "OnButtonClick", true);
 		dialog.m_renderers = new WorldmapChoiceRenderer[2];
 		for (int i = 0; i < 2; i++)
 			dialog.m_renderers[i] = Prefabs.Scene<WorldmapChoiceRenderer>(null, dialog.transform);

@@ -60,6 +60,25 @@ public static class Prefabs
 	}
 
 	/// <summary>
+	/// A new GameObject under the parent (when given) with a component of type T.
+	/// </summary>
+	public static T Child<T>(string name, GameObject parent = null) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null)
+			go.transform.parent = parent.transform;
+		return go.AddComponent<T>();
+	}
+
+	/// <summary>
+	/// A texture under the parent, loaded by name from its asset bundle.
+	/// </summary>
+	public static UITextureLoaderFromAssetBundle TextureLoader(Component parent)
+	{
+		return Child<UITexture>("texture", parent.gameObject).gameObject.AddComponent<UITextureLoaderFromAssetBundle>();
+	}
+
+	/// <summary>
 	/// Gives each empty serialized widget, GameObject and Transform field its own child object.
 	/// </summary>
 	public static void Wire(Component component)

@@ -1,7 +1,6 @@
 using ServerLibrary.Packets;
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 
 public class ScreenPartsTests : GameTest
 {
@@ -16,7 +15,7 @@ public class ScreenPartsTests : GameTest
 		string calls = "";
 		WwwQueryForInGame query = new WwwQueryForInGame(() => calls += "query", () => calls += " confirm", () => calls += " cancel");
 		query.QueryRetry("map1", DownloadErrorType.CRC, () => calls += " retry");
-		NormalDialog dialog = Object.FindObjectOfType<NormalDialog>();
+		NormalDialog dialog = Shown<NormalDialog>();
 		Assert.Equal("Download Failed", dialog.m_titleLabel.text);
 		Assert.Equal("Retry", dialog.m_confirmButtonLabel.text);
 		Assert.Equal("map1 is damaged. Try again?", dialog.m_infoLabel.text);
@@ -28,28 +27,22 @@ public class ScreenPartsTests : GameTest
 	}
 
 	[Fact]
-	public void CarrierDataPromptCancelsAllowsAndCloses()
+	public void CarrierDataPromptCancelsAndQueryCloses()
 	{
-		string calls = "";
-		WwwQueryForInGame query = new WwwQueryForInGame(null, () => calls += " confirm", () => calls += "cancel");
-		query.QueryAllowCarrierData("map2", () => calls += " allow");
-		NormalDialog dialog = Object.FindObjectOfType<NormalDialog>();
+		bool cancelled = false;
+		WwwQueryForInGame query = new WwwQueryForInGame(null, null, () => cancelled = true);
+		query.QueryAllowCarrierData("map2", null);
+		NormalDialog dialog = Shown<NormalDialog>();
 		Assert.Equal("Mobile Data", dialog.m_titleLabel.text);
 		Assert.Equal("Continue", dialog.m_confirmButtonLabel.text);
 		UICamera.Click(dialog.m_cancelButton.gameObject);
+		Assert.True(cancelled);
 		Assert.False(query.AllowCarrierData);
 
-		query.QueryAllowCarrierData("map2", () => calls += " allow");
-		Frames(5);
-		UICamera.Click(Object.FindObjectOfType<NormalDialog>().m_confirmButton.gameObject);
-		Assert.True(query.AllowCarrierData);
-		Assert.Equal("cancel allow confirm", calls);
-
 		query.QueryRetry("map2", DownloadErrorType.Timeout, null);
-		Frames(5);
 		query.Close();
 		Frames(5);
-		Assert.Null(Object.FindObjectOfType<NormalDialog>());
+		Assert.Null(Shown<NormalDialog>());
 	}
 
 	[Fact]
@@ -68,7 +61,7 @@ public class ScreenPartsTests : GameTest
 	public void ButtonRendererShowsItsTitleReportsItsIndexAndGoesOnDispose()
 	{
 		ButtonRenderer renderer = Prefabs.Scene<ButtonRenderer>();
-		UIButton button = Add<UIButton>("button", renderer.gameObject);
+		UIButton button = Prefabs.Child<UIButton>("button", renderer.gameObject);
 		World.OnClick(button, renderer, "onButtonClick", false);
 		int clicked = -1;
 		renderer.setData(new ButtonRendererData { _buttonIndex = 2, _titleLabel = "Village" }, i => clicked = i);

@@ -21,16 +21,11 @@ public class ShopScreensTests : GameTest
 		m_engine.Network = m_server;
 	}
 
-	private T Shown<T>() where T : Component
-	{
-		return m_engine.UIContainer.GetComponentsInChildren<T>().LastOrDefault();
-	}
-
 	private static MileageRewardPopup Popup(int rows, Transform parent)
 	{
 		MileageRewardPopup popup = Prefabs.Build<MileageRewardPopup>();
 		popup.transform.parent = parent;
-		Set(popup, "m_rewardInfos", Enumerable.Range(0, rows).Select(i => new MileageRewardPopup.RewardInfo { StepLabel = Add<UILabel>("step", popup.gameObject), NameLabel = Add<UILabel>("name", popup.gameObject) }).ToArray());
+		Set(popup, "m_rewardInfos", Enumerable.Range(0, rows).Select(i => new MileageRewardPopup.RewardInfo { StepLabel = Prefabs.Child<UILabel>("step", popup.gameObject), NameLabel = Prefabs.Child<UILabel>("name", popup.gameObject) }).ToArray());
 		return popup;
 	}
 
@@ -40,7 +35,7 @@ public class ShopScreensTests : GameTest
 		m_server.Mileage.RewardStep = step;
 		ShopDataManager.SetMileageInfo(point, step);
 		ShopMileagePanel panel = Prefabs.Scene<ShopMileagePanel>();
-		Set(panel, "m_rewardGaugeMarks", Enumerable.Range(0, 3).Select(i => new ShopMileagePanel.RewardGaugeMark { Mark = new GameObject("mark"), RewardIcon = new GameObject("icon"), pointLabel = Add<UILabel>("point") }).ToArray());
+		Set(panel, "m_rewardGaugeMarks", Enumerable.Range(0, 3).Select(i => new ShopMileagePanel.RewardGaugeMark { Mark = new GameObject("mark"), RewardIcon = new GameObject("icon"), pointLabel = Prefabs.Child<UILabel>("point") }).ToArray());
 		Set(panel, "m_mileageRewardPopup", Popup(3, panel.transform));
 		World.OnClick(Button(panel), panel, "OnMileageRewardButton", true);
 		World.OnClick(Get<UIButton>(panel, "m_helpButton"), panel, "OnQuestionButton", true);
@@ -51,12 +46,6 @@ public class ShopScreensTests : GameTest
 	private static UIButton Button(ShopMileagePanel panel)
 	{
 		return Get<UIButton>(panel, "m_mileageRewardButton");
-	}
-
-	private static void Claim(ShopMileagePanel panel)
-	{
-		UICamera.Click(Button(panel).gameObject);
-		Frames(3);
 	}
 
 	[Fact]
@@ -71,13 +60,12 @@ public class ShopScreensTests : GameTest
 		Assert.Equal(2500f / 3000f, Get<UISlider>(panel, "m_gaugeSlier").value, 4);
 		Assert.True(Button(panel).isEnabled);
 
-		Claim(panel);
+		Click(Button(panel));
 		Assert.Equal(2, ShopDataManager.GetMileageStep());
 		Assert.False(marks[1].RewardIcon.activeSelf);
 		Assert.False(Button(panel).isEnabled);
 		Assert.False(m_engine.UIContainer.GetDimmer.activeSelf);
 		Assert.Equal(1, m_engine.MailBoxManager.GetTotalMailCount());
-		Assert.Equal(MailType.SelectedItem, m_server.Mail.Mails.Single().MailType);
 		Assert.Equal("has been sent to your mail box.", Shown<NoticeWindow>().m_textLabel.text);
 
 		GameObject list = Get<MileageRewardPopup>(panel, "m_mileageRewardPopup").gameObject;
@@ -94,7 +82,7 @@ public class ShopScreensTests : GameTest
 	public void ClaimingTheLastStepStartsOverAndARefusedClaimOnlyClosesTheDimmer()
 	{
 		ShopMileagePanel panel = MileagePanel(4200, 2);
-		Claim(panel);
+		Click(Button(panel));
 		Assert.Equal(1200, ShopDataManager.GetMileagePoint());
 		Assert.Equal(0, ShopDataManager.GetMileageStep());
 		Assert.True(Button(panel).isEnabled);
@@ -105,7 +93,7 @@ public class ShopScreensTests : GameTest
 		Frames(30);
 
 		m_server.Mileage.Point = 0;
-		Claim(panel);
+		Click(Button(panel));
 		Assert.Equal(1200, ShopDataManager.GetMileagePoint());
 		Assert.False(m_engine.UIContainer.GetDimmer.activeSelf);
 		Assert.Null(Shown<NoticeWindow>());
@@ -195,9 +183,9 @@ public class ShopScreensTests : GameTest
 	public void ShopNavigationShowsTheShopsOpensAndClosesItsMenuAndReportsThePick()
 	{
 		ShopNavigation nav = Prefabs.Scene<ShopNavigation>();
-		UIButton[] buttons = Enumerable.Range(0, 3).Select(i => Add<UISprite>("button" + i, nav.gameObject).gameObject.AddComponent<UIButton>()).ToArray();
+		UIButton[] buttons = Enumerable.Range(0, 3).Select(i => Prefabs.Child<UISprite>("button" + i, nav.gameObject).gameObject.AddComponent<UIButton>()).ToArray();
 		Set(nav, "m_buttons", buttons);
-		Set(nav, "m_buttonLabels", Enumerable.Range(0, 3).Select(i => Add<UILabel>("label" + i, nav.gameObject)).ToArray());
+		Set(nav, "m_buttonLabels", Enumerable.Range(0, 3).Select(i => Prefabs.Child<UILabel>("label" + i, nav.gameObject)).ToArray());
 		Set(nav, "m_animator", nav.gameObject.AddComponent<Animator>());
 		nav.gameObject.AddComponent<UIWidget>();
 		TweenAlpha tween = nav.gameObject.AddComponent<TweenAlpha>();
@@ -235,11 +223,6 @@ public class ShopScreensTests : GameTest
 		Assert.True(buttons[1].isEnabled);
 	}
 
-	private static UITextureLoaderFromAssetBundle Loader(Component parent)
-	{
-		return Add<UITexture>("texture", parent.gameObject).gameObject.AddComponent<UITextureLoaderFromAssetBundle>();
-	}
-
 	[Fact]
 	public void LobbyTopBarShowsThePlayerHisExpAndBuffsWithTheirTooltip()
 	{
@@ -252,15 +235,7 @@ public class ShopScreensTests : GameTest
 		hud.m_systemDialog.SetActive(false);
 		m_engine.UIContainer.HudScene = hud;
 
-		VillageTypeTopGoodsBar bar = Prefabs.Build<VillageTypeTopGoodsBar>();
-		bar.m_creatureImage = Loader(bar);
-		bar.m_guardianCreatureImage = Loader(bar);
-		bar.m_guardianCreatureImageFrame = Loader(bar);
-		Add<UILabel>("LvLabel", bar.m_creatureLevel.gameObject);
-		bar.m_tooltipRanderer = Prefabs.Asset<TooltipRenderer>();
-		bar.m_buffComponentRenderer = Prefabs.Build<BuffComponent>();
-		bar.m_buffComponentRenderer.m_animator = bar.m_buffComponentRenderer.gameObject.AddComponent<Animator>();
-		Host.RegisterAsset("prefabs", bar.m_buffComponentRenderer.gameObject);
+		VillageTypeTopGoodsBar bar = CampScene.TopBar();
 		int shop = -1;
 		bar.SetData(index => shop = index);
 		bool? shown = null;

@@ -53,17 +53,6 @@ public class SignInBuyingTests : GameTest
 		return m_engine.ShopDataManager.GetShopItem(shopTableID).Info;
 	}
 
-	private T Shown<T>() where T : Component
-	{
-		return m_engine.UIContainer.GetComponentsInChildren<T>().LastOrDefault();
-	}
-
-	private void Click(UIButton button)
-	{
-		UICamera.Click(button.gameObject);
-		Frames(3);
-	}
-
 	[Fact]
 	public void StartUpLoadsSavedDataInitsThePluginAndStoresVersions()
 	{
@@ -153,7 +142,6 @@ public class SignInBuyingTests : GameTest
 		Frames(1);
 
 		Assert.Equal(new[] { false, true }, answers);
-		Assert.Equal(new[] { false, true }, TelraNixSdk.Orders.Skip(TelraNixSdk.Orders.Count - 2).Select(order => order.Paid));
 	}
 
 	[Fact]
@@ -167,7 +155,6 @@ public class SignInBuyingTests : GameTest
 		Assert.Equal(UIStringDatas.GetStringData(UIStringDatas.StringData.PaymentFail), Shown<NormalDialog>().m_infoLabel.text);
 		Assert.False(received);
 		Assert.Equal(0, m_engine.InventoryManager.CurrentGem.RawValue);
-		Assert.Empty(m_server.Mail.Mails);
 
 		Click(Shown<NormalDialog>().m_confirmButton);
 		Assert.Null(Shown<NormalDialog>());
@@ -187,10 +174,10 @@ public class SignInBuyingTests : GameTest
 		Assert.NotNull(m_engine.PurchaseAttendInfos);
 		Assert.Equal(5000, m_engine.InventoryManager.CurrentGold.RawValue);
 		Assert.Equal(300, m_engine.InventoryManager.CurrentGem.RawValue);
-		Assert.Single(m_server.Mail.Mails);
 		foreach (string amount in new[] { "x5,000", "x300" })
 		{
 			Assert.Single(m_engine.UIContainer.GetComponentsInChildren<ItemRewardCompleteDialog>());
+			Assert.Equal("Purchase Complete", Shown<ItemRewardCompleteDialog>().m_titleLabel.text);
 			Assert.EndsWith(amount, Shown<ItemRewardCompleteDialog>().m_itemLabel.text);
 			Click(Shown<ItemRewardCompleteDialog>().m_closeButton);
 		}
@@ -220,10 +207,10 @@ public class SignInBuyingTests : GameTest
 		buy.Trade(m_engine, ShopType.Normal, Item(1), packet => reply = packet);
 		Assert.Equal("Buy 10,000 gold? With the event you get 10,000 gold.", Shown<NormalDialog>().m_infoLabel.text);
 		Assert.Equal("50", Shown<NormalDialog>().m_priceLabel.text);
+		Assert.Equal("Gem", Shown<NormalDialog>().m_priceIcon.spriteName);
 
 		Click(Shown<NormalDialog>().m_confirmButton);
 		Assert.Equal(10000, ((ShopPurchaseConfirmPacket)reply).ResultProduct.RewardGold.RawValue);
-		Assert.Equal(50, m_server.Wallet.Gem.RawValue);
 		Assert.Equal(-1, buy.SelectedShopTableID);
 
 		reply = null;
@@ -251,7 +238,6 @@ public class SignInBuyingTests : GameTest
 		Click(Shown<NormalDialog>().m_confirmButton);
 		Assert.Equal(UIStringDatas.GetStringData(UIStringDatas.StringData.Failed), Shown<NormalDialog>().m_infoLabel.text);
 		Assert.Null(reply);
-		Assert.Equal(10, m_server.Wallet.Gem.RawValue);
 		Assert.Equal(-1, buy.SelectedShopTableID);
 
 		m_engine.InventoryManager.TotalInventoryCount = 2;

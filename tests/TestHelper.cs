@@ -1,5 +1,10 @@
 using System;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
+using Assets.Script.Engine;
+using Assets.Script.Engine.AI;
+using Assets.Script.Engine.Effect;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +38,61 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
+	/// Runs frames of deltaTime, each after a short real pause (downloads run on other threads), until done.
+	/// </summary>
+	protected static void Until(Func<bool> done, float deltaTime = 0.05f)
+	{
+		for (int i = 0; i < 2000 && !done(); i++)
+		{
+			Thread.Sleep(5);
+			Host.Frame(deltaTime);
+		}
+		Assert.True(done());
+	}
+
+	/// <summary>
+	/// The user's click on an enabled, active button, then three frames.
+	/// </summary>
+	protected static void Click(Component button)
+	{
+		Assert.True(UICamera.Click(button.gameObject));
+		Frames(3);
+	}
+
+	/// <summary>
+	/// The T opened last under the Engine's UI container, or null.
+	/// </summary>
+	protected static T Shown<T>() where T : Component
+	{
+		return Engine.Instance.UIContainer.GetComponentsInChildren<T>().LastOrDefault();
+	}
+
+	/// <summary>
+	/// The engine's DataManager (no blood effects by class), inactive until the test has set its fields.
+	/// </summary>
+	protected static DataManager Data(Engine engine)
+	{
+		GameObject go = new GameObject("DataManager");
+		go.SetActive(false);
+		DataManager dm = go.AddComponent<DataManager>();
+		dm.m_aiTable = Prefabs.Child<AIInfoScript>("AI");
+		dm.m_bloodEffectSetByClass = new BloodEffectSet[0];
+		Set(engine, "m_dataManager", dm);
+		return dm;
+	}
+
+	/// <summary>
+	/// Moves a label under a holder of its own, as the prefabs group a label with its background.
+	/// </summary>
+	protected static GameObject Group(UILabel label)
+	{
+		GameObject holder = new GameObject(label.name + "Group");
+		holder.transform.parent = label.transform.parent;
+		label.transform.parent = holder.transform;
+		return holder;
+	}
+
+	/// <summary>
 	/// Sets a field as the scene or prefab data would, private and inherited ones too.
 	/// </summary>
 	protected static void Set(object target, string name, object value)
@@ -43,17 +103,6 @@ public abstract class GameTest : IDisposable
 	protected static T Get<T>(object target, string name)
 	{
 		return (T)Field(target.GetType(), name).GetValue(target);
-	}
-
-	/// <summary>
-	/// A new GameObject under the parent (when given) with a component of type T.
-	/// </summary>
-	protected static T Add<T>(string name, GameObject parent = null) where T : Component
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null)
-			go.transform.parent = parent.transform;
-		return go.AddComponent<T>();
 	}
 
 	private static FieldInfo Field(Type type, string name)

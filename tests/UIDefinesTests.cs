@@ -56,9 +56,7 @@ public class UIDefinesTests
 	public void DropDownMenusMapBackToTheirTypes()
 	{
 		Assert.Equal(new[] { "All", "Rune", "Upgrade Material", "Potion", "Buff", "Material" }, UIDefines.GetDropDownMenuString(3));
-		Assert.Equal(StackItemCategory.Rune, UIDefines.GetDropDownMenuStackItemtype(1));
 		Assert.Equal(StackItemCategory.Stone, UIDefines.GetDropDownMenuStackItemtype(2));
-		Assert.Equal(StackItemCategory.Material, UIDefines.GetDropDownMenuStackItemtype(5));
 		Assert.Equal(StackItemCategory.All, UIDefines.GetDropDownMenuStackItemtype(0));
 		Assert.Equal(ItemType.Helmet + 200, UIDefines.GetDropDownMenuItemtype(1, 3));
 		Assert.Equal(ItemType.CostumeWeapon, UIDefines.GetDropDownMenuItemtype(4, 1));

@@ -15,9 +15,7 @@ public static class World
 	public static Engine Create()
 	{
 		UIContainer ui = Prefabs.Build<UIContainer>("UI Root");
-		ui.m_normalDialog = Prefabs.Asset<NormalDialog>();
-		OnClick(ui.m_normalDialog.m_confirmButton, ui.m_normalDialog, "OnButtonClick", true);
-		OnClick(ui.m_normalDialog.m_cancelButton, ui.m_normalDialog, "OnButtonClick", true);
+		ui.m_normalDialog = Dialog();
 		ui.m_loadingWaitingDialog = Prefabs.Asset<LoadingWaitingDialog>();
 		ui.m_noticeWindow = Prefabs.Asset<NoticeWindow>();
 		ui.m_itemRewardCompleteDialog = Prefabs.Asset<ItemRewardCompleteDialog>();
@@ -31,6 +29,17 @@ public static class World
 		typeof(Engine).GetField("m_uiContainer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(engine, ui);
 		engine.gameObject.SetActive(true);
 		return engine;
+	}
+
+	/// <summary>
+	/// The NormalDialog prefab, its confirm and cancel buttons wired to its handler.
+	/// </summary>
+	public static NormalDialog Dialog()
+	{
+		NormalDialog dialog = Prefabs.Asset<NormalDialog>();
+		OnClick(dialog.m_confirmButton, dialog, "OnButtonClick", true);
+		OnClick(dialog.m_cancelButton, dialog, "OnButtonClick", true);
+		return dialog;
 	}
 
 	/// <summary>

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Assets.Script.Engine;
 using UnityEngine;

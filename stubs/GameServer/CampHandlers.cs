@@ -1,8 +1,8 @@
 // Stand-in for the game server: the auction entry, the mission sync and the friend invite. An
 // auction entry gets a fresh key that the server keeps, unless the auction is closed. The mission
 // sync reports the missions whose progress changed since the last sync, complete once they reach
-// their goal. An invite puts a known player who is neither a friend nor invited yet on the invited
-// list and replies with him; any other invite fails.
+// their goal. An invite puts a known player who is not invited yet on the invited list and replies
+// with him; any other invite fails.
 using System;
 using System.Collections.Generic;
 using ServerLibrary;
@@ -20,7 +20,7 @@ public partial class ServerMissions
 	public readonly Dictionary<int, int> Reported = new Dictionary<int, int>();
 }
 
-public partial class ServerFriends
+public class ServerFriends
 {
 	/// <summary>
 	/// The players the server knows, who may be invited.
@@ -71,7 +71,7 @@ public partial class GameServer
 		FriendInviteConfirmPacket reply = new FriendInviteConfirmPacket();
 		Predicate<FriendInfo> isInvitee = player => player.UserID == request.InviteUserID;
 		FriendInfo invitee = Friends.Players.Find(isInvitee);
-		if (invitee == null || Friends.Friends.Exists(isInvitee) || Friends.Invited.Exists(isInvitee))
+		if (invitee == null || Friends.Invited.Exists(isInvitee))
 		{
 			reply.MessageIndex = CannotInviteError;
 			return reply;

@@ -1,6 +1,6 @@
 // Stand-in for the game server and the connection to it: it implements the client's INetwork
-// in-process. A message takes DelayFrames frames on its way, as over a real connection: a request
-// sent in one frame is answered in a later one. Each request is answered by a method
+// in-process. A message takes a frame on its way, as over a real connection: a request sent in
+// one frame is answered in the next. Each request is answered by a method
 // `Handle(XxxRequestPacket request)` of GameServer, written in a file of its own per area (such as
 // MailHandlers.cs), which computes the reply from the server's state (ServerState.cs) that a test
 // or the example seeds. A request without a handler, or sent while Responding is off, gets no reply.
@@ -12,8 +12,6 @@ using UnityEngine;
 
 public partial class GameServer : INetwork
 {
-	public int DelayFrames = 1;
-
 	/// <summary>
 	/// Off: the server takes requests and never answers them, as a server that hangs.
 	/// </summary>
@@ -89,20 +87,10 @@ public partial class GameServer : INetwork
 	/// </summary>
 	public void ClearZone()
 	{
-		Push(PacketReader.MessageID.ZoneClear);
-	}
-
-	/// <summary>
-	/// A pushed message is its kind's two bytes (low byte first), then its payload.
-	/// </summary>
-	private void Push(PacketReader.MessageID id, params byte[] payload)
-	{
-		byte[] message = new byte[2 + payload.Length];
-		message[0] = (byte)id;
-		message[1] = (byte)((ushort)id >> 8);
-		payload.CopyTo(message, 2);
+		// A pushed message is its kind's two bytes (low byte first), then its payload (none here).
+		ushort id = (ushort)PacketReader.MessageID.ZoneClear;
 		if (m_alive)
-			m_pushes.Enqueue(new KeyValuePair<int, byte[]>(Time.frameCount, message));
+			m_pushes.Enqueue(new KeyValuePair<int, byte[]>(Time.frameCount, new[] { (byte)id, (byte)(id >> 8) }));
 	}
 
 	/// <summary>
@@ -110,7 +98,7 @@ public partial class GameServer : INetwork
 	/// </summary>
 	private void Run()
 	{
-		while (m_sent.Count > 0 && m_sent[0].Frame + DelayFrames <= Time.frameCount)
+		while (m_sent.Count > 0 && m_sent[0].Frame < Time.frameCount)
 		{
 			Reserve sent = m_sent[0];
 			m_sent.RemoveAt(0);
@@ -119,11 +107,11 @@ public partial class GameServer : INetwork
 				continue;
 			if (sent.ReplyType == null || !sent.ReplyType.IsInstanceOfType(reply))
 				m_received.Enqueue(reply);
-			else if (!sent.Aborted)
+			else
 				sent.Reply = reply;
 		}
 
-		while (m_pushes.Count > 0 && m_pushes.Peek().Key + DelayFrames <= Time.frameCount)
+		while (m_pushes.Count > 0 && m_pushes.Peek().Key < Time.frameCount)
 			m_received.Enqueue(PacketReader.Read(m_pushes.Dequeue().Value));
 	}
 
@@ -144,7 +132,6 @@ public partial class GameServer : INetwork
 		public readonly Type ReplyType;
 		public readonly int Frame = Time.frameCount;
 		public IPacket Reply;
-		public bool Aborted;
 		private readonly GameServer m_server;
 
 		public Reserve(GameServer server, IPacket request, Type replyType)
@@ -163,9 +150,11 @@ public partial class GameServer : INetwork
 			}
 		}
 
+		/// <summary>
+		/// The request has left: the server still handles it, and its reply waits here unread.
+		/// </summary>
 		public void Abort()
 		{
-			Aborted = true;
 		}
 	}
 }

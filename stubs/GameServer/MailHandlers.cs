@@ -1,7 +1,6 @@
 // Stand-in for the game server: the mail box. The mail is ServerMail's; what a mail holds is its
-// entry in Contents, or else the items of the package its MailID names (the shop's package mail).
-// A claim removes the mail, moves what it holds into the wallet and the bag, and replies with the
-// player's new totals; claiming mail that is not there fails.
+// entry in Contents, if any. A claim removes the mail, moves what it holds into the wallet and the
+// bag, and replies with the player's new totals; claiming mail that is not there fails.
 using System;
 using System.Collections.Generic;
 using ServerLibrary;
@@ -54,9 +53,6 @@ public partial class GameServer
 	{
 		MailItemReceiveConfirmPacket reply = new MailItemReceiveConfirmPacket();
 		reply.MailNO = request.MailNO;
-		reply.TicketCount = -1;
-		reply.InventoryItem = new InventoryItem[0];
-		reply.StackInventoryItem = new StackInventoryItem[0];
 		MailBoxInfo mail = Mail.Mails.Find(m => m.MailNO == request.MailNO);
 		if (mail == null)
 		{
@@ -67,13 +63,9 @@ public partial class GameServer
 		ServerMailContents contents = Claim(mail);
 		reply.InventoryItem = contents.Items;
 		reply.StackInventoryItem = Array.ConvertAll(contents.StackItems, s => Inventory.StackItems.Find(i => i.StackItemTableID == s.StackItemTableID));
-		if (contents.TicketCount > 0)
-			reply.TicketCount = Wallet.TicketCount;
-		reply.Gold = Wallet.Gold;
-		reply.Gem = Wallet.Gem;
-		reply.HonorPoint = Wallet.HonorPoint;
-		reply.Akkad = Wallet.Akkad;
-		reply.RemainTime = Wallet.TicketRemainSec;
+		Totals(out reply.Gold, out reply.Gem, out reply.HonorPoint, out reply.Akkad, out reply.TicketCount, out reply.RemainTime);
+		if (contents.TicketCount <= 0)
+			reply.TicketCount = -1;
 		return reply;
 	}
 
@@ -87,12 +79,7 @@ public partial class GameServer
 		foreach (MailBoxInfo mail in mails)
 			Claim(mail);
 		reply.IsSuccess = mails.Count > 0;
-		reply.Gold = Wallet.Gold;
-		reply.Gem = Wallet.Gem;
-		reply.HonorPoint = Wallet.HonorPoint;
-		reply.Akkad = Wallet.Akkad;
-		reply.TicketCount = Wallet.TicketCount;
-		reply.RemainTime = Wallet.TicketRemainSec;
+		Totals(out reply.Gold, out reply.Gem, out reply.HonorPoint, out reply.Akkad, out reply.TicketCount, out reply.RemainTime);
 		return reply;
 	}
 
@@ -118,17 +105,11 @@ public partial class GameServer
 	{
 		Mail.Mails.Remove(mail);
 		ServerMailContents contents;
-		if (!Mail.Contents.TryGetValue(mail.MailNO, out contents))
-		{
-			PackageItemTable.PackageItemInfo package = PackageItemTable.Get(mail.MailID);
+		if (!Mail.Contents.Remove(mail.MailNO, out contents))
 			contents = new ServerMailContents();
-			if (package != null)
-				contents.Items = Array.ConvertAll(package.ItemTableIDs, id => new InventoryItem { ItemTableID = new ItemTableID(id) });
-		}
-		Mail.Contents.Remove(mail.MailNO);
 
-		Wallet.Gold = new Gold(Wallet.Gold.RawValue + contents.Gold.RawValue);
-		Wallet.Gem = new Gem(Wallet.Gem.RawValue + contents.Gem.RawValue);
+		Wallet.Gold.RawValue += contents.Gold.RawValue;
+		Wallet.Gem.RawValue += contents.Gem.RawValue;
 		Wallet.HonorPoint += contents.HonorPoint;
 		Wallet.Akkad += contents.Akkad;
 		Wallet.TicketCount += contents.TicketCount;
@@ -141,5 +122,18 @@ public partial class GameServer
 			owned.Count += stack.Count;
 		}
 		return contents;
+	}
+
+	/// <summary>
+	/// The player's totals, as the claim replies carry them.
+	/// </summary>
+	private void Totals(out Gold gold, out Gem gem, out int honorPoint, out int akkad, out int ticketCount, out long remainTime)
+	{
+		gold = Wallet.Gold;
+		gem = Wallet.Gem;
+		honorPoint = Wallet.HonorPoint;
+		akkad = Wallet.Akkad;
+		ticketCount = Wallet.TicketCount;
+		remainTime = Wallet.TicketRemainSec;
 	}
 }

@@ -9,22 +9,22 @@ public partial class GameServer
 {
 	private IPacket Handle(MileageRewardRequestPacket request)
 	{
-		MileageRewardConfirmPacket reply = new MileageRewardConfirmPacket { MailBoxInfos = new MailBoxInfo[0] };
+		MileageRewardConfirmPacket reply = new MileageRewardConfirmPacket();
 		int step = Mileage.RewardStep + 1;
 		int maxStep = FormulaTable.Get(FormulaDataTitle.Max_Mileage_RewardStep).Value;
-		if (step <= maxStep && Mileage.Point >= MileageTable.Get(step).m_mileagePoint)
+		if (step > maxStep || Mileage.Point < MileageTable.Get(step).m_mileagePoint)
+			return reply;
+
+		Mail.Send(MailType.SelectedItem, step);
+		Mileage.RewardStep = step;
+		if (step == maxStep)
 		{
-			Mail.Send(MailType.SelectedItem, step);
-			reply.MailBoxInfos = Mail.Mails.ToArray();
-			reply.IsSuccess = true;
-			Mileage.RewardStep = step;
-			if (step == maxStep)
-			{
-				Mileage.Point -= MileageTable.Get(maxStep).m_mileagePoint;
-				Mileage.RewardStep = 0;
-			}
+			Mileage.Point -= MileageTable.Get(step).m_mileagePoint;
+			Mileage.RewardStep = 0;
 		}
 
+		reply.IsSuccess = true;
+		reply.MailBoxInfos = Mail.Mails.ToArray();
 		reply.MileagePoint = Mileage.Point;
 		reply.MileageRewardStep = Mileage.RewardStep;
 		return reply;

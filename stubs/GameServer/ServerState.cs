@@ -62,11 +62,6 @@ public partial class ServerMileage
 	public int RewardStep;
 }
 
-public partial class ServerFriends
-{
-	public readonly List<FriendInfo> Friends = new List<FriendInfo>();
-}
-
 /// <summary>
 /// Each mission's progress by mission id.
 /// </summary>

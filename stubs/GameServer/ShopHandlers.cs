@@ -74,31 +74,21 @@ public partial class GameServer
 			case PurchaseType.Gold:
 				if (Wallet.Gold.RawValue < price)
 					return false;
-				Wallet.Gold = new Gold(Wallet.Gold.RawValue - price);
+				Wallet.Gold.RawValue -= price;
 				return true;
 			case PurchaseType.Gem:
 				if (Wallet.Gem.RawValue < price)
 					return false;
-				Wallet.Gem = new Gem(Wallet.Gem.RawValue - price);
-				return true;
-			case PurchaseType.HonorPoint:
-				if (Wallet.HonorPoint < price)
-					return false;
-				Wallet.HonorPoint -= price;
-				return true;
-			case PurchaseType.Akkad:
-				if (Wallet.Akkad < price)
-					return false;
-				Wallet.Akkad -= price;
+				Wallet.Gem.RawValue -= price;
 				return true;
 		}
 		return false;
 	}
 
 	/// <summary>
-	/// The product into the wallet and the bag: a currency or ticket product's PackageItemID is its
-	/// amount; a package gives its gold and gems, its items into the bag, or for a common package
-	/// into one mail whose MailID names the package.
+	/// The product into the wallet and the bag: a gold or gem product's PackageItemID is its amount;
+	/// a package gives its gold and gems, and its items into the bag, or for a common package into
+	/// one mail whose MailID names the package.
 	/// </summary>
 	private ShopResultProduct Give(ShopItemInfo item)
 	{
@@ -119,12 +109,6 @@ public partial class GameServer
 			case ProductType.Gem:
 				product.RewardGem = new Gem(item.PackageItemID);
 				break;
-			case ProductType.HonorPoint:
-				product.RewardHonorPoint = item.PackageItemID;
-				break;
-			case ProductType.Ticket:
-				product.RewardTicketCount = item.PackageItemID;
-				break;
 			case ProductType.PackageItem:
 			case ProductType.PackageCommon:
 				package = PackageItemTable.Get(item.PackageItemID);
@@ -138,20 +122,22 @@ public partial class GameServer
 		{
 			product.RewardGold = new Gold(package.Gold);
 			product.RewardGem = new Gem(package.Gem);
+			InventoryItem[] items = Array.ConvertAll(package.ItemTableIDs, id => new InventoryItem { ItemTableID = new ItemTableID(id) });
 			if (item.ProductType == ProductType.PackageCommon)
 			{
-				product.MailBoxInfos = new[] { Mail.Send(MailType.Normal, item.PackageItemID) };
+				MailBoxInfo mail = Mail.Send(MailType.Normal, item.PackageItemID);
+				Mail.Contents[mail.MailNO] = new ServerMailContents { Items = items };
+				product.MailBoxInfos = new[] { mail };
 			}
 			else
 			{
-				product.InventoryItems = Array.ConvertAll(package.ItemTableIDs, id => new InventoryItem { ItemTableID = new ItemTableID(id) });
-				Inventory.Items.AddRange(product.InventoryItems);
+				product.InventoryItems = items;
+				Inventory.Items.AddRange(items);
 			}
 		}
 
-		Wallet.Gold = new Gold(Wallet.Gold.RawValue + product.RewardGold.RawValue);
-		Wallet.Gem = new Gem(Wallet.Gem.RawValue + product.RewardGem.RawValue);
-		Wallet.HonorPoint += product.RewardHonorPoint;
+		Wallet.Gold.RawValue += product.RewardGold.RawValue;
+		Wallet.Gem.RawValue += product.RewardGem.RawValue;
 		return product;
 	}
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>The user's touches. The host calls Click and Press in place of a real touch on the screen.</summary>
-public class UICamera : MonoBehaviour
+public static class UICamera
 {
 	/// <summary>Sends OnClick to go; false (and nothing sent) when go is not active in the hierarchy or its UIButton is disabled.</summary>
 	public static bool Click(GameObject go)
@@ -44,36 +44,18 @@ public class UICamera : MonoBehaviour
 /// <summary>A click runs onClick while the button is enabled; a disabled button shows disabledColor on its tweenTarget's widget.</summary>
 public class UIButton : MonoBehaviour
 {
-	public static UIButton current;
-
 	public List<EventDelegate> onClick = new List<EventDelegate>();
-	public Color disabledColor = Color.grey;
+	public Color disabledColor = Color.gray;
 
-	[SerializeField]
-	private GameObject m_tweenTarget;
 	[SerializeField]
 	private bool m_isEnabled = true;
-	[SerializeField]
-	private string m_normalSprite;
 	[SerializeField]
 	private Color m_defaultColor;
 	[SerializeField]
 	private bool m_hasDefaultColor;
 
-	/// <summary>The object whose widget shows the button's state: the button's own unless set.</summary>
-	public GameObject tweenTarget
-	{
-		get
-		{
-			if (m_tweenTarget == null)
-			{
-				m_tweenTarget = gameObject;
-			}
-
-			return m_tweenTarget;
-		}
-		set { m_tweenTarget = value; }
-	}
+	/// <summary>The object whose widget shows the button's state: the button's own.</summary>
+	public GameObject tweenTarget { get { return gameObject; } }
 
 	public bool isEnabled
 	{
@@ -100,10 +82,8 @@ public class UIButton : MonoBehaviour
 	/// <summary>The sprite that the tweenTarget's UISprite shows.</summary>
 	public string normalSprite
 	{
-		get { return m_normalSprite; }
 		set
 		{
-			m_normalSprite = value;
 			UISprite sprite = tweenTarget.GetComponent<UISprite>();
 			if (sprite != null)
 			{
@@ -114,19 +94,9 @@ public class UIButton : MonoBehaviour
 
 	private void OnClick()
 	{
-		if (current != null || !isEnabled)
-		{
-			return;
-		}
-
-		current = this;
-		try
+		if (isEnabled)
 		{
 			EventDelegate.Execute(onClick);
-		}
-		finally
-		{
-			current = null;
 		}
 	}
 }
@@ -134,11 +104,10 @@ public class UIButton : MonoBehaviour
 /// <summary>
 /// A check box, or a radio button when group is not 0: turning one on turns off the others of its
 /// group, and a toggle of a group cannot be turned off by itself. A click flips it; each change runs
-/// onChange with UIToggle.current set.
+/// onChange.
 /// </summary>
 public class UIToggle : MonoBehaviour
 {
-	public static UIToggle current;
 	private static readonly List<UIToggle> s_active = new List<UIToggle>();
 
 	public int group;
@@ -203,27 +172,16 @@ public class UIToggle : MonoBehaviour
 			activeSprite.alpha = state ? 1f : 0f;
 		}
 
-		UIToggle previous = current;
-		current = this;
-		try
-		{
-			EventDelegate.Execute(onChange);
-		}
-		finally
-		{
-			current = previous;
-		}
+		EventDelegate.Execute(onChange);
 	}
 }
 
-/// <summary>Passes the clicks and presses its object receives to delegates set in code.</summary>
+/// <summary>Passes the clicks its object receives to a delegate set in code.</summary>
 public class UIEventListener : MonoBehaviour
 {
 	public delegate void VoidDelegate(GameObject go);
-	public delegate void BoolDelegate(GameObject go, bool state);
 
 	public VoidDelegate onClick;
-	public BoolDelegate onPress;
 
 	public static UIEventListener Get(GameObject go)
 	{
@@ -241,14 +199,6 @@ public class UIEventListener : MonoBehaviour
 		if (onClick != null)
 		{
 			onClick(gameObject);
-		}
-	}
-
-	private void OnPress(bool isPressed)
-	{
-		if (onPress != null)
-		{
-			onPress(gameObject, isPressed);
 		}
 	}
 }

@@ -18,10 +18,6 @@ public class EventDelegate
 	{
 		public UnityEngine.Object obj;
 
-		public Parameter()
-		{
-		}
-
 		public Parameter(UnityEngine.Object obj)
 		{
 			this.obj = obj;
@@ -39,11 +35,7 @@ public class EventDelegate
 	[NonSerialized]
 	private Callback m_callback;
 
-	public EventDelegate()
-	{
-	}
-
-	public EventDelegate(Callback call)
+	private EventDelegate(Callback call)
 	{
 		m_target = call.Target as MonoBehaviour;
 		m_methodName = call.Method.Name;
@@ -56,23 +48,22 @@ public class EventDelegate
 		m_methodName = methodName;
 	}
 
-	/// <summary>False when there is nothing to call (the target was destroyed, or has no such method).</summary>
-	public bool Execute()
+	/// <summary>Does nothing when there is nothing to call (the target was destroyed, or has no such method).</summary>
+	private void Execute()
 	{
 		if (m_callback != null)
 		{
-			if ((object)m_target != null && m_target == null)
+			if ((object)m_target == null || m_target != null)
 			{
-				return false;
+				m_callback();
 			}
 
-			m_callback();
-			return true;
+			return;
 		}
 
 		if (m_target == null || string.IsNullOrEmpty(m_methodName))
 		{
-			return false;
+			return;
 		}
 
 		int count = parameters != null ? parameters.Length : 0;
@@ -91,7 +82,7 @@ public class EventDelegate
 		if (method == null)
 		{
 			Debug.LogError("Could not find method '" + m_methodName + "' on " + m_target.GetType());
-			return false;
+			return;
 		}
 
 		object[] args = new object[method.GetParameters().Length];
@@ -108,8 +99,6 @@ public class EventDelegate
 		{
 			ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 		}
-
-		return true;
 	}
 
 	private bool Matches(Callback call)
@@ -147,23 +136,10 @@ public class EventDelegate
 		return found;
 	}
 
-	public static void Add(List<EventDelegate> list, EventDelegate ev)
-	{
-		if (!list.Contains(ev))
-		{
-			list.Add(ev);
-		}
-	}
-
 	/// <summary>The list then calls only this callback.</summary>
 	public static EventDelegate Set(List<EventDelegate> list, Callback callback)
 	{
 		list.Clear();
 		return Add(list, callback);
-	}
-
-	public static bool Remove(List<EventDelegate> list, Callback callback)
-	{
-		return list.RemoveAll(d => d != null && d.Matches(callback)) > 0;
 	}
 }

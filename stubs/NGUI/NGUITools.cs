@@ -3,14 +3,12 @@ using UnityEngine;
 
 public static class NGUITools
 {
-	/// <summary>A copy of prefab under parent, at the parent's origin with scale 1 and the parent's layer.</summary>
+	/// <summary>A copy of prefab under parent, at the parent's origin with scale 1.</summary>
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
-		GameObject go = Object.Instantiate(prefab, parent.transform, false);
+		GameObject go = Object.Instantiate(prefab, parent.transform);
 		go.transform.localPosition = Vector3.zero;
-		go.transform.localRotation = Quaternion.identity;
 		go.transform.localScale = Vector3.one;
-		go.layer = parent.layer;
 		return go;
 	}
 }

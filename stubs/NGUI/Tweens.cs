@@ -1,12 +1,11 @@
 // Stand-in for the NGUI widget library: tweens that move a value from `from` to `to` over frames.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// An enabled tween runs in Update: after delay it moves over duration seconds (unscaled time when
-/// ignoreTimeScale) from `from` to `to`, or back when played in reverse. When it gets there it disables
-/// itself, runs onFinished and sends callWhenFinished to eventReceiver, with UITweener.current set.
+/// An enabled tween runs in Update: after delay it moves over duration seconds from `from` to `to`, or
+/// back when played in reverse. When it gets there it disables itself and sends callWhenFinished to
+/// eventReceiver.
 /// </summary>
 public abstract class UITweener : MonoBehaviour
 {
@@ -18,13 +17,9 @@ public abstract class UITweener : MonoBehaviour
 		EaseInOut,
 	}
 
-	public static UITweener current;
-
 	public Method method = Method.Linear;
 	public float delay;
 	public float duration = 1f;
-	public bool ignoreTimeScale = true;
-	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	public GameObject eventReceiver;
 	public string callWhenFinished;
 
@@ -55,7 +50,7 @@ public abstract class UITweener : MonoBehaviour
 
 	private void Update()
 	{
-		float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
+		float delta = Time.deltaTime;
 		if (!m_started)
 		{
 			m_started = true;
@@ -75,31 +70,21 @@ public abstract class UITweener : MonoBehaviour
 
 		m_factor = Mathf.Clamp01(m_factor + (duration > 0f ? delta / duration : 1f) * m_direction);
 		bool finished = m_direction > 0f ? m_factor >= 1f : m_factor <= 0f;
-		Sample(m_factor, finished);
+		Sample(m_factor);
 		if (!finished)
 		{
 			return;
 		}
 
 		enabled = false;
-		UITweener previous = current;
-		current = this;
-		try
+		if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
 		{
-			EventDelegate.Execute(onFinished);
-			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
-			{
-				eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
-			}
-		}
-		finally
-		{
-			current = previous;
+			eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
 	/// <summary>Puts the value where the tween is at factor (0 = from, 1 = to), eased by method.</summary>
-	protected void Sample(float factor, bool isFinished)
+	private void Sample(float factor)
 	{
 		float val = factor;
 		if (factor > 0f && factor < 1f)
@@ -118,15 +103,15 @@ public abstract class UITweener : MonoBehaviour
 			}
 		}
 
-		OnUpdate(val, isFinished);
+		OnUpdate(val);
 	}
 
-	protected abstract void OnUpdate(float factor, bool isFinished);
+	protected abstract void OnUpdate(float factor);
 
 	/// <summary>
 	/// The tween of that kind on go (added if missing), started afresh forward from its current value:
-	/// eventReceiver and callWhenFinished are cleared, onFinished is kept. With duration 0 it is at its
-	/// end at once, and no finish is reported.
+	/// eventReceiver and callWhenFinished are cleared. With duration 0 it is at its end at once, and no
+	/// finish is reported.
 	/// </summary>
 	protected static T Begin<T>(GameObject go, float duration) where T : UITweener
 	{
@@ -151,7 +136,7 @@ public abstract class UITweener : MonoBehaviour
 		if (duration <= 0f)
 		{
 			m_factor = 1f;
-			Sample(1f, true);
+			Sample(1f);
 			enabled = false;
 		}
 	}
@@ -190,7 +175,7 @@ public class TweenAlpha : UITweener
 		return rect != null ? rect : GetComponentInChildren<UIRect>(true);
 	}
 
-	protected override void OnUpdate(float factor, bool isFinished)
+	protected override void OnUpdate(float factor)
 	{
 		value = Mathf.Lerp(from, to, factor);
 	}
@@ -211,21 +196,15 @@ public class TweenPosition : UITweener
 	public Vector3 from;
 	public Vector3 to;
 
-	public Vector3 value
+	protected override void OnUpdate(float factor)
 	{
-		get { return transform.localPosition; }
-		set { transform.localPosition = value; }
-	}
-
-	protected override void OnUpdate(float factor, bool isFinished)
-	{
-		value = Vector3.Lerp(from, to, factor);
+		transform.localPosition = Vector3.Lerp(from, to, factor);
 	}
 
 	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
 	{
 		TweenPosition comp = Begin<TweenPosition>(go, duration);
-		comp.from = comp.value;
+		comp.from = go.transform.localPosition;
 		comp.to = pos;
 		comp.EndAtOnce();
 		return comp;
@@ -238,21 +217,15 @@ public class TweenScale : UITweener
 	public Vector3 from = Vector3.one;
 	public Vector3 to = Vector3.one;
 
-	public Vector3 value
+	protected override void OnUpdate(float factor)
 	{
-		get { return transform.localScale; }
-		set { transform.localScale = value; }
-	}
-
-	protected override void OnUpdate(float factor, bool isFinished)
-	{
-		value = Vector3.Lerp(from, to, factor);
+		transform.localScale = Vector3.Lerp(from, to, factor);
 	}
 
 	public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
 	{
 		TweenScale comp = Begin<TweenScale>(go, duration);
-		comp.from = comp.value;
+		comp.from = go.transform.localScale;
 		comp.to = scale;
 		comp.EndAtOnce();
 		return comp;
@@ -265,42 +238,26 @@ public class TweenColor : UITweener
 	public Color from = Color.white;
 	public Color to = Color.white;
 
-	[SerializeField]
-	private Color m_color = Color.white;
-
-	public Color value
-	{
-		get
-		{
-			UIWidget widget = Target();
-			return widget != null ? widget.color : m_color;
-		}
-		set
-		{
-			m_color = value;
-			UIWidget widget = Target();
-			if (widget != null)
-			{
-				widget.color = value;
-			}
-		}
-	}
-
 	private UIWidget Target()
 	{
 		UIWidget widget = GetComponent<UIWidget>();
 		return widget != null ? widget : GetComponentInChildren<UIWidget>(true);
 	}
 
-	protected override void OnUpdate(float factor, bool isFinished)
+	protected override void OnUpdate(float factor)
 	{
-		value = Color.Lerp(from, to, factor);
+		UIWidget widget = Target();
+		if (widget != null)
+		{
+			widget.color = Color.Lerp(from, to, factor);
+		}
 	}
 
 	public static TweenColor Begin(GameObject go, float duration, Color color)
 	{
 		TweenColor comp = Begin<TweenColor>(go, duration);
-		comp.from = comp.value;
+		UIWidget widget = comp.Target();
+		comp.from = widget != null ? widget.color : Color.white;
 		comp.to = color;
 		comp.EndAtOnce();
 		return comp;

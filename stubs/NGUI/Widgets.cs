@@ -13,15 +13,8 @@ public class UIWidget : UIRect
 {
 	public enum Pivot
 	{
-		TopLeft,
-		Top,
-		TopRight,
 		Left,
 		Center,
-		Right,
-		BottomLeft,
-		Bottom,
-		BottomRight,
 	}
 
 	public Color color = Color.white;
@@ -39,13 +32,13 @@ public class UIWidget : UIRect
 
 /// <summary>
 /// A label sizes itself to its printed text: width = characters of the longest line (NGUI colour and
-/// style tags such as [FF7900FF], [-], [b] not counted) x fontSize, height = lines x fontSize.
+/// style tags such as [FF7900FF], [-], [b] not counted) x font size, height = lines x font size.
 /// </summary>
 public class UILabel : UIWidget
 {
 	private static readonly Regex s_tags = new Regex(@"\[(?:[0-9A-Fa-f]{6}(?:[0-9A-Fa-f]{2})?|-|/?(?:b|i|u|s|c|sub|sup|url(?:=[^\]]*)?))\]");
 
-	public Color gradientBottom = new Color(0.7f, 0.7f, 0.7f);
+	public Color gradientBottom = new Color(0.7f, 0.7f, 0.7f, 1f);
 
 	[SerializeField]
 	private string m_text = string.Empty;
@@ -58,16 +51,6 @@ public class UILabel : UIWidget
 		set
 		{
 			m_text = value ?? string.Empty;
-			Measure();
-		}
-	}
-
-	public int fontSize
-	{
-		get { return m_fontSize; }
-		set
-		{
-			m_fontSize = value;
 			Measure();
 		}
 	}
@@ -129,14 +112,12 @@ public class UISlider : UIProgressBar
 
 public class UIInput : MonoBehaviour
 {
-	public static UIInput current;
-
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	[SerializeField]
 	private string m_value = string.Empty;
 
-	/// <summary>A new text runs onChange, with UIInput.current set to this field.</summary>
+	/// <summary>A new text runs onChange.</summary>
 	public string value
 	{
 		get { return m_value; }
@@ -149,34 +130,15 @@ public class UIInput : MonoBehaviour
 			}
 
 			m_value = value;
-			UIInput previous = current;
-			current = this;
-			try
-			{
-				EventDelegate.Execute(onChange);
-			}
-			finally
-			{
-				current = previous;
-			}
+			EventDelegate.Execute(onChange);
 		}
 	}
 }
 
-/// <summary>Lays its children out in cells, in child order; inactive children take no cell.</summary>
+/// <summary>Lays its children out in a row of cells, in child order; inactive children take no cell.</summary>
 public class UIGrid : MonoBehaviour
 {
-	public enum Arrangement
-	{
-		Horizontal,
-		Vertical,
-	}
-
-	public Arrangement arrangement = Arrangement.Horizontal;
-	/// <summary>Cells in a row (Horizontal) or column (Vertical) before the next one starts; 0 = one line.</summary>
-	public int maxPerLine;
 	public float cellWidth = 200f;
-	public float cellHeight = 200f;
 	/// <summary>Set it to lay out again on the grid's next Update.</summary>
 	public bool repositionNow;
 
@@ -189,45 +151,24 @@ public class UIGrid : MonoBehaviour
 		}
 	}
 
-	/// <summary>Horizontal: the n-th active child goes to (cellWidth * column, -cellHeight * row); Vertical swaps the two.</summary>
+	/// <summary>The n-th active child goes to x = cellWidth * n, y = 0.</summary>
 	public void Reposition()
 	{
-		int along = 0;
-		int across = 0;
+		int cell = 0;
 		foreach (Transform child in transform)
 		{
-			if (!child.gameObject.activeSelf)
+			if (child.gameObject.activeSelf)
 			{
-				continue;
-			}
-
-			float z = child.localPosition.z;
-			if (arrangement == Arrangement.Horizontal)
-			{
-				child.localPosition = new Vector3(cellWidth * along, -cellHeight * across, z);
-			}
-			else
-			{
-				child.localPosition = new Vector3(cellWidth * across, -cellHeight * along, z);
-			}
-
-			if (++along >= maxPerLine && maxPerLine > 0)
-			{
-				along = 0;
-				++across;
+				child.localPosition = new Vector3(cellWidth * cell++, 0f, child.localPosition.z);
 			}
 		}
 	}
 }
 
-/// <summary>Nothing is dragged in the stand-in: the scroll view keeps the relative position last set.</summary>
+/// <summary>Nothing is dragged or shown scrolled in the stand-in: there is no scroll position to set.</summary>
 public class UIScrollView : MonoBehaviour
 {
-	/// <summary>0..1 on each axis; (0, 0) is the start of the content.</summary>
-	public Vector2 dragAmount { get; private set; }
-
 	public void SetDragAmount(float x, float y, bool updateScrollbars)
 	{
-		dragAmount = new Vector2(Mathf.Clamp01(x), Mathf.Clamp01(y));
 	}
 }

@@ -11,17 +11,18 @@ public static class AndroidPluginWrapper
 
 	public static void InitTelraNixSdk(string apiKey, string language, string serverId, string userId, string roleLevel)
 	{
-		TelraNixSdk.Init(apiKey, language, serverId, userId);
+		TelraNixSdk.Language = language;
+		TelraNixSdk.UserId = userId;
 	}
 
 	public static void LoginTelraNixSdk(string serverId)
 	{
-		TelraNixSdk.Login(serverId);
+		TelraNixSdk.Login();
 	}
 
 	public static void Buy(string serverId, string roleId, string roleLevel, string productId)
 	{
-		TelraNixSdk.Buy(serverId, roleId, productId);
+		TelraNixSdk.Buy(productId);
 	}
 
 	public static void SetLanguage(string language)

@@ -13,29 +13,15 @@ namespace UnityEngine
 		public GameObject gameObject { get { return m_gameObject; } }
 		public Transform transform { get { return m_gameObject.transform; } }
 		public override string name { get { return m_gameObject.name; } set { m_gameObject.name = value; } }
-		public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
 
 		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
-		public void GetComponents<T>(List<T> results) { m_gameObject.GetComponents(results); }
-		public Component[] GetComponents(Type type) { return m_gameObject.GetComponents(type); }
-		public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(); }
+		public Component GetComponent(string type) { return m_gameObject.m_components.Find(c => c.GetType().Name == type || c.GetType().FullName == type); }
+		public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(false); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentInChildren<T>(includeInactive); }
-		public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return m_gameObject.GetComponentInParent<T>(); }
-		public T GetComponentInParent<T>(bool includeInactive) { return m_gameObject.GetComponentInParent<T>(includeInactive); }
 
-		public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { m_gameObject.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { m_gameObject.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { m_gameObject.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object parameter) { m_gameObject.BroadcastMessage(methodName, parameter); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, parameter, options); }
 	}
 
 	public class Behaviour : Component
@@ -55,8 +41,6 @@ namespace UnityEngine
 				}
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return m_enabled && m_gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -85,46 +69,26 @@ namespace UnityEngine
 			return coroutine;
 		}
 
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-
-		/// <summary>Starts the IEnumerator method of that name (any access, inherited too); StopCoroutine(string) stops it.</summary>
-		public Coroutine StartCoroutine(string methodName, object value)
+		/// <summary>Starts the IEnumerator method of that name (any access, inherited too).</summary>
+		public Coroutine StartCoroutine(string methodName)
 		{
-			MethodInfo method = Host.FindMethod(GetType(), methodName, value != null);
+			MethodInfo method = Host.FindMethod(GetType(), methodName, false);
 			if (method == null || !typeof(IEnumerator).IsAssignableFrom(method.ReturnType))
 			{
 				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
 			}
 
-			Coroutine coroutine = StartCoroutine((IEnumerator)method.Invoke(this, method.GetParameters().Length == 0 ? null : new object[] { value }));
-			if (coroutine != null)
-			{
-				coroutine.m_methodName = methodName;
-			}
-
-			return coroutine;
+			return StartCoroutine((IEnumerator)method.Invoke(this, null));
 		}
-
-		public void StopCoroutine(Coroutine routine) { Host.StopCoroutines(c => c == routine); }
-		public void StopCoroutine(IEnumerator routine) { Host.StopCoroutines(c => c.m_owner == this && c.m_routine == routine); }
-		public void StopCoroutine(string methodName) { Host.StopCoroutines(c => c.m_owner == this && c.m_methodName == methodName); }
-		public void StopAllCoroutines() { Host.StopCoroutines(c => c.m_owner == this); }
 
 		/// <summary>Calls the method of that name after time seconds of game time (in Host.Frame), while this behaviour lives.</summary>
-		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		public void Invoke(string methodName, float time)
 		{
-			Host.s_invokes.Add(new Host.Invocation { m_owner = this, m_methodName = methodName, m_due = Time.time + time, m_repeat = repeatRate, m_frame = Time.frameCount });
+			Host.s_invokes.Add(new Host.Invocation { m_owner = this, m_methodName = methodName, m_due = Time.time + time, m_frame = Time.frameCount });
 		}
 
-		public void CancelInvoke() { Host.s_invokes.RemoveAll(i => i.m_owner == this); }
 		public void CancelInvoke(string methodName) { Host.s_invokes.RemoveAll(i => i.m_owner == this && i.m_methodName == methodName); }
-		public bool IsInvoking() { return Host.s_invokes.Exists(i => i.m_owner == this); }
-		public bool IsInvoking(string methodName) { return Host.s_invokes.Exists(i => i.m_owner == this && i.m_methodName == methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -132,7 +96,6 @@ namespace UnityEngine
 		internal Transform m_parent;
 		internal readonly List<Transform> m_children = new List<Transform>();
 		internal Vector3 m_localPosition = Vector3.zero;
-		internal Quaternion m_localRotation = Quaternion.identity;
 		internal Vector3 m_localScale = Vector3.one;
 
 		internal Transform()
@@ -140,47 +103,28 @@ namespace UnityEngine
 		}
 
 		public Vector3 localPosition { get { return m_localPosition; } set { m_localPosition = value; } }
-		public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value; } }
 		public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
 
-		public Vector3 position
+		/// <summary>World position and scale: nothing rotates, so only the parents' positions and scales count.</summary>
+		internal Vector3 position
 		{
-			get { return m_parent == null ? m_localPosition : m_parent.TransformPoint(m_localPosition); }
-			set { m_localPosition = m_parent == null ? value : m_parent.InverseTransformPoint(value); }
+			get { return m_parent == null ? m_localPosition : m_parent.position + Vector3.Scale(m_parent.lossyScale, m_localPosition); }
+			set { m_localPosition = m_parent == null ? value : Vector3.Scale(Divide(m_parent.lossyScale), value - m_parent.position); }
 		}
 
-		public Quaternion rotation
-		{
-			get { return m_parent == null ? m_localRotation : m_parent.rotation * m_localRotation; }
-			set { m_localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
-		}
-
-		public Vector3 lossyScale { get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); } }
-
-		public Vector3 TransformPoint(Vector3 point)
-		{
-			return position + rotation * Vector3.Scale(lossyScale, point);
-		}
-
-		public Vector3 InverseTransformPoint(Vector3 point)
-		{
-			return Vector3.Scale(Divide(lossyScale), Quaternion.Inverse(rotation) * (point - position));
-		}
+		internal Vector3 lossyScale { get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); } }
 
 		static Vector3 Divide(Vector3 scale)
 		{
 			return new Vector3(scale.x == 0f ? 0f : 1f / scale.x, scale.y == 0f ? 0f : 1f / scale.y, scale.z == 0f ? 0f : 1f / scale.z);
 		}
 
-		/// <summary>As SetParent(value, true): the world position, rotation and scale stay.</summary>
-		public Transform parent { get { return m_parent; } set { SetParent(value, true); } }
+		/// <summary>The world position and scale stay.</summary>
+		public Transform parent { get { return m_parent; } set { SetParent(value); } }
 
-		public Transform root { get { return m_parent == null ? this : m_parent.root; } }
 		public int childCount { get { return m_children.Count; } }
 
-		public void SetParent(Transform parent) { SetParent(parent, true); }
-
-		public void SetParent(Transform parent, bool worldPositionStays)
+		void SetParent(Transform parent)
 		{
 			if (m_gameObject.m_isAsset)
 			{
@@ -199,14 +143,13 @@ namespace UnityEngine
 				return;
 			}
 
-			Link(parent, worldPositionStays);
+			Link(parent, true);
 			Host.Sync(m_gameObject);
 		}
 
 		internal void Link(Transform parent, bool worldPositionStays)
 		{
 			Vector3 worldPosition = position;
-			Quaternion worldRotation = rotation;
 			Vector3 worldScale = lossyScale;
 			if (m_parent != null)
 			{
@@ -222,15 +165,13 @@ namespace UnityEngine
 			if (worldPositionStays)
 			{
 				position = worldPosition;
-				rotation = worldRotation;
 				m_localScale = parent == null ? worldScale : Vector3.Scale(worldScale, Divide(parent.lossyScale));
 			}
 		}
 
 		public Transform GetChild(int index) { return m_children[index]; }
-		public int GetSiblingIndex() { return m_parent == null ? 0 : m_parent.m_children.IndexOf(this); }
 
-		public bool IsChildOf(Transform parent)
+		bool IsChildOf(Transform parent)
 		{
 			for (Transform t = this; t != null; t = t.m_parent)
 			{
@@ -244,7 +185,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>A child by name, or a descendant by path ("a/b"); inactive ones too.</summary>
-		public Transform Find(string name)
+		public Transform FindChild(string name)
 		{
 			Transform current = this;
 			foreach (string part in name.Split('/'))
@@ -259,13 +200,11 @@ namespace UnityEngine
 			return current;
 		}
 
-		public Transform FindChild(string name) { return Find(name); }
-
 		public void DetachChildren()
 		{
 			foreach (Transform child in m_children.ToArray())
 			{
-				child.SetParent(null, true);
+				child.SetParent(null);
 			}
 		}
 
@@ -275,11 +214,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float m_seconds;
 
@@ -289,7 +224,7 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction
+	public sealed class WaitForEndOfFrame
 	{
 	}
 

@@ -19,7 +19,6 @@ namespace UnityEngine
 			internal MonoBehaviour m_owner;
 			internal string m_methodName;
 			internal float m_due;
-			internal float m_repeat;
 			internal int m_frame;
 		}
 
@@ -27,9 +26,9 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
 		internal static readonly List<Invocation> s_invokes = new List<Invocation>();
-		internal static readonly Dictionary<string, List<Object>> s_bundles = new Dictionary<string, List<Object>>(StringComparer.OrdinalIgnoreCase);
+		internal static readonly Dictionary<string, List<GameObject>> s_bundles = new Dictionary<string, List<GameObject>>(StringComparer.OrdinalIgnoreCase);
 		internal static readonly HashSet<string> s_loadedBundles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-		private static readonly List<KeyValuePair<Object, float>> s_destroys = new List<KeyValuePair<Object, float>>();
+		private static readonly List<Object> s_destroys = new List<Object>();
 		private static readonly List<GameObject> s_assets = new List<GameObject>();
 		private static readonly Dictionary<(Type, string, bool), MethodInfo> s_methods = new Dictionary<(Type, string, bool), MethodInfo>();
 		private static bool s_endOfFrame;
@@ -43,7 +42,7 @@ namespace UnityEngine
 		/// <summary>Folder under which Application.persistentDataPath and temporaryCachePath are made.</summary>
 		public static string DataRoot = Path.Combine(Path.GetTempPath(), "UnityEngineStandIn");
 
-		/// <summary>One frame: Time, then Start (once) and Update of each enabled behaviour on an active object in creation order, coroutines, Invoke timers, LateUpdate, end-of-frame coroutines, then the frame's destroys.</summary>
+		/// <summary>One frame: Time, then Start (once) and Update of each enabled behaviour on an active object in creation order, coroutines, Invoke timers, end-of-frame coroutines, then the frame's destroys.</summary>
 		public static void Frame(float deltaTime)
 		{
 			Time.Advance(deltaTime);
@@ -70,15 +69,7 @@ namespace UnityEngine
 			{
 				if (invocation.m_frame < Time.frameCount && invocation.m_due <= Time.time && s_invokes.Contains(invocation))
 				{
-					if (invocation.m_repeat < 0f)
-					{
-						s_invokes.Remove(invocation);
-					}
-					else
-					{
-						invocation.m_due += invocation.m_repeat;
-					}
-
+					s_invokes.Remove(invocation);
 					if (!Send(invocation.m_owner, invocation.m_methodName, null))
 					{
 						Debug.LogError("Trying to Invoke method: " + invocation.m_owner.GetType().Name + "." + invocation.m_methodName + " couldn't be called.");
@@ -86,60 +77,44 @@ namespace UnityEngine
 				}
 			}
 
-			foreach (MonoBehaviour mb in s_behaviours.ToArray())
-			{
-				if (mb.m_started && Runs(mb))
-				{
-					Send(mb, "LateUpdate", null);
-				}
-			}
-
 			s_endOfFrame = true;
 			RunCoroutines();
 			s_endOfFrame = false;
-			for (int i = 0; i < s_destroys.Count; i++)
+			while (s_destroys.Count > 0)
 			{
-				if (s_destroys[i].Value <= Time.time)
-				{
-					Object obj = s_destroys[i].Key;
-					s_destroys.RemoveAt(i--);
-					DestroyNow(obj);
-				}
+				Object obj = s_destroys[0];
+				s_destroys.RemoveAt(0);
+				DestroyNow(obj);
 			}
 		}
 
 		/// <summary>
-		/// Puts a prefab (a GameObject, or a component standing for its GameObject) into the bundle of that
-		/// file name. Build the prefab with its root inactive so that no Awake runs; from here on its whole
-		/// hierarchy is asset data (no messages, not found by Find), and its root's active flag becomes `active`.
-		/// Other assets (a Texture2D, ...) go in as they are.
+		/// Puts a prefab into the bundle of that file name. Build the prefab with its root inactive so that
+		/// no Awake runs; from here on its whole hierarchy is asset data (no messages, not found by Find),
+		/// and its root is active.
 		/// </summary>
-		public static void RegisterAsset(string bundleName, Object asset, bool active = true)
+		public static void RegisterAsset(string bundleName, GameObject root)
 		{
-			GameObject root = asset as GameObject ?? (asset is Component ? ((Component)asset).gameObject : null);
-			if (root != null)
+			root.transform.Link(null, false);
+			foreach (GameObject go in Tree(root))
 			{
-				root.transform.Link(null, false);
-				foreach (GameObject go in Tree(root))
-				{
-					go.m_isAsset = true;
-					s_objects.Remove(go);
-					s_assets.Add(go);
-					s_behaviours.RemoveAll(mb => mb.m_gameObject == go);
-				}
-
-				StopCoroutines(c => c.m_owner.m_gameObject.m_isAsset);
-				s_invokes.RemoveAll(i => i.m_owner.m_gameObject.m_isAsset);
-				root.m_activeSelf = active;
+				go.m_isAsset = true;
+				s_objects.Remove(go);
+				s_assets.Add(go);
+				s_behaviours.RemoveAll(mb => mb.m_gameObject == go);
 			}
 
-			List<Object> assets;
+			StopCoroutines(c => c.m_owner.m_gameObject.m_isAsset);
+			s_invokes.RemoveAll(i => i.m_owner.m_gameObject.m_isAsset);
+			root.m_activeSelf = true;
+
+			List<GameObject> assets;
 			if (!s_bundles.TryGetValue(bundleName, out assets))
 			{
-				s_bundles[bundleName] = assets = new List<Object>();
+				s_bundles[bundleName] = assets = new List<GameObject>();
 			}
 
-			assets.Add(asset);
+			assets.Add(root);
 		}
 
 		/// <summary>Sends OnApplicationPause(paused) to every behaviour on an active object.</summary>
@@ -359,11 +334,11 @@ namespace UnityEngine
 			s_coroutines.RemoveAll(match);
 		}
 
-		internal static void QueueDestroy(Object obj, float delay)
+		internal static void QueueDestroy(Object obj)
 		{
 			if (obj != null)
 			{
-				s_destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
+				s_destroys.Add(obj);
 			}
 		}
 
@@ -444,12 +419,10 @@ namespace UnityEngine
 	}
 
 	/// <summary>A running coroutine: a stack of IEnumerators (a yielded IEnumerator runs inside it) and what it waits for.</summary>
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour m_owner;
-		internal readonly IEnumerator m_routine;
 		internal readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
-		internal string m_methodName;
 		internal bool m_done;
 		private object m_wait;
 		private int m_frame;
@@ -458,7 +431,6 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			m_owner = owner;
-			m_routine = routine;
 			m_stack.Push(routine);
 		}
 
@@ -538,28 +510,25 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A bundle file's contents are the assets the host registered under its file name (Host.RegisterAsset).</summary>
+	/// <summary>A bundle file's contents are the prefabs the host registered under its file name (Host.RegisterAsset).</summary>
 	public sealed class AssetBundle : Object
 	{
 		private readonly string m_key;
-		private readonly List<Object> m_assets;
+		private readonly List<GameObject> m_assets;
 
-		private AssetBundle(string key, List<Object> assets)
+		private AssetBundle(string key, List<GameObject> assets)
 		{
 			m_key = key;
 			m_assets = assets;
 			name = key;
 		}
 
-		public static AssetBundle LoadFromFile(string path) { return LoadFromFile(path, 0u, 0ul); }
-		public static AssetBundle LoadFromFile(string path, uint crc) { return LoadFromFile(path, crc, 0ul); }
-
 		/// <summary>Null when the file does not exist or nothing is registered under its file name (with or without extension), or when that bundle is already loaded.</summary>
-		public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
+		public static AssetBundle LoadFromFile(string path)
 		{
 			string file = Path.GetFileName(path);
 			string key = Host.s_bundles.ContainsKey(file) ? file : Path.GetFileNameWithoutExtension(path);
-			List<Object> assets;
+			List<GameObject> assets;
 			if (!File.Exists(path) || !Host.s_bundles.TryGetValue(key, out assets))
 			{
 				Debug.LogError("Unable to open archive file: " + path);
@@ -575,43 +544,20 @@ namespace UnityEngine
 			return new AssetBundle(key, assets);
 		}
 
-		public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
-		public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
-
-		/// <summary>The asset whose name matches (ignoring case, folder and extension); for a component type, that component of a prefab's root.</summary>
-		public Object LoadAsset(string name, Type type)
+		/// <summary>The prefab whose name matches (ignoring case, folder and extension), or that component of its root.</summary>
+		public T LoadAsset<T>(string name) where T : Object
 		{
 			string wanted = Path.GetFileNameWithoutExtension(name);
-			foreach (Object asset in m_assets)
+			foreach (GameObject go in m_assets)
 			{
-				if (asset == null || !string.Equals(asset.name, wanted, StringComparison.OrdinalIgnoreCase))
+				if (string.Equals(go.name, wanted, StringComparison.OrdinalIgnoreCase))
 				{
-					continue;
-				}
-
-				GameObject go = asset as GameObject ?? (asset is Component ? ((Component)asset).gameObject : null);
-				if (type.IsInstanceOfType(asset))
-				{
-					return asset;
-				}
-
-				if (go != null && typeof(Component).IsAssignableFrom(type) && go.GetComponent(type) != null)
-				{
-					return go.GetComponent(type);
-				}
-
-				if (go != null && type.IsInstanceOfType(go))
-				{
-					return go;
+					return go as T ?? go.GetComponent<T>();
 				}
 			}
 
 			return null;
 		}
-
-		public Object[] LoadAllAssets() { return m_assets.ToArray(); }
-		public string[] GetAllAssetNames() { return m_assets.ConvertAll(a => a.name.ToLowerInvariant()).ToArray(); }
-		public bool Contains(string name) { return LoadAsset(name) != null; }
 
 		/// <summary>The bundle can be loaded again; its assets stay (they are the file's data) and instances made from them live on.</summary>
 		public void Unload(bool unloadAllLoadedObjects)

@@ -56,27 +56,12 @@ namespace UnityEngine
 			return RuntimeHelpers.GetHashCode(this);
 		}
 
-		public override string ToString()
-		{
-			return name + " (" + GetType().FullName + ")";
-		}
+		/// <summary>The copy keeps the original's world position; with a parent, its local position under that parent.</summary>
+		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
+		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
 
-		public static Object Instantiate(Object original) { return Clone(original, null, true, false, Vector3.zero, Quaternion.identity); }
-		public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, false, Vector3.zero, Quaternion.identity); }
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Clone(original, parent, instantiateInWorldSpace, false, Vector3.zero, Quaternion.identity); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, true, true, position, rotation); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Clone(original, parent, true, true, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
-
-		/// <summary>Destroyed at the end of the frame (Host.Frame), or once t seconds of game time have passed.</summary>
-		public static void Destroy(Object obj) { Host.QueueDestroy(obj, 0f); }
-		public static void Destroy(Object obj, float t) { Host.QueueDestroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { Host.DestroyNow(obj); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Host.DestroyNow(obj); }
+		/// <summary>Destroyed at the end of the frame (Host.Frame).</summary>
+		public static void Destroy(Object obj) { Host.QueueDestroy(obj); }
 
 		/// <summary>The stand-in never unloads a scene, so every object already outlives scene loads.</summary>
 		public static void DontDestroyOnLoad(Object target)
@@ -84,52 +69,30 @@ namespace UnityEngine
 		}
 
 		public static T FindObjectOfType<T>() where T : Object { T[] found = FindObjectsOfType<T>(); return found.Length > 0 ? found[0] : null; }
-		public static Object FindObjectOfType(Type type) { Object[] found = FindObjectsOfType(type); return found.Length > 0 ? found[0] : null; }
-		public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
 
 		/// <summary>Objects and components of the scene whose GameObject is active in the hierarchy; never assets.</summary>
-		public static Object[] FindObjectsOfType(Type type)
+		public static T[] FindObjectsOfType<T>() where T : Object
 		{
-			List<Object> found = new List<Object>();
+			List<T> found = new List<T>();
 			foreach (GameObject go in Host.s_objects)
 			{
-				if (!go.activeInHierarchy)
+				if (go.activeInHierarchy)
 				{
-					continue;
-				}
-
-				if (type.IsInstanceOfType(go))
-				{
-					found.Add(go);
-				}
-
-				foreach (Component c in go.m_components)
-				{
-					if (type.IsInstanceOfType(c))
-					{
-						found.Add(c);
-					}
+					found.AddRange(go.GetComponents<T>());
 				}
 			}
 
 			return found.ToArray();
 		}
 
-		static Object Clone(Object original, Transform parent, bool worldSpace, bool placed, Vector3 position, Quaternion rotation)
+		static Object Clone(Object original, Transform parent)
 		{
 			if (original == null)
 			{
 				throw new ArgumentException("The Object you want to instantiate is null.");
 			}
 
-			GameObject source = original as GameObject ?? (original is Component ? ((Component)original).gameObject : null);
-			if (source == null)
-			{
-				Object plain = (Object)original.MemberwiseClone();
-				plain.name = original.name + "(Clone)";
-				return plain;
-			}
-
+			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			List<Component> sources = new List<Component>();
 			GameObject root = CopyTree(source, map, sources);
@@ -139,23 +102,13 @@ namespace UnityEngine
 			}
 
 			root.name = source.name + "(Clone)";
-			Transform from = source.transform;
-			Transform to = root.transform;
-			to.m_localScale = from.m_localScale;
-			if (parent != null && !worldSpace)
+			if (parent != null)
 			{
-				to.m_localPosition = from.m_localPosition;
-				to.m_localRotation = from.m_localRotation;
-				to.Link(parent, false);
+				root.transform.Link(parent, false);
 			}
 			else
 			{
-				to.m_localPosition = placed ? position : from.position;
-				to.m_localRotation = placed ? rotation : from.rotation;
-				if (parent != null)
-				{
-					to.Link(parent, true);
-				}
+				root.transform.m_localPosition = source.transform.position;
 			}
 
 			Host.Sync(root);
@@ -166,12 +119,9 @@ namespace UnityEngine
 		{
 			GameObject go = new GameObject(source.name);
 			go.m_activeSelf = source.m_activeSelf;
-			go.layer = source.layer;
-			go.tag = source.tag;
 			map[source] = go;
 			map[source.transform] = go.transform;
 			go.transform.m_localPosition = source.transform.m_localPosition;
-			go.transform.m_localRotation = source.transform.m_localRotation;
 			go.transform.m_localScale = source.transform.m_localScale;
 			foreach (Component c in source.m_components)
 			{
@@ -321,8 +271,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return m_transform; } }
 		public GameObject gameObject { get { return this; } }
-		public int layer { get; set; }
-		public string tag { get; set; } = "Untagged";
 		public bool activeSelf { get { return m_activeSelf; } }
 
 		public bool activeInHierarchy
@@ -344,19 +292,6 @@ namespace UnityEngine
 
 		public Component AddComponent(Type componentType)
 		{
-			if (componentType == typeof(Transform))
-			{
-				return m_transform;
-			}
-
-			foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-			{
-				if (GetComponent(require.m_Type0) == null)
-				{
-					AddComponent(require.m_Type0);
-				}
-			}
-
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			Attach(c);
 			if (c is MonoBehaviour)
@@ -390,52 +325,30 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return m_components.Find(c => type.IsInstanceOfType(c));
-		}
-
-		public Component GetComponent(string type)
-		{
-			return m_components.Find(c => c.GetType().Name == type || c.GetType().FullName == type);
-		}
-
-		public T[] GetComponents<T>()
+		internal T[] GetComponents<T>()
 		{
 			List<T> found = new List<T>();
-			GetComponents(found);
-			return found.ToArray();
-		}
-
-		public void GetComponents<T>(List<T> results)
-		{
-			results.Clear();
 			foreach (Component c in m_components)
 			{
 				if (c is T)
 				{
-					results.Add((T)(object)c);
+					found.Add((T)(object)c);
 				}
 			}
-		}
 
-		public Component[] GetComponents(Type type)
-		{
-			return m_components.FindAll(c => type.IsInstanceOfType(c)).ToArray();
+			return found.ToArray();
 		}
 
 		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 
-		public T GetComponentInChildren<T>(bool includeInactive)
+		internal T GetComponentInChildren<T>(bool includeInactive)
 		{
 			T[] found = GetComponentsInChildren<T>(includeInactive);
 			return found.Length > 0 ? found[0] : default(T);
 		}
 
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
 		/// <summary>Depth first from this object; objects inactive in the hierarchy only with includeInactive.</summary>
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		internal T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			List<T> found = new List<T>();
 			foreach (GameObject go in Host.Tree(this))
@@ -449,46 +362,10 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public T GetComponentInParent<T>() { return GetComponentInParent<T>(false); }
-
-		public T GetComponentInParent<T>(bool includeInactive)
-		{
-			for (Transform t = m_transform; t != null; t = t.m_parent)
-			{
-				T found = t.gameObject.GetComponent<T>();
-				if (found != null && (includeInactive || t.gameObject.activeInHierarchy))
-				{
-					return found;
-				}
-			}
-
-			return default(T);
-		}
-
-		/// <summary>An active scene object by name, or by path from a root ("Root/Child").</summary>
+		/// <summary>An active scene object by name.</summary>
 		public static GameObject Find(string name)
 		{
-			string[] path = name.TrimStart('/').Split(new char[] { '/' }, 2);
-			foreach (GameObject go in Host.s_objects)
-			{
-				if (!go.activeInHierarchy || go.name != path[0])
-				{
-					continue;
-				}
-
-				if (path.Length == 1)
-				{
-					return go;
-				}
-
-				Transform found = go.m_transform.m_parent == null ? go.m_transform.Find(path[1]) : null;
-				if (found != null && found.gameObject.activeInHierarchy)
-				{
-					return found.gameObject;
-				}
-			}
-
-			return null;
+			return Host.s_objects.Find(go => go.activeInHierarchy && go.name == name);
 		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -501,25 +378,6 @@ namespace UnityEngine
 			if (!Host.Deliver(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 			{
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-			}
-		}
-
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-		/// <summary>SendMessage to this object and every descendant.</summary>
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			bool received = false;
-			foreach (GameObject go in Host.Tree(this))
-			{
-				received |= Host.Deliver(go, methodName, parameter);
-			}
-
-			if (!received && options == SendMessageOptions.RequireReceiver)
-			{
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
 			}
 		}
 	}

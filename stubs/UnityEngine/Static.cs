@@ -8,7 +8,6 @@ namespace UnityEngine
 {
 	public enum NetworkReachability
 	{
-		NotReachable,
 		ReachableViaCarrierDataNetwork,
 		ReachableViaLocalAreaNetwork,
 	}
@@ -19,39 +18,31 @@ namespace UnityEngine
 		DontRequireReceiver,
 	}
 
-	/// <summary>Set by Host.Frame: the host's simulated clock (realtimeSinceStartup too).</summary>
+	/// <summary>Set by Host.Frame: the host's simulated clock (time is never scaled).</summary>
 	public static class Time
 	{
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
+		public static float unscaledDeltaTime { get { return deltaTime; } }
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
-		public static float realtimeSinceStartup { get; private set; }
 		public static int frameCount { get; private set; }
-		public static float timeScale { get; set; } = 1f;
 
 		internal static void Advance(float delta)
 		{
-			unscaledDeltaTime = delta;
-			deltaTime = delta * timeScale;
-			time += deltaTime;
-			unscaledTime += delta;
-			realtimeSinceStartup += delta;
+			deltaTime = delta;
+			time += delta;
 			frameCount++;
 		}
 
 		internal static void Reset()
 		{
-			deltaTime = unscaledDeltaTime = time = unscaledTime = realtimeSinceStartup = 0f;
+			deltaTime = time = 0f;
 			frameCount = 0;
-			timeScale = 1f;
 		}
 	}
 
 	public static class Application
 	{
 		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
 		public static string version { get { return "1.0.0"; } }
 		public static string unityVersion { get { return "5.6.0f3"; } }
 
@@ -98,13 +89,8 @@ namespace UnityEngine
 						foreach (string line in File.ReadAllLines(file))
 						{
 							string[] parts = line.Split('\t');
-							if (parts.Length != 3)
-							{
-								continue;
-							}
-
 							string value = Uri.UnescapeDataString(parts[2]);
-							s_values[Uri.UnescapeDataString(parts[1])] = parts[0] == "i" ? int.Parse(value) : parts[0] == "f" ? (object)float.Parse(value, System.Globalization.CultureInfo.InvariantCulture) : value;
+							s_values[Uri.UnescapeDataString(parts[1])] = parts[0] == "i" ? int.Parse(value) : value;
 						}
 					}
 				}
@@ -116,12 +102,9 @@ namespace UnityEngine
 		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
 		public static int GetInt(string key, int defaultValue = 0) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
 		public static string GetString(string key, string defaultValue = "") { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static void SetInt(string key, int value) { Values[key] = value; Save(); }
-		public static void SetFloat(string key, float value) { Values[key] = value; Save(); }
 		public static void SetString(string key, string value) { Values[key] = value ?? string.Empty; Save(); }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
 		public static void DeleteAll() { Values.Clear(); Save(); }
 
@@ -130,9 +113,8 @@ namespace UnityEngine
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, object> pair in Values)
 			{
-				string type = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
-				string value = pair.Value is float ? ((float)pair.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture) : pair.Value.ToString();
-				lines.Add(type + "\t" + Uri.EscapeDataString(pair.Key) + "\t" + Uri.EscapeDataString(value));
+				string type = pair.Value is int ? "i" : "s";
+				lines.Add(type + "\t" + Uri.EscapeDataString(pair.Key) + "\t" + Uri.EscapeDataString(pair.Value.ToString()));
 			}
 
 			File.WriteAllLines(FilePath, lines);
@@ -147,24 +129,11 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
 		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
-		public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
-		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
 		public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
-		public static void Assert(bool condition) { Assert(condition, "Assertion failed"); }
-
-		public static void Assert(bool condition, object message)
-		{
-			if (!condition)
-			{
-				LogError(message);
-			}
-		}
 	}
 
 	/// <summary>No game-centre account on this device: the local user is never authenticated.</summary>
@@ -199,51 +168,21 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
 	public sealed class HeaderAttribute : Attribute
 	{
-		public readonly string header;
-
 		public HeaderAttribute(string header)
 		{
-			this.header = header;
 		}
 	}
 
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
 	public sealed class SpaceAttribute : Attribute
 	{
-		public readonly float height;
-
-		public SpaceAttribute() : this(8f)
-		{
-		}
-
-		public SpaceAttribute(float height)
-		{
-			this.height = height;
-		}
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class RangeAttribute : Attribute
 	{
-		public readonly float min;
-		public readonly float max;
-
 		public RangeAttribute(float min, float max)
 		{
-			this.min = min;
-			this.max = max;
-		}
-	}
-
-	/// <summary>AddComponent adds the named components first when the object lacks them.</summary>
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute
-	{
-		public readonly Type m_Type0;
-
-		public RequireComponent(Type requiredComponent)
-		{
-			m_Type0 = requiredComponent;
 		}
 	}
 }

@@ -15,11 +15,7 @@ namespace ServerLibrary.Packets
 		public static RoyalRankInfo GetRoyalRankInfo(int rank)
 		{
 			if (m_royalRanks == null)
-			{
-				m_royalRanks = new Dictionary<int, RoyalRankInfo>();
-				foreach (string[] row in TableLoader.Load("RoyalRank.txt"))
-					m_royalRanks[int.Parse(row[0])] = new RoyalRankInfo { Rank = int.Parse(row[0]), Name = row[1], IconURL = row[2] };
-			}
+				m_royalRanks = TableLoader.Load("RoyalRank.txt", row => int.Parse(row[0]), row => new RoyalRankInfo { Rank = int.Parse(row[0]), Name = row[1], IconURL = row[2] });
 
 			RoyalRankInfo info;
 			m_royalRanks.TryGetValue(rank, out info);

@@ -2,7 +2,6 @@ namespace ServerLibrary.Packets
 {
 	public enum TicketType
 	{
-		PVE,
-		PVP
+		PVE
 	}
 }

@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 using UnityEngine;
 
 namespace Caltevia.OpenID.Unity
@@ -14,8 +15,6 @@ namespace Caltevia.OpenID.Unity
 	{
 		public class Order
 		{
-			public string OrderId;
-			public string RoleId;
 			public string ProductId;
 			public bool Paid;
 		}
@@ -25,40 +24,27 @@ namespace Caltevia.OpenID.Unity
 		/// <summary>The events received, each as "name:value".</summary>
 		public static readonly List<string> EventLog = new List<string>();
 
-		public static string ApiKey { get; private set; }
 		public static string Language { get; set; }
-		public static string ServerId { get; private set; }
-		public static string UserId { get; private set; }
+		public static string UserId { get; set; }
 		public static string AccessToken { get; private set; }
 
 		private static bool s_payNextOrder;
 
-		public static void Init(string apiKey, string language, string serverId, string userId)
+		public static void Login()
 		{
-			ApiKey = apiKey;
-			Language = language;
-			ServerId = serverId;
-			UserId = userId;
-		}
-
-		public static void Login(string serverId)
-		{
-			if (ApiKey == null)
-			{
-				Reply(-1, "not initialized", string.Empty);
-				return;
-			}
-
 			AccessToken = Guid.NewGuid().ToString("N");
-			Reply(0, "success", "{\"gid\":\"" + AccountId + "\",\"token\":\"" + AccessToken + "\"}");
+			Reply(0, "success", JsonSerializer.Serialize(new { gid = AccountId, token = AccessToken }));
 		}
 
-		public static void Buy(string serverId, string roleId, string productId)
+		/// <summary>
+		/// The reply's data is the order's id.
+		/// </summary>
+		public static void Buy(string productId)
 		{
-			Order order = new Order { OrderId = "TN" + (Orders.Count + 1), RoleId = roleId, ProductId = productId, Paid = s_payNextOrder };
+			Order order = new Order { ProductId = productId, Paid = s_payNextOrder };
 			s_payNextOrder = false;
 			Orders.Add(order);
-			Reply(order.Paid ? 0 : -1, order.Paid ? "success" : "unpaid", order.OrderId);
+			Reply(order.Paid ? 0 : -1, order.Paid ? "success" : "unpaid", "TN" + Orders.Count);
 		}
 
 		/// <summary>
@@ -91,7 +77,7 @@ namespace Caltevia.OpenID.Unity
 
 		private static void Reply(int result, string message, string data)
 		{
-			NativeBridge.Send("{\"result\":" + result + ",\"message\":\"" + message + "\",\"data\":\"" + data.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}");
+			NativeBridge.Send(JsonSerializer.Serialize(new { result, message, data }));
 		}
 	}
 

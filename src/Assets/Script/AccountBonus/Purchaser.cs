@@ -7,17 +7,7 @@ namespace Assets.Script.AccountBonus
 	/// </summary>
 	public class Purchaser
 	{
-		private static Purchaser m_instance;
-
-		public static Purchaser Instance
-		{
-			get
-			{
-				if (m_instance == null)
-					m_instance = new Purchaser();
-				return m_instance;
-			}
-		}
+		public static readonly Purchaser Instance = new Purchaser();
 
 		public Action<bool> PurchaseCallback;
 	}

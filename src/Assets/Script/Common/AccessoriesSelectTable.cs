@@ -45,16 +45,7 @@ namespace Assets.Script.Common
 		public static AccessoriesSelectInfo Get(int mailID)
 		{
 			if (m_infos == null)
-			{
-				m_infos = new Dictionary<int, AccessoriesSelectInfo>();
-				foreach (string[] row in TableLoader.Load("AccessoriesSelect.txt"))
-				{
-					List<int> accessories = new List<int>();
-					for (int i = 2; i < row.Length; i++)
-						accessories.Add(int.Parse(row[i]));
-					m_infos[int.Parse(row[0])] = new AccessoriesSelectInfo { Grade = (GradeType)System.Enum.Parse(typeof(GradeType), row[1]), Accessories = accessories };
-				}
-			}
+				m_infos = TableLoader.Load("AccessoriesSelect.txt", row => int.Parse(row[0]), row => new AccessoriesSelectInfo { Grade = (GradeType)System.Enum.Parse(typeof(GradeType), row[1]), Accessories = new List<string>(row).GetRange(2, row.Length - 2).ConvertAll(int.Parse) });
 
 			AccessoriesSelectInfo info;
 			return m_infos.TryGetValue(mailID, out info) ? info : null;

@@ -5,7 +5,8 @@ namespace Assets.Script.Engine
 		public class CameraQuake
 		{
 		}
-			public class BasicCameraQuake
+
+		public class BasicCameraQuake
 		{
 		}
 	}

@@ -12,7 +12,7 @@ namespace Assets.Script.Engine
 	{
 		private readonly List<InventoryItem> m_items = new List<InventoryItem>();
 		private readonly Dictionary<StackItemTableID, StackInventoryItem> m_stacks = new Dictionary<StackItemTableID, StackInventoryItem>();
-		// Items and stacks that arrived since the player last looked at the bag.
+		// Items and stacks that came in marked new.
 		private readonly HashSet<InventoryItem> m_newItems = new HashSet<InventoryItem>();
 		private readonly HashSet<StackItemTableID> m_newStacks = new HashSet<StackItemTableID>();
 

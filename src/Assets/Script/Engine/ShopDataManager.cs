@@ -83,25 +83,21 @@ namespace Assets.Script.Engine
 			{
 				if (m_shopItems == null)
 				{
-					m_shopItems = new List<WrapShopItemInfo>();
-					foreach (string[] row in TableLoader.Load("ShopItem.txt"))
+					m_shopItems = TableLoader.Load("ShopItem.txt").ConvertAll(row => new WrapShopItemInfo { Info = new ShopItemInfo
 					{
-						m_shopItems.Add(new WrapShopItemInfo { Info = new ShopItemInfo
-						{
-							ShopTableID = int.Parse(row[0]),
-							ShopType = (ShopType)Enum.Parse(typeof(ShopType), row[1]),
-							NameText = row[2],
-							Desc = row[3],
-							PurchaseType = (PurchaseType)Enum.Parse(typeof(PurchaseType), row[4]),
-							Price = int.Parse(row[5]),
-							ProductType = (ProductType)Enum.Parse(typeof(ProductType), row[6]),
-							PackageItemID = int.Parse(row[7]),
-							IsPet = row[8] == "1",
-							AddMileage = int.Parse(row[9]),
-							RequireMinLevel = int.Parse(row[10]),
-							AOSMarketProductID = row[11],
-						} });
-					}
+						ShopTableID = int.Parse(row[0]),
+						ShopType = (ShopType)Enum.Parse(typeof(ShopType), row[1]),
+						NameText = row[2],
+						Desc = row[3],
+						PurchaseType = (PurchaseType)Enum.Parse(typeof(PurchaseType), row[4]),
+						Price = int.Parse(row[5]),
+						ProductType = (ProductType)Enum.Parse(typeof(ProductType), row[6]),
+						PackageItemID = int.Parse(row[7]),
+						IsPet = row[8] == "1",
+						AddMileage = int.Parse(row[9]),
+						RequireMinLevel = int.Parse(row[10]),
+						AOSMarketProductID = row[11],
+					} });
 				}
 				return m_shopItems;
 			}

@@ -1,5 +1,3 @@
-using System;
-
 namespace Assets.Script.HumanResources
 {
 	/// <summary>

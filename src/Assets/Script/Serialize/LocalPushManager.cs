@@ -10,17 +10,7 @@ namespace Assets.Script.Serialize
 	{
 		private const string OptionKey = "LocalPushOption";
 
-		private static LocalPushManager m_instance;
-
-		public static LocalPushManager Instance
-		{
-			get
-			{
-				if (m_instance == null)
-					m_instance = new LocalPushManager();
-				return m_instance;
-			}
-		}
+		public static readonly LocalPushManager Instance = new LocalPushManager();
 
 		public bool IsEnableLocalPushOption(LocalPushType type)
 		{

@@ -5,30 +5,20 @@ using ServerLibrary.Packets;
 namespace Assets.Script.StateMachine
 {
 	/// <summary>
-	/// Creates a party room for a map: it keeps what its opener hands it and shows the extinct
-	/// tickets left (when the map counts them).
+	/// Creates a party room for a map: it keeps the map and the shop link its opener hands it and
+	/// shows the extinct tickets left (when the map counts them).
 	/// </summary>
 	public class CreateRoomDialog : DialogComponent
 	{
 		public UILabel m_ticketLabel;
 
-		public bool OnVillage { get; private set; }
 		public MapID MapID { get; private set; }
-		public Action EndAction { get; private set; }
 		public Action<int> ShowShop { get; private set; }
-		public Action<Action> OnInventory { get; private set; }
-		public WorldMapDialog WorldMapDialog { get; private set; }
-		public int AccumulatedExtinctGemIndex { get; private set; }
 
 		public void setData(bool onVillage, MapID mapID, Action endAction, Action<int> showShop, Action<Action> onInventory, WorldMapDialog worldMapDialog, int remainExtinctTicket, int maxExtinctTicket, int accumulatedExtinctGemIndex)
 		{
-			OnVillage = onVillage;
 			MapID = mapID;
-			EndAction = endAction;
 			ShowShop = showShop;
-			OnInventory = onInventory;
-			WorldMapDialog = worldMapDialog;
-			AccumulatedExtinctGemIndex = accumulatedExtinctGemIndex;
 			m_ticketLabel.gameObject.SetActive(remainExtinctTicket >= 0);
 			m_ticketLabel.text = remainExtinctTicket + "/" + maxExtinctTicket;
 		}

@@ -1,6 +1,0 @@
-namespace Assets.Script.Equipment
-{
-	public class EquipItemTypeSelectDialog : DialogComponent
-	{
-	}
-}
