@@ -1,6 +1,7 @@
 using System;
 using Assets.Script.AssetBundles;
 using Assets.Script.Engine;
+using Assets.Script.Equipment.Runestone;
 using ServerLibrary.Packets;
 using UnityEngine;
 
