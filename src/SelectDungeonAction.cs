@@ -9,14 +9,45 @@ using ServerLibrary.Packets;
 /// </summary>
 public class SelectDungeonAction
 {
-	public void OnAbyssDungeonInfoDialog(MapID mapID) { Engine.Instance.UIContainer.CreateRoomDialog(false, mapID); }
-	public void OnWeekDayDungeon() { Open(UIBundleType.DayDungeonDialog); }
-	public void OnInfinityTowerChoice() { Open(UIBundleType.InfinityTowerChoiceDialog); }
-	public void OnPvpLeage() { Open(UIBundleType.AsyncPVPDialog); }
-	public void OnEliteRaid() { Open(UIBundleType.EliteRaidDialog); }
-	public void OnExploration() { Engine.Instance.UIContainer.CreateGameModeDialog(null); }
-	public void OnFreeForAll() { Open(UIBundleType.FreeForAllDialog); }
-	public void OnProofTower(int mapID) { Engine.Instance.UIContainer.CreateRoomDialog(false, new MapID(mapID)); }
+	public void OnAbyssDungeonInfoDialog(MapID mapID)
+	{
+		Engine.Instance.UIContainer.CreateRoomDialog(false, mapID);
+	}
+
+	public void OnWeekDayDungeon()
+	{
+		Open(UIBundleType.DayDungeonDialog);
+	}
+
+	public void OnInfinityTowerChoice()
+	{
+		Open(UIBundleType.InfinityTowerChoiceDialog);
+	}
+
+	public void OnPvpLeage()
+	{
+		Open(UIBundleType.AsyncPVPDialog);
+	}
+
+	public void OnEliteRaid()
+	{
+		Open(UIBundleType.EliteRaidDialog);
+	}
+
+	public void OnExploration()
+	{
+		Engine.Instance.UIContainer.CreateGameModeDialog(null);
+	}
+
+	public void OnFreeForAll()
+	{
+		Open(UIBundleType.FreeForAllDialog);
+	}
+
+	public void OnProofTower(int mapID)
+	{
+		Engine.Instance.UIContainer.CreateRoomDialog(false, new MapID(mapID));
+	}
 
 	private void Open(UIBundleType bundleType)
 	{

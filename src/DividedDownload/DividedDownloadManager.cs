@@ -66,11 +66,12 @@ namespace DividedDownload
 			m_abort = false;
 			foreach (string[] bundle in InstallState.GetBundles(areas, false))
 			{
+				long bytes = long.Parse(bundle[1]);
 				RetryWebDownload download = new RetryWebDownload(query, m_counter);
-				download.Download(InstallState.URL + bundle[0], bundle[0], Hash128.Parse(bundle[3]), uint.Parse(bundle[2]), long.Parse(bundle[1]));
+				download.Download(InstallState.URL + bundle[0], bundle[0], Hash128.Parse(bundle[3]), uint.Parse(bundle[2]), bytes);
 				m_downloads.Add(download);
-				m_bytes.Add(long.Parse(bundle[1]));
-				m_totalBytes += long.Parse(bundle[1]);
+				m_bytes.Add(bytes);
+				m_totalBytes += bytes;
 			}
 		}
 

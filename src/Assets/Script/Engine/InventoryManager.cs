@@ -73,32 +73,32 @@ namespace Assets.Script.Engine
 		/// </summary>
 		public bool CanBuy(ShopItemInfo shopItemInfo, bool showNotice, Action onRefuse)
 		{
+			long money;
 			UIStringDatas.StringData shortage;
 			switch (shopItemInfo.PurchaseType)
 			{
 				case PurchaseType.Gold:
-					if (CurrentGold.RawValue >= shopItemInfo.Price)
-						return true;
+					money = CurrentGold.RawValue;
 					shortage = UIStringDatas.StringData.NotEnoughGold;
 					break;
 				case PurchaseType.Gem:
-					if (CurrentGem.RawValue >= shopItemInfo.Price)
-						return true;
+					money = CurrentGem.RawValue;
 					shortage = UIStringDatas.StringData.NotEnoughGem;
 					break;
 				case PurchaseType.HonorPoint:
-					if (CurrentHonor >= shopItemInfo.Price)
-						return true;
+					money = CurrentHonor;
 					shortage = UIStringDatas.StringData.NotEnoughHonorPoint;
 					break;
 				case PurchaseType.Akkad:
-					if (CurrentAkkad >= shopItemInfo.Price)
-						return true;
+					money = CurrentAkkad;
 					shortage = UIStringDatas.StringData.NotEnoughAkkad;
 					break;
 				default:
 					return true;
 			}
+
+			if (money >= shopItemInfo.Price)
+				return true;
 
 			if (showNotice)
 				Engine.Instance.UIContainer.CreateNoticeDialog(NoticeType.OK, UIStringDatas.GetStringData(UIStringDatas.StringData.Notice), UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm), UIStringDatas.GetStringData(shortage));
