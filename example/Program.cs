@@ -39,7 +39,9 @@ public static class Program
 			for (string line = Console.In.ReadLine(); line != null && line.Trim() != "quit"; line = Console.In.ReadLine())
 			{
 				string[] words = line.Trim().Split(' ', 2);
-				GameObject target = words.Length == 2 && words[0] == "click" ? GameObject.Find(words[1].Trim()) : null;
+				// Of the objects of that name the newest, as the dialog opened last is the one on top.
+				Transform named = words.Length == 2 && words[0] == "click" ? Array.FindLast(Object.FindObjectsOfType<Transform>(), t => t.name == words[1].Trim()) : null;
+				GameObject target = named != null ? named.gameObject : null;
 				if (target == null || !UICamera.Click(target))
 					s_screen.WriteLine("nothing to click: " + line);
 				Run(10);

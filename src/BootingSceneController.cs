@@ -123,7 +123,9 @@ public class BootingSceneController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A failed login leaves the login button for another try.
+	/// A failed login leaves the login button for another try. The camp gets the storage and the
+	/// friend lists that its buttons open (the village, the character select, the missions and the
+	/// attendance are parts of the game that this start does not hold).
 	/// </summary>
 	private void OnLoginResult(bool success)
 	{
@@ -132,7 +134,10 @@ public class BootingSceneController : MonoBehaviour
 			m_ui.ChangeState(BootingSceneUI.State.Empty);
 			m_ui.gameObject.SetActive(false);
 			m_engine.gameObject.SetActive(true);
-			m_engine.UIContainer.HudScene = m_firstScreen;
+			UIContainer uiContainer = m_engine.UIContainer;
+			uiContainer.HudScene = m_firstScreen;
+			m_firstScreen.OnStorageButtonClick = onClose => uiContainer.CreateStorageDialog(m_firstScreen.ShowSystemDialog, uiContainer.CreateShopDialog, onClose);
+			m_firstScreen.OnCreateFriendListDialog = tabIndex => uiContainer.CreateFriendsListDialog(tabIndex, m_firstScreen.OnFriendListDialog);
 			m_firstScreen.gameObject.SetActive(true);
 			m_firstScreen.SetMyCampUI(true, null);
 		}

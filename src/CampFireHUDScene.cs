@@ -365,8 +365,8 @@ public class CampFireHUDScene : HUDScene
 	private void showInventoryDialog()
 	{
 		Assets.Script.Engine.Engine.Instance.UIContainer.CreateInventoryDialog(OnShowOtherWindow);
-		// Opening the inventory clears the badge, but the next Update resets it from the inventory
-		// manager.
+		// Opening the inventory clears the badge; the bag takes its new items as seen, so the next
+		// Update keeps it off.
 		m_inventoryNewBadge.SetActive(false);
 	}
 

@@ -1,21 +1,30 @@
 using System;
+using Assets.Script.Engine;
 using UnityEngine;
 
 /// <summary>
-/// The bar across the top of a dialog: its title, the close button, the shop link and the mail box
-/// button. Its buttons send OnClickClose and OnClickShop.
+/// The bar across the top of a dialog: its title, the player's gold and gems, the close button, the
+/// shop link and the mail box button. Its buttons send OnClickClose, OnClickShop and OnClickMailBox.
 /// </summary>
 public class TopGoodsBar : MonoBehaviour
 {
 	public UILabel m_titleLabel;
+	public UILabel m_goldLabel;
+	public UILabel m_gemLabel;
 	public UIButton m_mailBoxButton;
 
 	public Action<int> GoShop;
 
 	private Action m_onClose;
 
+	/// <summary>
+	/// The purse follows every change made anywhere.
+	/// </summary>
 	protected virtual void Update()
 	{
+		InventoryManager inventory = Engine.Instance.InventoryManager;
+		m_goldLabel.text = Util.GetCurrencyFormat((int)inventory.CurrentGold.RawValue, false);
+		m_gemLabel.text = Util.GetCurrencyFormat((int)inventory.CurrentGem.RawValue, false);
 	}
 
 	/// <summary>
@@ -46,5 +55,10 @@ public class TopGoodsBar : MonoBehaviour
 	{
 		if (GoShop != null)
 			GoShop(0);
+	}
+
+	public void OnClickMailBox()
+	{
+		Engine.Instance.UIContainer.CreateMailBoxDialog();
 	}
 }

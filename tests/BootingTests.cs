@@ -150,6 +150,18 @@ public class BootingTests : GameTest
 			Assert.True(start.m_engine.gameObject.activeSelf);
 			Assert.False(ui.gameObject.activeSelf);
 			Assert.Same(start.m_firstScreen, start.m_engine.UIContainer.HudScene);
+
+			CampFireHUDScene camp = start.m_firstScreen;
+			CommonMenuBar menuBar = camp.GetComponentInChildren<CommonMenuBar>();
+			UICamera.Click(camp.m_storageButton.gameObject);
+			Frames(3);
+			Assert.False(menuBar.gameObject.activeSelf);
+			UICamera.Click(Object.FindObjectOfType<StorageDialog>().m_closeButton.gameObject);
+			Frames(3);
+			Assert.True(menuBar.gameObject.activeSelf);
+			UICamera.Click(menuBar.m_friendButton.gameObject);
+			Frames(3);
+			Assert.NotNull(Object.FindObjectOfType<FriendsListDialog>());
 		}
 	}
 }

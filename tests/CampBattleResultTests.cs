@@ -239,6 +239,24 @@ public class CampBattleResultTests : GameTest
 	}
 
 	[Fact]
+	public void TopBarFollowsThePurseAndOpensTheMailBox()
+	{
+		CampFireHUDScene camp = Camp();
+		camp.SetMyCampUI(true, null);
+		VillageTypeTopGoodsBar bar = camp.GetComponentInChildren<VillageTypeTopGoodsBar>();
+		m_engine.InventoryManager.CurrentGold = new Gold(5000);
+		m_engine.InventoryManager.CurrentGem = new Gem(120);
+		Frames(1);
+		Assert.Equal("5,000 120", bar.m_goldLabel.text + " " + bar.m_gemLabel.text);
+		m_engine.InventoryManager.CurrentGem = new Gem(150);
+		Frames(1);
+		Assert.Equal("150", bar.m_gemLabel.text);
+
+		Click(bar.m_mailBoxButton);
+		Assert.NotNull(Shown<MailBoxDialog>());
+	}
+
+	[Fact]
 	public void CampButtonsHudAndInviteState()
 	{
 		CampFireHUDScene camp = Camp();
@@ -265,10 +283,12 @@ public class CampBattleResultTests : GameTest
 		storageClosed();
 		Assert.True(menuBar.activeSelf);
 		m_engine.InventoryManager.TotalInventoryCount = 30;
+		m_engine.InventoryManager.AddOrAppendItem(new InventoryItem(), true, true);
 		UICamera.Click(camp.m_inventoryButton.gameObject);
-		Frames(1);
+		Frames(2);
 		InventoryDialog inventory = Shown<InventoryDialog>();
-		Assert.Equal("0/30", inventory.m_countLabel.text);
+		Assert.Equal("1/30", inventory.m_countLabel.text);
+		Assert.False(camp.m_inventoryNewBadge.activeSelf);
 		Assert.False(menuBar.activeSelf);
 		inventory.DisposeDialog();
 		Assert.True(menuBar.activeSelf);

@@ -5,7 +5,7 @@ using UnityEngine;
 /// The camp scene's inactive "Camp" HUD (widgets named after their fields, buttons wired to
 /// OnButtonClick, a show tween, the top bar prefab, an event badge of shop item 1) and what the UI
 /// root holds for it: four chat tabs, the mark and bubble containers, the menu bar and auction
-/// prefabs, the inventory, mail box and shop bundles.
+/// prefabs, the inventory, mail box, shop, storage and friend list bundles.
 /// </summary>
 public static class CampScene
 {
@@ -18,8 +18,13 @@ public static class CampScene
 		ui.m_speechBubbleContainer = Prefabs.Child<SpeechBubbleContainer>("bubbles", ui.gameObject);
 		ui.m_commonMenuBar = Prefabs.Asset<CommonMenuBar>();
 		ui.m_auctionDialog = Prefabs.Asset<AuctionDialog>();
-		Prefabs.Bundle<InventoryDialog>(UIBundleType.InventoryDialog);
+		InventoryDialog inventory = Prefabs.Bundle<InventoryDialog>(UIBundleType.InventoryDialog);
+		World.OnClick(inventory.m_closeButton, inventory, "Close", false);
 		Prefabs.Bundle<ShopDialog>(UIBundleType.ShopDialog);
+		StorageDialog storage = Prefabs.Bundle<StorageDialog>(UIBundleType.StorageDialog);
+		World.OnClick(storage.m_closeButton, storage, "Close", false);
+		FriendsListDialog friends = Prefabs.Bundle<FriendsListDialog>(UIBundleType.FriendsListDialog);
+		World.OnClick(friends.m_closeButton, friends, "Close", false);
 		MailBox();
 
 		CampFireHUDScene camp = Prefabs.Build<CampFireHUDScene>("Camp");
@@ -49,13 +54,15 @@ public static class CampScene
 		for (int i = 0; i < 4; i++)
 			Prefabs.Build<MailBoxListRenderer>("row" + i).transform.parent = mailBox.scrollViewWrap.transform;
 		mailBox.TopGoodsBarPrefeb = Prefabs.Asset<TopGoodsBar>();
+		World.OnClick(mailBox.TopGoodsBarPrefeb.m_mailBoxButton, mailBox.TopGoodsBarPrefeb, "OnClickMailBox", false);
 		World.OnClick(mailBox.refreshButton, mailBox, "OnButtonClick", true);
 		World.OnClick(mailBox.receiveAllButton, mailBox, "OnButtonClick", true);
 		return mailBox;
 	}
 
 	/// <summary>
-	/// The lobby top bar, inactive: portraits, level label, buff icon and tooltip prefabs.
+	/// The lobby top bar, inactive: portraits, level label, buff icon and tooltip prefabs, its mail box
+	/// button wired.
 	/// </summary>
 	public static VillageTypeTopGoodsBar TopBar()
 	{
@@ -67,6 +74,7 @@ public static class CampScene
 		bar.m_tooltipRanderer = Prefabs.Asset<TooltipRenderer>();
 		bar.m_buffComponentRenderer = Prefabs.Asset<BuffComponent>();
 		bar.m_buffComponentRenderer.m_animator = bar.m_buffComponentRenderer.gameObject.AddComponent<Animator>();
+		World.OnClick(bar.m_mailBoxButton, bar, "OnClickMailBox", false);
 		return bar;
 	}
 }

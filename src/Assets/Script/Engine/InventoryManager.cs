@@ -68,6 +68,15 @@ namespace Assets.Script.Engine
 		}
 
 		/// <summary>
+		/// The new items have been seen.
+		/// </summary>
+		public void ResetNewArrivalAllItems()
+		{
+			m_newItems.Clear();
+			m_newStacks.Clear();
+		}
+
+		/// <summary>
 		/// Whether the purse holds the item's price; when it does not, the shortage notice shows (if
 		/// asked) and onRefuse runs.
 		/// </summary>
