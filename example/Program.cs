@@ -63,7 +63,7 @@ public static class Program
 		engine.MailBoxManager.Refresh(game.Mail.Mails.ToArray());
 
 		engine.PlayerInfo.UserName = "Dawn";
-		engine.PlayerInfo.CreatureName = "Aria";
+		game.CreatureName = engine.PlayerInfo.CreatureName = "Aria";
 		engine.PlayerInfo.Level = new Level(12);
 		engine.PlayerInfo.Exp = engine.Player.Stat.Exp = 300;
 		engine.Player.Stat.NextLevelExp = 1000;

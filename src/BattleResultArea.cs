@@ -17,7 +17,7 @@ public class BattleResultArea : MonoBehaviour
 
 	public void SetDataLeague(bool isWin, int myLeagueRank, int newRank, int oldRank, long rankScoreOffset, string time, int honorPoint, int successiveWin, int currentLeagueClass, CreatureInfo enemy, Action onExit)
 	{
-		Show(onExit, null, StringData.LeagueRank, UIStringDatas.GetStringData(StringData.LeagueClassName0 + currentLeagueClass) + " " + myLeagueRank,
+		Show(onExit, null, StringData.LeagueRank, UIDefines.GetPVPLeagueRankShort(currentLeagueClass, myLeagueRank) + " " + myLeagueRank,
 			StringData.MyRanking, oldRank + " > " + newRank, StringData.MyLeagueScore, rankScoreOffset.ToString("+0;-0"),
 			StringData.SpendTime, time, StringData.HonorPoint, honorPoint, StringData.SuccessiveVictory, successiveWin, StringData.Duel, enemy.UserName);
 	}

@@ -551,9 +551,7 @@ public class MailBoxDialog : DialogComponent
     private void MailBoxAllRecieveButtonClick()
     {
         MailItemReceiveRequestAllPacket packet = new MailItemReceiveRequestAllPacket();
-        // Any tab other than 0 sends Tickets, since receive-all is only meant for the first two
-        // tabs.
-        packet.MailBoxCategory = ((tabContainer.selectedTabbuttonIndex == 0) ? MailBoxCategory.Presents : MailBoxCategory.Tickets);
+        packet.MailBoxCategory = (MailBoxCategory)tabContainer.selectedTabbuttonIndex;
         m_allRecieveCategory = packet.MailBoxCategory;
         PacketBoomerangForGameServer<MailItemReceiveRequestAllPacket, MailItemReceiveAllConfirmPacket> task = new PacketBoomerangForGameServer<MailItemReceiveRequestAllPacket, MailItemReceiveAllConfirmPacket>(packet);
         StartCoroutine(task.Go(this, RecieveAllMailsConfirmPacket, true, null));

@@ -6,11 +6,12 @@ using System;
 public static class UIUnitConverter
 {
 	/// <summary>
-	/// A play time in milliseconds as hours, minutes and seconds (01:02:03).
+	/// A play time in milliseconds as whole hours, minutes and seconds (01:02:03, 25:00:00).
 	/// </summary>
 	public static string ConvertMilliseconds(long milliseconds)
 	{
-		return TimeSpan.FromMilliseconds(milliseconds).ToString(@"hh\:mm\:ss");
+		TimeSpan time = TimeSpan.FromMilliseconds(milliseconds);
+		return ((int)time.TotalHours).ToString("00") + time.ToString(@"\:mm\:ss");
 	}
 
 	/// <summary>

@@ -63,7 +63,7 @@ public class CampBattleResultTests : GameTest
 		scene.SetData(true, "", 3, 10, 7, 25L, 4, "01:30", 50, 2, new CreatureInfo { UserName = "Rival" });
 		Assert.True(scene.m_winImageContainer.activeSelf && !scene.m_loseImageContainer.activeSelf);
 		Assert.Equal("title_01", scene.m_winStringImg.spriteName);
-		Assert.Equal("League rank Gold League 3\nRanking 10 > 7\nLeague score +25\nTime 01:30\nHonor 50\nWinning streak 4\nOpponent Rival", Info(scene));
+		Assert.Equal("League rank Silver League 3\nRanking 10 > 7\nLeague score +25\nTime 01:30\nHonor 50\nWinning streak 4\nOpponent Rival", Info(scene));
 		Assert.Equal(new[] { "All", "Village", "Whisper", "Guild" }, ChatTabs());
 		Frames(9);
 		Assert.Empty(Notices());

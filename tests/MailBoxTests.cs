@@ -179,18 +179,11 @@ public class MailBoxTests : GameTest
 	[Fact]
 	public void SpecialMailOpensItsChoiceDialogAndRemovesItsRowWhenDone()
 	{
-		Mail(1, MailBoxCategory.Presents, 1, type: MailType.NickNameChange);
 		Mail(2, MailBoxCategory.Presents, 2, type: MailType.JewerlySelection, mailID: 1);
 		Mail(3, MailBoxCategory.Presents, 3, type: MailType.JewerlySelection, mailID: 2);
 		Mail(4, MailBoxCategory.Presents, 4, type: MailType.SelectedItem, mailID: 2);
 		Open();
 		MailBoxListRenderer[] rows = m_dialog.scrollViewWrap.GetComponentsInChildren<MailBoxListRenderer>();
-		Assert.Equal("Nickname change", rows[0].m_titleLabel.text);
-
-		Click(rows[0].m_receiveButton);
-		Shown<NameChangeDialog>().m_nameInput.value = "Hero";
-		Click(Shown<NameChangeDialog>().GetComponentInChildren<UIButton>());
-		Assert.Equal(new[] { "Days left: 2", "Days left: 3", "Days left: 4" }, Rows());
 
 		Click(rows[0].m_receiveButton);
 		Assert.Equal(4, Shown<JewarlySelectDialog>().m_accessoryButtons.Count(button => button.gameObject.activeSelf));
@@ -209,8 +202,33 @@ public class MailBoxTests : GameTest
 		Assert.Equal("Item 602", Shown<ItemBuyResultDialog>().m_itemLabel.text);
 		Assert.Equal(new[] { "Days left: 3" }, Rows());
 		Assert.Equal(2, m_engine.InventoryManager.ItemCountInBag);
-		// The name change has no request of its own: its mail stays on the server.
-		Assert.Equal(new long[] { 1, 3 }, m_server.Mail.Mails.Select(mail => mail.MailNO));
+		Assert.Equal(3, m_server.Mail.Mails.Single().MailNO);
+	}
+
+	[Fact]
+	public void NameChangeMailRenamesTheCharacterOnTheServerOrShowsTheRefusal()
+	{
+		m_server.CreatureName = m_engine.PlayerInfo.CreatureName = "Aria";
+		Mail(1, MailBoxCategory.Presents, 1, type: MailType.NickNameChange);
+		Mail(2, MailBoxCategory.Presents, 2, type: MailType.NickNameChange);
+		Open();
+		MailBoxListRenderer row = m_dialog.scrollViewWrap.GetComponentInChildren<MailBoxListRenderer>();
+		Assert.Equal("Nickname change", row.m_titleLabel.text);
+
+		Click(row.m_receiveButton);
+		Shown<NameChangeDialog>().m_nameInput.value = "Hero";
+		Click(Shown<NameChangeDialog>().GetComponentInChildren<UIButton>());
+		Assert.Equal(new[] { "Days left: 2" }, Rows());
+		Assert.Equal(new[] { "Hero", "Hero" }, new[] { m_engine.PlayerInfo.CreatureName, m_server.CreatureName });
+		Assert.Equal(2, m_server.Mail.Mails.Single().MailNO);
+
+		m_server.Mail.Mails.Clear();
+		Click(row.m_receiveButton);
+		Shown<NameChangeDialog>().m_nameInput.value = "Bo";
+		Click(Shown<NameChangeDialog>().GetComponentInChildren<UIButton>());
+		Assert.Equal("This mail is no longer in your mail box.", Shown<NormalDialog>().m_infoLabel.text);
+		Assert.Equal(new[] { "Days left: 2" }, Rows());
+		Assert.Equal("Hero", m_engine.PlayerInfo.CreatureName);
 	}
 
 	[Fact]
@@ -230,6 +248,19 @@ public class MailBoxTests : GameTest
 		Assert.Equal(new long[] { 100, 5, 3 }, new[] { m_engine.InventoryManager.CurrentGold.RawValue, m_engine.InventoryManager.CurrentGem.RawValue, m_engine.InventoryManager.CurrentHonor });
 		Assert.Equal(new[] { "Gold x100", "Gem x5", "Honor x3" }, NoticesOneAfterAnother());
 		Assert.Equal(3, m_server.Mail.Mails.Single().MailNO);
+	}
+
+	[Fact]
+	public void ReceiveAllOnTheItemsTabClaimsTheItemsMail()
+	{
+		Mail(1, MailBoxCategory.Tickets, 1);
+		Mail(2, MailBoxCategory.Gachas, 2);
+		Open();
+		Click(m_dialog.tabContainer.tabbuttons[2]);
+		Click(m_dialog.receiveAllButton);
+		Assert.Empty(Rows());
+		Assert.Equal(1, m_server.Mail.Mails.Single().MailNO);
+		Assert.Single(m_engine.MailBoxManager.Get(MailBoxCategory.Tickets));
 	}
 
 	[Fact]

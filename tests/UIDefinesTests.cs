@@ -67,9 +67,9 @@ public class UIDefinesTests
 	[Fact]
 	public void RankingRowsKeepTheirFields()
 	{
-		CharacterData row = new CharacterData(new LastWeekTotalRankerInfo { UserID = new UserID(7), Ranking = 3, RankScore = 900, Level = 25, CreatureName = "Aria", PlayTime = 3723000, CheerCount = 4, GuildName = "Dawn" }, "icon", 2);
+		CharacterData row = new CharacterData(new LastWeekTotalRankerInfo { UserID = new UserID(7), Ranking = 3, RankScore = 900, Level = 25, CreatureName = "Aria", PlayTime = 90123000, CheerCount = 4, GuildName = "Dawn" }, "icon", 2);
 		Assert.Equal("Lv.25 Aria", row.CharacterInfo);
-		Assert.Equal("01:02:03", row.Time);
+		Assert.Equal("25:02:03", row.Time);
 		Assert.Equal("900", row.CharacterPoint);
 		Assert.Equal(25, row.m_level.RawValue);
 

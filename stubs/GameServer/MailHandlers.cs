@@ -1,6 +1,7 @@
 // Stand-in for the game server: the mail box. The mail is ServerMail's; what a mail holds is its
 // entry in Contents, if any. A claim removes the mail, moves what it holds into the wallet and the
-// bag, and replies with the player's new totals; claiming mail that is not there fails.
+// bag, and replies with the player's new totals; claiming mail that is not there fails. A
+// name-change mail's claim gives the player's character the name sent.
 using System;
 using System.Collections.Generic;
 using ServerLibrary;
@@ -36,6 +37,11 @@ public partial class ServerWallet
 
 public partial class GameServer
 {
+	/// <summary>
+	/// The name of the player's character.
+	/// </summary>
+	public string CreatureName;
+
 	private IPacket Handle(NewMailRequestPacket request)
 	{
 		NewMailConfirmPacket reply = new NewMailConfirmPacket();
@@ -98,6 +104,23 @@ public partial class GameServer
 		reply.IsSuccess = true;
 		reply.InventoryItem = new InventoryItem { ItemTableID = new ItemTableID((int)request.ItemType + mail.MailID) };
 		Inventory.Items.Add(reply.InventoryItem);
+		return reply;
+	}
+
+	private IPacket Handle(NickNameChangeRequestPacket request)
+	{
+		NickNameChangeConfirmPacket reply = new NickNameChangeConfirmPacket();
+		reply.MailNO = request.MailNO;
+		MailBoxInfo mail = Mail.Mails.Find(m => m.MailNO == request.MailNO && m.MailType == MailType.NickNameChange);
+		if (mail == null)
+		{
+			reply.Result = MailTransitionResult.RESULT_NOT_FOUND_MAIL;
+			return reply;
+		}
+
+		Mail.Mails.Remove(mail);
+		CreatureName = request.NickName;
+		reply.NickName = CreatureName;
 		return reply;
 	}
 
