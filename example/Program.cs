@@ -52,8 +52,9 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The game server stand-in with a player who has a purse and two mails, and the player's state
-	/// as the server's login answer gives it to the client.
+	/// The game server stand-in with the shop data's items on sale and a player who has a purse, two
+	/// mails, mileage and a bag of eight slots holding six items, and the player's state as the
+	/// server's login answer gives it to the client.
 	/// </summary>
 	private static GameServer SeedGame(Engine engine)
 	{
@@ -63,6 +64,16 @@ public static class Program
 		game.Mail.Contents[game.Mail.Send(MailType.Normal, 0).MailNO] = new ServerMailContents { Gold = new Gold(1000) };
 		game.Mail.Contents[game.Mail.Send(MailType.Normal, 0).MailNO] = new ServerMailContents { Gem = new Gem(30), TicketCount = 2 };
 		engine.MailBoxManager.Refresh(game.Mail.Mails.ToArray());
+		game.Shop.Items.AddRange(ShopDataManager.ShopItems.ConvertAll(item => item.Info));
+		game.Mileage.Point = 2500;
+		ShopDataManager.SetMileageInfo(game.Mileage.Point, game.Mileage.RewardStep);
+		engine.InventoryManager.TotalInventoryCount = 8;
+		for (int i = 0; i < 6; i++)
+		{
+			InventoryItem item = new InventoryItem { ItemTableID = new ItemTableID(1001 + i) };
+			game.Inventory.Items.Add(item);
+			engine.InventoryManager.AddOrAppendItem(item, false, false);
+		}
 
 		engine.PlayerInfo.UserName = "Dawn";
 		game.CreatureName = engine.PlayerInfo.CreatureName = "Aria";

@@ -11,6 +11,7 @@ public class ItemBuyResultDialog : DialogComponent
 	public UILabel m_titleLabel;
 	public UILabel m_itemLabel;
 	public UILabel m_priceLabel;
+	public UIButton m_closeButton;
 
 	public void SetData(string title, string itemText, int price, int depth, Action onClose)
 	{

@@ -8,11 +8,11 @@ public class ItemRewardCompleteDialog : DialogComponent
 	public UIButton m_closeButton;
 
 	/// <summary>
-	/// The item shows as itemName when given, else as the reward kind's text, with its amount.
+	/// The reward kind's text with its amount, after itemName (what it came with) when given.
 	/// </summary>
 	public void SetData(GetItemCause cause, RewardInfo info, string itemName)
 	{
 		m_titleLabel.text = UIStringDatas.GetStringData(cause == GetItemCause.Buy ? UIStringDatas.StringData.BuyComplete : UIStringDatas.StringData.RewardSuccess);
-		m_itemLabel.text = string.IsNullOrEmpty(itemName) ? info.GetText() : itemName + " x" + Util.GetCurrencyFormat(info.Value, false);
+		m_itemLabel.text = itemName + info.GetText();
 	}
 }

@@ -19,8 +19,18 @@ public class ShopBaseDialog : DialogComponent
 		m_shopBuyProcess = new ShopBuyProcess();
 	}
 
+	/// <summary>
+	/// A package or a pet is bought only when the bag or the pets have room for it.
+	/// </summary>
 	protected void OnShopClick(WrapShopItemInfo info)
 	{
+		if (!m_shopBuyProcess.IsRemainInven(info.Info))
+		{
+			Assets.Script.Engine.Engine.Instance.UIContainer.CreateNoticeDialog(NoticeType.OK, UIStringDatas.GetStringData(UIStringDatas.StringData.Notice), UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm),
+				UIStringDatas.GetStringData(info.Info.IsPet ? UIStringDatas.StringData.PetNotEnoughInventoryArea : UIStringDatas.StringData.NotEnoughInventoryArea));
+			return;
+		}
+
 		m_shopBuyProcess.Trade(this, info.Info.ShopType, info.Info, OnBuyConfirm);
 	}
 

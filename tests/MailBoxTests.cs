@@ -21,31 +21,14 @@ public class MailBoxTests : GameTest
 	{
 		m_engine = World.Create();
 		m_engine.Network = m_server;
-		UIContainer ui = m_engine.UIContainer;
-		ui.m_itemBuyResultDialog = Prefabs.Asset<ItemBuyResultDialog>();
-		ui.m_nameChangeDialog = Choice<NameChangeDialog>(1, null);
-		ui.m_itemSelectDialog = Choice<ItemSelectDialog>(1, null);
-		ui.m_jewarlySelectDialog = Choice<JewarlySelectDialog>(4, "m_accessoryButtons");
-		ui.m_equipItemTypeSelectDialog = Choice<EquipItemTypeSelectDialog>(6, "m_typeButtons");
-		Prefabs.Bundle<ShopDialog>(UIBundleType.ShopDialog);
-		CampScene.MailBox();
+		CampScene.Shop();
+		CampScene.MailBox(m_engine.UIContainer);
 	}
 
 	public override void Dispose()
 	{
 		LocalFormulaTable.Get(LocalFormulaDataTitle.UIControl_Mail_AuctionTab).Value = 0;
 		base.Dispose();
-	}
-
-	private static T Choice<T>(int buttonCount, string buttonsField) where T : DialogComponent
-	{
-		T prefab = Prefabs.Asset<T>();
-		UIButton[] buttons = new UIButton[buttonCount];
-		for (int i = 0; i < buttonCount; i++)
-			World.OnClick(buttons[i] = Prefabs.Child<UIButton>("button" + i, prefab.gameObject), prefab, "OnButtonClick", true);
-		if (buttonsField != null)
-			Set(prefab, buttonsField, buttons);
-		return prefab;
 	}
 
 	private void Mail(long no, MailBoxCategory category, int days, ServerMailContents contents = null, MailType type = MailType.Normal, int mailID = 0)

@@ -34,11 +34,8 @@ public class ShopScreensTests : GameTest
 		m_server.Mileage.Point = point;
 		m_server.Mileage.RewardStep = step;
 		ShopDataManager.SetMileageInfo(point, step);
-		ShopMileagePanel panel = Prefabs.Scene<ShopMileagePanel>();
-		Set(panel, "m_rewardGaugeMarks", Enumerable.Range(0, 3).Select(i => new ShopMileagePanel.RewardGaugeMark { Mark = new GameObject("mark"), RewardIcon = new GameObject("icon"), pointLabel = Prefabs.Child<UILabel>("point") }).ToArray());
+		ShopMileagePanel panel = CampScene.MileagePanel(null);
 		Set(panel, "m_mileageRewardPopup", Popup(3, panel.transform));
-		World.OnClick(Button(panel), panel, "OnMileageRewardButton", true);
-		World.OnClick(Get<UIButton>(panel, "m_helpButton"), panel, "OnQuestionButton", true);
 		panel.SetInfo(0);
 		return panel;
 	}
@@ -179,22 +176,78 @@ public class ShopScreensTests : GameTest
 		}
 	}
 
+	/// <summary>
+	/// The shop as the camp opens it, its items on sale at the game server.
+	/// </summary>
+	private ShopDialog Shop()
+	{
+		m_server.Shop.Items.AddRange(ShopDataManager.ShopItems.Select(item => item.Info));
+		CampScene.Shop();
+		m_engine.UIContainer.CreateShopDialog(0);
+		return Shown<ShopDialog>();
+	}
+
+	private static ShopRenderer[] Rows(ShopDialog shop)
+	{
+		return shop._scrollViewGrid.GetComponentsInChildren<ShopRenderer>();
+	}
+
+	[Fact]
+	public void ShopListsItsItemsBuysAsTheServerDoesSwitchesShopsAndCloses()
+	{
+		m_server.Wallet.Gem = m_engine.InventoryManager.CurrentGem = new Gem(80);
+		ShopDataManager.SetMileageInfo(2500, 0);
+		ShopDialog shop = Shop();
+		Assert.Equal("Shop", shop.GetComponentInChildren<TopGoodsBar>().m_titleLabel.text);
+		Assert.Equal(new[] { "Gold Pouch", "Warrior Package", "Daily Gift", "Hero Level Package", "Gem Chest", "Starter Package" }, Rows(shop).Select(r => r.m_nameLabel.text));
+		Assert.Equal("2,500", Get<UILabel>(shop.m_shopMileagePanel, "m_currentMileageLabel").text);
+
+		Click(Rows(shop)[0]);
+		Click(Shown<NormalDialog>().m_confirmButton);
+		Assert.Equal(30, m_server.Wallet.Gem.RawValue);
+		Assert.Equal(30, m_engine.InventoryManager.CurrentGem.RawValue);
+		Assert.Equal(10000, m_engine.InventoryManager.CurrentGold.RawValue);
+		Assert.Equal("Gold x10,000", Shown<ItemRewardCompleteDialog>().m_itemLabel.text);
+
+		Click(Get<UIButton>(shop.m_shopNavigation, "m_currentButton"));
+		Click(Get<UIButton[]>(shop.m_shopNavigation, "m_buttons")[2]);
+		Assert.Equal(new[] { "Smuggled Gems", "Rare Warrior Package" }, Rows(shop).Select(r => r.m_nameLabel.text));
+		Assert.Equal("Black Market", shop.GetComponentInChildren<TopGoodsBar>().m_titleLabel.text);
+
+		Click(shop.GetComponentInChildren<TopGoodsBar>().transform.FindChild("m_closeButton").GetComponent<UIButton>());
+		Assert.True(shop == null);
+	}
+
+	[Fact]
+	public void APackageOrAPetWithoutRoomIsRefusedWithItsNoticeAndOneWithRoomShowsItsItems()
+	{
+		m_engine.InventoryManager.CurrentGold = new Gold(5000);
+		m_engine.InventoryManager.TotalInventoryCount = 2;
+		ShopDialog shop = Shop();
+		Click(Rows(shop)[1]);
+		Assert.Equal("Not enough room in your bag.", Shown<NormalDialog>().m_infoLabel.text);
+		Click(Shown<NormalDialog>().m_confirmButton);
+
+		WrapShopItemInfo pet = new WrapShopItemInfo { Info = new ShopItemInfo { ShopType = ShopType.Normal, PurchaseType = PurchaseType.Gold, Price = 10, ProductType = ProductType.PackageItem, PackageItemID = 101, IsPet = true } };
+		typeof(ShopBaseDialog).GetMethod("OnShopClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shop, new object[] { pet });
+		Assert.Equal("Not enough room for another pet.", Shown<NormalDialog>().m_infoLabel.text);
+		Click(Shown<NormalDialog>().m_confirmButton);
+
+		m_server.Wallet.Gold = new Gold(5000);
+		m_engine.InventoryManager.TotalInventoryCount = 3;
+		Click(Rows(shop)[1]);
+		Click(Shown<NormalDialog>().m_confirmButton);
+		Assert.Equal("Item 1001\nItem 1002\nItem 1003", Shown<ItemBuyResultDialog>().m_itemLabel.text);
+		Assert.Equal(3, m_engine.InventoryManager.ItemCountInBag);
+	}
+
 	[Fact]
 	public void ShopNavigationShowsTheShopsOpensAndClosesItsMenuAndReportsThePick()
 	{
-		ShopNavigation nav = Prefabs.Scene<ShopNavigation>();
-		UIButton[] buttons = Enumerable.Range(0, 3).Select(i => Prefabs.Child<UISprite>("button" + i, nav.gameObject).gameObject.AddComponent<UIButton>()).ToArray();
-		Set(nav, "m_buttons", buttons);
-		Set(nav, "m_buttonLabels", Enumerable.Range(0, 3).Select(i => Prefabs.Child<UILabel>("label" + i, nav.gameObject)).ToArray());
-		Set(nav, "m_animator", nav.gameObject.AddComponent<Animator>());
-		nav.gameObject.AddComponent<UIWidget>();
-		TweenAlpha tween = nav.gameObject.AddComponent<TweenAlpha>();
-		tween.from = 0f;
-		tween.enabled = false;
-		Set(nav, "m_tweenAlpha", tween);
+		ShopNavigation nav = CampScene.Navigation(null);
+		UIButton[] buttons = Get<UIButton[]>(nav, "m_buttons");
+		TweenAlpha tween = Get<TweenAlpha>(nav, "m_tweenAlpha");
 		UIButton current = Get<UIButton>(nav, "m_currentButton");
-		foreach (UIButton button in buttons.Append(current))
-			World.OnClick(button, nav, "OnButtonClick", true);
 		ShopType picked = ShopType.Normal;
 		nav.OnSelectButton = type => picked = type;
 

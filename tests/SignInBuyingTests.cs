@@ -174,11 +174,13 @@ public class SignInBuyingTests : GameTest
 		Assert.NotNull(m_engine.PurchaseAttendInfos);
 		Assert.Equal(5000, m_engine.InventoryManager.CurrentGold.RawValue);
 		Assert.Equal(300, m_engine.InventoryManager.CurrentGem.RawValue);
-		foreach (string amount in new[] { "x5,000", "x300" })
+		Assert.Equal(60, m_server.Mileage.Point);
+		Assert.Equal(60, ShopDataManager.GetMileagePoint());
+		foreach (string reward in new[] { "Gold x5,000", "Gem x300" })
 		{
 			Assert.Single(m_engine.UIContainer.GetComponentsInChildren<ItemRewardCompleteDialog>());
 			Assert.Equal("Purchase Complete", Shown<ItemRewardCompleteDialog>().m_titleLabel.text);
-			Assert.EndsWith(amount, Shown<ItemRewardCompleteDialog>().m_itemLabel.text);
+			Assert.Equal("Starter Package " + reward, Shown<ItemRewardCompleteDialog>().m_itemLabel.text);
 			Click(Shown<ItemRewardCompleteDialog>().m_closeButton);
 		}
 

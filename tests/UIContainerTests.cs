@@ -15,7 +15,7 @@ public class UIContainerTests : GameTest
 	public UIContainerTests()
 	{
 		m_ui = World.Create().UIContainer;
-		Prefabs.Bundle<ShopDialog>(UIBundleType.ShopDialog);
+		CampScene.Shop();
 	}
 
 	/// <summary>
@@ -87,7 +87,7 @@ public class UIContainerTests : GameTest
 		Opened<SkillDialog>().ShowShopDialog(4);
 		ShopDialog[] shops = Object.FindObjectsOfType<ShopDialog>();
 		Assert.Equal(2, tabSeen);
-		Assert.Equal("Shop", shops[0].m_titleLabel.text);
+		Assert.Equal("Shop", shops[0].GetComponentInChildren<TopGoodsBar>().m_titleLabel.text);
 		Assert.Equal(new[] { 1, 4 }, Array.ConvertAll(shops, shop => shop.TabIndex));
 	}
 

@@ -5,10 +5,11 @@ using UnityEngine;
 /// <summary>
 /// The game scene's Engine as the scene holds it: the "Engine" object (Engine.Instance) whose
 /// m_uiContainer points at the "UI Root" object's UIContainer. The container's prefab fields hold
-/// a NormalDialog, LoadingWaitingDialog, NoticeWindow, ItemRewardCompleteDialog and HelpDialog
-/// (Prefabs.Asset, their buttons wired to their handlers); its dimmer (the block screen) is an
-/// inactive child. No DataManager and no network: a test sets those it needs. Call World.Create() after
-/// Host.Reset (GameTest does it), then open dialogs through Engine.Instance.UIContainer.
+/// a NormalDialog, LoadingWaitingDialog, NoticeWindow, ItemRewardCompleteDialog, ItemBuyResultDialog
+/// and HelpDialog (Prefabs.Asset, their buttons wired to their handlers); its dimmer (the block
+/// screen) is an inactive child. No DataManager and no network: a test sets those it needs. Call
+/// World.Create() after Host.Reset (GameTest does it), then open dialogs through
+/// Engine.Instance.UIContainer.
 /// </summary>
 public static class World
 {
@@ -20,6 +21,8 @@ public static class World
 		ui.m_noticeWindow = Prefabs.Asset<NoticeWindow>();
 		ui.m_itemRewardCompleteDialog = Prefabs.Asset<ItemRewardCompleteDialog>();
 		OnClick(ui.m_itemRewardCompleteDialog.m_closeButton, ui.m_itemRewardCompleteDialog, "Close", false);
+		ui.m_itemBuyResultDialog = Prefabs.Asset<ItemBuyResultDialog>();
+		OnClick(ui.m_itemBuyResultDialog.m_closeButton, ui.m_itemBuyResultDialog, "Close", false);
 		ui.m_helpDialog = Prefabs.Asset<HelpDialog>();
 		OnClick(ui.m_helpDialog.m_closeButton, ui.m_helpDialog, "Close", false);
 		ui.m_dimmer.gameObject.SetActive(false);

@@ -1,5 +1,5 @@
 // Stand-in for the game server: the shop's purchases. A shop purchase is paid from the wallet and
-// gives the product. A real-money purchase gives it only where the TelraNix billing stand-in
+// gives the product and its mileage; the reply carries the wallet and the mileage after it. A real-money purchase gives it only where the TelraNix billing stand-in
 // recorded a paid order of its product since the purchase started; otherwise the end fails.
 using System;
 using Caltevia.OpenID.Unity;
@@ -138,6 +138,11 @@ public partial class GameServer
 
 		Wallet.Gold.RawValue += product.RewardGold.RawValue;
 		Wallet.Gem.RawValue += product.RewardGem.RawValue;
+		Mileage.Point += item.AddMileage;
+		product.Gold = Wallet.Gold;
+		product.Gem = Wallet.Gem;
+		product.MileagePoint = Mileage.Point;
+		product.MileageRewardStep = Mileage.RewardStep;
 		return product;
 	}
 }

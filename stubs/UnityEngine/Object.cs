@@ -186,8 +186,16 @@ namespace UnityEngine
 			return t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !t.IsAbstract && !typeof(Delegate).IsAssignableFrom(t) && !(t.Namespace ?? string.Empty).StartsWith("System");
 		}
 
+		/// <summary>A serializable struct of the game's is copied field by field, as a class is.</summary>
 		static object CopyValue(object value, Type type, Dictionary<Object, Object> map, int depth)
 		{
+			if (type.IsValueType && !type.IsPrimitive && !type.IsEnum && type.Assembly != typeof(Object).Assembly && type.IsDefined(typeof(SerializableAttribute), false))
+			{
+				object copy = Activator.CreateInstance(type);
+				CopyFields(value, copy, map, depth + 1);
+				return copy;
+			}
+
 			if (value == null || type.IsValueType || value is string)
 			{
 				return value;

@@ -21,15 +21,17 @@ namespace Assets.Script.Engine
 		}
 
 		/// <summary>
-		/// Adds what a purchase gave to the purse and the bag. Stacks are counted in when the result
-		/// dialog takes them (ShopBaseDialog.RecieveStackItemCount); mailed goods wait in the mail box.
+		/// Takes the purse and the mileage after a purchase, and adds what it gave to the bag. Stacks
+		/// are counted in when the result dialog takes them (ShopBaseDialog.RecieveStackItemCount);
+		/// mailed goods wait in the mail box.
 		/// </summary>
 		public static void ProcessShopResultProduct(ShopResultProduct resultProduct)
 		{
 			InventoryManager inventory = Engine.Instance.InventoryManager;
-			inventory.CurrentGold = new Gold(inventory.CurrentGold.RawValue + resultProduct.RewardGold.RawValue);
-			inventory.CurrentGem = new Gem(inventory.CurrentGem.RawValue + resultProduct.RewardGem.RawValue);
+			inventory.CurrentGold = resultProduct.Gold;
+			inventory.CurrentGem = resultProduct.Gem;
 			inventory.CurrentHonor += resultProduct.RewardHonorPoint;
+			SetMileageInfo(resultProduct.MileagePoint, resultProduct.MileageRewardStep);
 			if (resultProduct.InventoryItems != null)
 				inventory.AddOrAppendItem(resultProduct.InventoryItems, true);
 		}
