@@ -33,7 +33,8 @@ public class BootingSceneController : MonoBehaviour
 	private bool m_agreed;
 
 	/// <summary>
-	/// The download's questions, asked through the booting screen's own dialogs.
+	/// The download's questions, asked through the booting screen's own dialogs with Retry only, as
+	/// the patch list's is: the start cannot go on without the bundles.
 	/// </summary>
 	private class BootingQuery : WwwQueryForInGame
 	{
@@ -47,7 +48,7 @@ public class BootingSceneController : MonoBehaviour
 		protected override NormalDialog CreateCancelableDialog(int index, string _title, string _confirmButtonStr,
 			string _infoStr, Action onConfirmAction = null, Action onCancel = null)
 		{
-			return m_ui.CreateCancelableDialog(index, _title, _confirmButtonStr, _infoStr, onConfirmAction, onCancel);
+			return m_ui.CreateDialog(index, _title, _confirmButtonStr, _infoStr, onConfirmAction);
 		}
 	}
 

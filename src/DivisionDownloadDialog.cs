@@ -221,9 +221,18 @@ public class DivisionDownloadDialog : DialogComponent
         m_manager.Delete(areas);
     }
 
+    /// <summary>
+    /// The list redraws when the manager's download or delete ends.
+    /// </summary>
     private void Update()
     {
+        bool isIdle = m_manager.IsIdle;
         m_manager.Update();
+
+        if (!isIdle && m_manager.IsIdle)
+        {
+            UIReflash();
+        }
     }
 
     /// <summary>

@@ -404,13 +404,16 @@ public class RetryWebDownload
         {
             if (m_request != null)
             {
-                // Only HTTP requests are aborted. Other request types are just dropped.
-                if (m_request is HttpWebRequest)
-                {
-                    m_request.Abort();
-                }
-
+                // The field is cleared first: the abort's callback runs at once and must find the
+                // request closed.
+                var request = m_request;
                 m_request = null;
+
+                // Only HTTP requests are aborted. Other request types are just dropped.
+                if (request is HttpWebRequest)
+                {
+                    request.Abort();
+                }
             }
 
             if (m_response != null)

@@ -140,6 +140,12 @@ public class BootingTests : GameTest
 			UICamera.Click(ui.m_agreementButton.gameObject);
 			Frames(1);
 			Assert.Equal(BootingSceneUI.State.ProgressBar, ui.CurrentState);
+			// A damaged bundle, after its four tries, is queried with Retry only.
+			server.Files["boot"] = Encoding.ASCII.GetBytes("bad! bundle");
+			Until(() => ui.GetComponentInChildren<NormalDialog>() != null, 1f);
+			Assert.False(ui.GetComponentInChildren<NormalDialog>().m_cancelButton.gameObject.activeSelf);
+			server.Files["boot"] = Encoding.ASCII.GetBytes("boot bundle");
+			UICamera.Click(ui.GetComponentInChildren<NormalDialog>().m_confirmButton.gameObject);
 			Until(() => ui.CurrentState == BootingSceneUI.State.LoginGoogle);
 			Assert.Equal("100%", ui.m_progressPercentLabel.text);
 			Assert.True(InstallState.IsInstalled(0));

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Assets.Script.Engine;
@@ -50,6 +52,18 @@ public class DownloadTests : GameTest
 		UICamera.Click(Shown<NormalDialog>().m_confirmButton.gameObject);
 		Until(() => { download.Update(); return download.IsDone; });
 		Assert.Equal(5, m_server.Requests);
+	}
+
+	[Fact]
+	public void StalledDownloadReportsTimeout()
+	{
+		TcpListener stalled = new TcpListener(IPAddress.Loopback, 0);
+		stalled.Start();
+		RetryWebDownload download = new RetryWebDownload(null, new CompleteExtractCounter());
+		download.Download("http://" + stalled.LocalEndpoint + "/e.ab", "e", new Hash128(), 0xCBF43926, 9);
+		Until(() => { download.Update(); return download.ErrorType != DownloadErrorType.None; }, 1f);
+		stalled.Stop();
+		Assert.Equal(DownloadErrorType.Timeout, download.ErrorType);
 	}
 
 	[Fact]
@@ -139,17 +153,27 @@ public class DownloadTests : GameTest
 		Assert.True(!dialog.m_selectDownloadButton.isEnabled && dialog.m_selectDeleteButton.isEnabled);
 
 		UICamera.Click(rows[2].m_downloadButton.gameObject);
-		Assert.NotNull(Object.FindObjectOfType<DivisionDownloadNoticeDialog>());
-		Until(() => Object.FindObjectOfType<DivisionDownloadNoticeDialog>() == null);
+		DivisionDownloadNoticeDialog notice = Object.FindObjectOfType<DivisionDownloadNoticeDialog>();
+		Until(() => Get<DividedDownloadManager>(dialog, "m_manager").IsIdle);
+		Frames(1, 0.05f);
+		Assert.Equal("Downloading the chosen areas (1 of 1 done)", notice.m_descriptionLabel.text);
+		Assert.Equal("100%", notice.m_progressbarLabel.text);
+		Until(() => notice == null);
 		Assert.True(InstallState.IsInstalled(3));
 		Assert.Equal("bundle area3", File.ReadAllText(AssetBundleUtil.AssetBundleFullPath("area3")));
 
+		// The list redraws after the download and after the delete, dropping the selection.
+		rows = dialog.GetComponentsInChildren<DivisionDownloadRanderer>();
+		Assert.Equal(new[] { false, true, true }, Array.ConvertAll(rows, row => row.m_deleteButton.isEnabled));
+		Assert.False(dialog.m_selectDeleteButton.isEnabled);
+		UICamera.Click(rows[1].m_toggle.gameObject);
 		UICamera.Click(dialog.m_selectDeleteButton.gameObject);
 		Assert.Equal("Deleting the data of the chosen areas.", Object.FindObjectOfType<DivisionDeleteNoticeDialog>().m_descriptionLabel.text);
 		Frames(5);
 		Assert.Null(Object.FindObjectOfType<DivisionDeleteNoticeDialog>());
 		Assert.False(InstallState.IsInstalled(2));
 		Assert.True(InstallState.IsInstalled(3));
+		Assert.True(dialog.GetComponentsInChildren<DivisionDownloadRanderer>()[1].m_downloadButton.isEnabled);
 
 		dialog.OnClickHelper();
 		Assert.NotNull(Object.FindObjectOfType<HelpDialog>());

@@ -8,7 +8,8 @@ namespace DividedDownload
 	/// Downloads or deletes the asset bundles of the chosen world-map areas. A download fetches every
 	/// missing bundle of the areas at once, each through its RetryWebDownload, and ends when the last
 	/// one is in place; a delete removes the installed ones. Each shows its notice dialog while it
-	/// runs and closes it at the end. Update drives it.
+	/// runs and closes it at the end; the downloads stay listed until the next one, so that the
+	/// notice shows the last count and progress while it fades out. Update drives it.
 	/// </summary>
 	public class DividedDownloadManager
 	{
@@ -17,11 +18,12 @@ namespace DividedDownload
 		private CompleteExtractCounter m_counter;
 		private long m_totalBytes;
 		private bool m_abort;
+		private bool m_downloading;
 		private List<string[]> m_deleteList;
 		private DivisionDownloadNoticeDialog m_downloadNotice;
 		private DivisionDeleteNoticeDialog m_deleteNotice;
 
-		public bool IsIdle { get { return m_downloads.Count == 0 && m_deleteList == null; } }
+		public bool IsIdle { get { return !m_downloading && m_deleteList == null; } }
 
 		public float Progress
 		{
@@ -61,6 +63,8 @@ namespace DividedDownload
 		/// </summary>
 		public void Download(int[] areas, WWWQuery query)
 		{
+			m_downloads.Clear();
+			m_bytes.Clear();
 			m_counter = new CompleteExtractCounter();
 			m_totalBytes = 0;
 			m_abort = false;
@@ -73,6 +77,8 @@ namespace DividedDownload
 				m_bytes.Add(bytes);
 				m_totalBytes += bytes;
 			}
+
+			m_downloading = m_downloads.Count > 0;
 		}
 
 		public void Delete(int[] areas)
@@ -116,7 +122,7 @@ namespace DividedDownload
 				}
 			}
 
-			if (m_downloads.Count == 0)
+			if (!m_downloading)
 			{
 				return;
 			}
@@ -125,8 +131,7 @@ namespace DividedDownload
 			if (m_abort ? m_downloads.TrueForAll(download => download.IsAbort) : m_counter.Count == m_downloads.Count)
 			{
 				m_downloads.ForEach(download => download.RequestExtractEnd());
-				m_downloads.Clear();
-				m_bytes.Clear();
+				m_downloading = false;
 				if (m_downloadNotice != null)
 				{
 					m_downloadNotice.Close();
