@@ -6,7 +6,8 @@ using UnityEngine;
 
 /// <summary>
 /// A background thread that moves each downloaded asset bundle to its place. It starts with the
-/// first request and waits for more until RequestEnd (after the queued ones) or RequestAbort (at once).
+/// first request and waits for more until RequestEnd (after the queued ones) or RequestAbort (at once;
+/// the file of a download that completes after it is deleted).
 /// </summary>
 public class AssetBundleExtractThread
 {
@@ -14,6 +15,7 @@ public class AssetBundleExtractThread
 	private readonly Queue<string[]> m_requests = new Queue<string[]>();
 	private Thread m_thread;
 	private bool m_end;
+	private bool m_abort;
 
 	public AssetBundleExtractThread(CompleteExtractCounter counter)
 	{
@@ -26,6 +28,12 @@ public class AssetBundleExtractThread
 	{
 		lock (m_requests)
 		{
+			if (m_abort)
+			{
+				AssetBundleUtil.DeleteFile(tempFilePath);
+				return;
+			}
+
 			m_requests.Enqueue(new[] { tempFilePath, destFullPath, hashCodeString });
 			m_end = false;
 			Monitor.Pulse(m_requests);
@@ -54,6 +62,7 @@ public class AssetBundleExtractThread
 	{
 		lock (m_requests)
 		{
+			m_abort = true;
 			foreach (string[] request in m_requests)
 			{
 				AssetBundleUtil.DeleteFile(request[0]);
