@@ -1,4 +1,3 @@
-using System.Reflection;
 using Lobby;
 
 /// <summary>
@@ -10,16 +9,14 @@ using Lobby;
 /// </summary>
 public static class BootingScene
 {
-	private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-
 	public static BootingSceneUI BuildUI()
 	{
 		BootingSceneUI ui = Prefabs.Build<BootingSceneUI>("Booting");
 		ui.m_logoScene = Prefabs.Child<LogoScene>("m_logoScene", ui.gameObject);
 		ui.m_dialogPrefeb = World.Dialog();
 		ui.m_eventPopUpPrefeb = Prefabs.Asset<EventPopUp>();
-		typeof(BootingSceneUI).GetField("m_cartoonCutScenePrefab", Private).SetValue(ui, Prefabs.Asset<CartoonCutScene>());
-		typeof(BootingSceneUI).GetField("lightSettingPosition", Private).SetValue(ui, 400);
+		Prefabs.Set(ui, "m_cartoonCutScenePrefab", Prefabs.Asset<CartoonCutScene>());
+		Prefabs.Set(ui, "lightSettingPosition", 400);
 		foreach (UIButton button in ui.GetComponentsInChildren<UIButton>(true))
 			World.OnClick(button, ui, "OnButtonClick", true);
 		foreach (UIToggle toggle in ui.GetComponentsInChildren<UIToggle>(true))

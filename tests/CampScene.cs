@@ -1,4 +1,3 @@
-using System.Reflection;
 using Assets.Script;
 using Assets.Script.Equipment.Runestone;
 using UnityEngine;
@@ -96,14 +95,14 @@ public static class CampScene
 			buttons[i] = Prefabs.Child<UISprite>(shops[i] + "ShopButton", navigation.gameObject).gameObject.AddComponent<UIButton>();
 			labels[i] = Prefabs.Child<UILabel>(shops[i] + "ShopLabel", buttons[i].gameObject);
 		}
-		SetField(navigation, "m_buttons", buttons);
-		SetField(navigation, "m_buttonLabels", labels);
-		SetField(navigation, "m_animator", navigation.gameObject.AddComponent<Animator>());
+		Prefabs.Set(navigation, "m_buttons", buttons);
+		Prefabs.Set(navigation, "m_buttonLabels", labels);
+		Prefabs.Set(navigation, "m_animator", navigation.gameObject.AddComponent<Animator>());
 		navigation.gameObject.AddComponent<UIWidget>();
 		TweenAlpha tween = navigation.gameObject.AddComponent<TweenAlpha>();
 		tween.from = 0f;
 		tween.enabled = false;
-		SetField(navigation, "m_tweenAlpha", tween);
+		Prefabs.Set(navigation, "m_tweenAlpha", tween);
 		Prefabs.Wire(navigation);
 		foreach (UIButton button in navigation.GetComponentsInChildren<UIButton>(true))
 			World.OnClick(button, navigation, "OnButtonClick", true);
@@ -120,10 +119,10 @@ public static class CampScene
 		ShopMileagePanel.RewardGaugeMark[] marks = new ShopMileagePanel.RewardGaugeMark[3];
 		for (int i = 0; i < 3; i++)
 			marks[i] = new ShopMileagePanel.RewardGaugeMark { Mark = Prefabs.Child<UISprite>("mark" + i, panel.gameObject).gameObject, RewardIcon = Prefabs.Child<UISprite>("rewardIcon" + i, panel.gameObject).gameObject, pointLabel = Prefabs.Child<UILabel>("point" + i, panel.gameObject) };
-		SetField(panel, "m_rewardGaugeMarks", marks);
+		Prefabs.Set(panel, "m_rewardGaugeMarks", marks);
 		Prefabs.Wire(panel);
-		World.OnClick(Get<UIButton>(panel, "m_mileageRewardButton"), panel, "OnMileageRewardButton", true);
-		World.OnClick(Get<UIButton>(panel, "m_helpButton"), panel, "OnQuestionButton", true);
+		World.OnClick(Prefabs.Get<UIButton>(panel, "m_mileageRewardButton"), panel, "OnMileageRewardButton", true);
+		World.OnClick(Prefabs.Get<UIButton>(panel, "m_helpButton"), panel, "OnQuestionButton", true);
 		return panel;
 	}
 
@@ -150,18 +149,8 @@ public static class CampScene
 		for (int i = 0; i < buttonCount; i++)
 			World.OnClick(buttons[i] = Prefabs.Child<UIButton>("button" + i, prefab.gameObject), prefab, "OnButtonClick", true);
 		if (buttonsField != null)
-			SetField(prefab, buttonsField, buttons);
+			Prefabs.Set(prefab, buttonsField, buttons);
 		return prefab;
-	}
-
-	private static void SetField(object target, string name, object value)
-	{
-		target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-	}
-
-	private static T Get<T>(object target, string name)
-	{
-		return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
 	}
 
 	/// <summary>

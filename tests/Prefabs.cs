@@ -79,6 +79,30 @@ public static class Prefabs
 	}
 
 	/// <summary>
+	/// Sets a field as the scene or prefab data would, private and inherited ones too.
+	/// </summary>
+	public static void Set(object target, string name, object value)
+	{
+		Field(target.GetType(), name).SetValue(target, value);
+	}
+
+	public static T Get<T>(object target, string name)
+	{
+		return (T)Field(target.GetType(), name).GetValue(target);
+	}
+
+	private static FieldInfo Field(Type type, string name)
+	{
+		for (Type t = type; t != null; t = t.BaseType)
+		{
+			FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+			if (field != null)
+				return field;
+		}
+		throw new ArgumentException(type.Name + " has no field " + name);
+	}
+
+	/// <summary>
 	/// Gives each empty serialized widget, GameObject and Transform field its own child object.
 	/// </summary>
 	public static void Wire(Component component)

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using Assets.Script.Engine;
 using Assets.Script.Engine.AI;
@@ -92,27 +91,13 @@ public abstract class GameTest : IDisposable
 		return holder;
 	}
 
-	/// <summary>
-	/// Sets a field as the scene or prefab data would, private and inherited ones too.
-	/// </summary>
 	protected static void Set(object target, string name, object value)
 	{
-		Field(target.GetType(), name).SetValue(target, value);
+		Prefabs.Set(target, name, value);
 	}
 
 	protected static T Get<T>(object target, string name)
 	{
-		return (T)Field(target.GetType(), name).GetValue(target);
-	}
-
-	private static FieldInfo Field(Type type, string name)
-	{
-		for (Type t = type; t != null; t = t.BaseType)
-		{
-			FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (field != null)
-				return field;
-		}
-		throw new ArgumentException(type.Name + " has no field " + name);
+		return Prefabs.Get<T>(target, name);
 	}
 }

@@ -1,4 +1,3 @@
-using System.Reflection;
 using Assets.Script.Engine;
 using UnityEngine;
 
@@ -29,7 +28,7 @@ public static class World
 		ui.gameObject.SetActive(true);
 
 		Engine engine = Prefabs.Build<Engine>("Engine");
-		typeof(Engine).GetField("m_uiContainer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(engine, ui);
+		Prefabs.Set(engine, "m_uiContainer", ui);
 		engine.gameObject.SetActive(true);
 		return engine;
 	}

@@ -1,6 +1,7 @@
 // Stand-in for the game server: the shop's purchases. A shop purchase is paid from the wallet and
-// gives the product and its mileage; the reply carries the wallet and the mileage after it. A real-money purchase gives it only where the TelraNix billing stand-in
-// recorded a paid order of its product since the purchase started; otherwise the end fails.
+// gives the product and its mileage; the reply carries the wallet and the mileage after it. A
+// real-money purchase gives it only where the TelraNix billing stand-in recorded a paid order of its
+// product since the purchase started; otherwise the end fails.
 using System;
 using Caltevia.OpenID.Unity;
 using ServerLibrary;
