@@ -94,11 +94,11 @@ public class CashBuyer : MonoBehaviour
 
             Action<IAPStartConfirmPacket> successAction = p =>
             {
-                // EndProcess runs whatever the store result is; the success flag only changes the
-                // failure message.
+                // The end request is sent whatever the store result is, through the retryer; the
+                // success flag only changes the failure message.
                 AnalyticsSingleton.Instance.PurchaseTelraNix(productID, success =>
                 {
-                    EndProcess(productID, success);
+                    OnPurchaseResponse(productID, success);
                 });
             };
 
@@ -136,12 +136,12 @@ public class CashBuyer : MonoBehaviour
         StartCoroutine(boomerang.Go(this, successAction, false, failAction, false));
     }
 
-    private void OnPurchaseResponse(string productId)
+    private void OnPurchaseResponse(string productId, bool isBuiligSuccess)
     {
         // The Retryer constructor calls Try at once, so building it sends the first end request.
         retryer = new Retryer(() =>
         {
-            EndProcess(productId);
+            EndProcess(productId, isBuiligSuccess);
         });
     }
 

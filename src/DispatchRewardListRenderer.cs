@@ -50,10 +50,11 @@ public class DispatchRewardListRenderer : MonoBehaviour
 
     /// <summary>
     /// When not dispatching, the bar animates from its current width; otherwise it jumps straight
-    /// to the target.
+    /// to the target. An animation still running is stopped first.
     /// </summary>
     public void ChangeProbability(DispatchRewardInfo.DispatchRewardData data, bool isDispatch, int plusRate)
     {
+        StopAllCoroutines();
         if (isDispatch == false)
         {
             StartCoroutine(DirectProbability(data, plusRate));

@@ -62,8 +62,8 @@ public class MailBoxDialog : DialogComponent
         m_emptyLabel.gameObject.SetActive(false);
         receiveAllButton.isEnabled = false;
 
-        // Tabs are added in enum order. A skipped Auction tab shifts every later tab index off its
-        // category.
+        // Tabs are added in enum order, so a tab's index is its category. A switched-off Auction
+        // tab is added hidden, which keeps the later tabs on their categories.
         for (int i = 0, iCount = mailBoxCategory.Length; i < iCount; i++)
         {
             string nameType = mailBoxCategory.GetValue(i).ToString();
@@ -83,8 +83,9 @@ public class MailBoxDialog : DialogComponent
                 case "Auction":
                     if (LocalFormulaTable.Get(LocalFormulaDataTitle.UIControl_Mail_AuctionTab).Value == 0)
                     {
-                        // Skips adding the tab when the formula table switches the auction tab
-                        // off.
+                        // Hides the tab when the formula table switches the auction tab off.
+                        tabContainer.AddTabbutton(nameTypeKor);
+                        tabContainer.tabbuttons[i].gameObject.SetActive(false);
                         continue;
                     }
                     nameTypeKor = UIStringDatas.GetStringData(UIStringDatas.StringData.AuctionLabel);

@@ -397,7 +397,10 @@ public class RetryWebDownload
 
         public void End()
         {
-            CloseWebReq();
+            lock (this)
+            {
+                CloseWebReq();
+            }
         }
 
         private void CloseWebReq()
@@ -562,6 +565,7 @@ public class RetryWebDownload
 
         public void Abort()
         {
+            End();
         }
     }
 
@@ -786,10 +790,7 @@ public class RetryWebDownload
         m_errorMsg = msg;
     }
 
-    /// <summary>
-    /// The message is only exposed while in DoneState.
-    /// </summary>
-    public string ErrorMsg { get { return (m_state is DoneState) ? m_errorMsg : null; } }
+    public string ErrorMsg { get { return m_errorMsg; } }
     public DownloadErrorType ErrorType { get { return m_errorType; } }
 
     void RequestExtract(string tempFilePath)
@@ -806,7 +807,7 @@ public class RetryWebDownload
 
     /// <summary>
     /// The extractor is stopped first. Setting m_state directly skips End and Start, so Abort alone
-    /// closes the request.
+    /// closes the request or leaves the shared retry wait.
     /// </summary>
     public void RequestAbort()
     {

@@ -556,7 +556,8 @@ public class UIDefines
 	/// <summary>
 	/// Drop-down index 0 is always All; any other index n maps to Rune + (n - 1), e.g.
 	/// index 3 gives Rune + 2. This relies on the StackItemCategory values from Rune being
-	/// consecutive and in the same order as the menu entries.
+	/// consecutive and in the same order as the menu entries; the menu with the seal stone entry
+	/// lists SealStone before Material, so its last two entries swap.
 	/// </summary>
 	public static StackItemCategory GetDropDownMenuStackItemtype(int itemTypeIndex)
 	{
@@ -564,6 +565,8 @@ public class UIDefines
 			return StackItemCategory.All;
 
 		int temp = (int)StackItemCategory.Rune + (itemTypeIndex - 1);
+		if (LocalFormulaTable.Get(LocalFormulaDataTitle.UIControl_Inventory_Category_SealStone).Value != 0 && itemTypeIndex >= 5)
+			temp = (itemTypeIndex == 5) ? (int)StackItemCategory.SealStone : (int)StackItemCategory.Material;
 
 		return (StackItemCategory)temp;
 		

@@ -76,7 +76,7 @@ public class MailBoxTests : GameTest
 		Assert.InRange(m_dialog.GetComponent<UIPanel>().alpha, 0.1f, 0.9f);
 		Frames(1);
 
-		Assert.Equal(4, m_dialog.tabContainer.tabbuttons.Count);
+		Assert.Equal(4, m_dialog.tabContainer.tabbuttons.Count(tab => tab.gameObject.activeSelf));
 		Assert.Equal(new[] { "Gifts", "Tickets" }, m_dialog.tabContainer.tabbuttons.Take(2).Select(tab => tab.m_titleLabel.text));
 		Assert.Equal(1, m_dialog.tabContainer.selectedTabbuttonIndex);
 		Assert.Equal("Mail is kept for 30 days.", m_dialog.infoLabel.text);
@@ -95,6 +95,8 @@ public class MailBoxTests : GameTest
 		Mail(1, MailBoxCategory.Presents, 5);
 		Mail(2, MailBoxCategory.Presents, 2);
 		Mail(3, MailBoxCategory.Presents, 7);
+		Mail(4, MailBoxCategory.AuctionReceived, 4);
+		Mail(5, MailBoxCategory.Auction, 6);
 		Open();
 		Assert.Equal(new[] { "Days left: 2", "Days left: 5", "Days left: 7" }, Rows());
 		Assert.False(m_dialog.m_emptyLabel.gameObject.activeSelf);
@@ -107,7 +109,8 @@ public class MailBoxTests : GameTest
 		Assert.False(m_dialog.receiveAllButton.isEnabled);
 		Assert.True(m_dialog.receiveAllButton.gameObject.activeSelf);
 
-		Click(m_dialog.tabContainer.tabbuttons[3]);
+		Click(m_dialog.tabContainer.tabbuttons.Where(tab => tab.gameObject.activeSelf).ElementAt(3));
+		Assert.Equal(new[] { "Days left: 4" }, Rows());
 		Assert.False(m_dialog.receiveAllButton.gameObject.activeSelf);
 	}
 
@@ -116,7 +119,7 @@ public class MailBoxTests : GameTest
 	{
 		Mail(1, MailBoxCategory.Tickets, 1);
 		Open();
-		Assert.Equal(new[] { false, true, false, false }, m_dialog.tabContainer.tabbuttons.Select(tab => tab.newIconVisible));
+		Assert.Equal(new[] { false, true, false, false, false }, m_dialog.tabContainer.tabbuttons.Select(tab => tab.newIconVisible));
 
 		Click(m_dialog.refreshButton);
 		Assert.False(m_dialog.refreshButton.isEnabled);

@@ -190,6 +190,25 @@ public class SignInBuyingTests : GameTest
 	}
 
 	[Fact]
+	public void PaidCashPurchaseWhoseEndGetsNoReplySendsTheEndAgainOnOK()
+	{
+		Game(0);
+		int orders = TelraNixSdk.Orders.Count;
+		TelraNixSdk.PayNextOrder();
+		CashBuyer.Instance.CashBuyProcess(102);
+		Until(() => TelraNixSdk.Orders.Count > orders);
+		m_server.Responding = false;
+		Frames(110);
+		Assert.Equal(UIStringDatas.GetStringData(UIStringDatas.StringData.ServerNotResponse), Shown<NormalDialog>().m_infoLabel.text);
+
+		m_server.Responding = true;
+		Click(Shown<NormalDialog>().m_confirmButton);
+		Frames(2);
+		Assert.Equal(300, m_engine.InventoryManager.CurrentGem.RawValue);
+		Assert.NotNull(Shown<ItemRewardCompleteDialog>());
+	}
+
+	[Fact]
 	public void RetryerRunsItsActionUpToItsCount()
 	{
 		int runs = 0;

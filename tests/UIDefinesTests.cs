@@ -1,3 +1,4 @@
+using System.Linq;
 using GameClientClassLibrary;
 using ServerLibrary.ClientData;
 using ServerLibrary.Packets;
@@ -62,6 +63,14 @@ public class UIDefinesTests
 		Assert.Equal(ItemType.CostumeWeapon, UIDefines.GetDropDownMenuItemtype(4, 1));
 		Assert.Equal(ItemType.All, UIDefines.GetDropDownMenuItemtype(3, 2));
 		Assert.Equal(6, UIDefines.GetSyntheticDropDownMnue(true).Length);
+
+		LocalFormulaTable.Get(LocalFormulaDataTitle.UIControl_Inventory_Category_SealStone).Value = 1;
+		string[] sealStoneMenu = UIDefines.GetDropDownMenuString(3);
+		StackItemCategory[] lastTwo = { UIDefines.GetDropDownMenuStackItemtype(5), UIDefines.GetDropDownMenuStackItemtype(6) };
+		LocalFormulaTable.Get(LocalFormulaDataTitle.UIControl_Inventory_Category_SealStone).Value = 0;
+		Assert.Equal(new[] { "Seal Stone", "Material" }, sealStoneMenu.Skip(5));
+		Assert.Equal(new[] { StackItemCategory.SealStone, StackItemCategory.Material }, lastTwo);
+		Assert.Equal(StackItemCategory.Material, UIDefines.GetDropDownMenuStackItemtype(5));
 	}
 
 	[Fact]

@@ -82,6 +82,12 @@ namespace UnityEngine
 			return StartCoroutine((IEnumerator)method.Invoke(this, null));
 		}
 
+		/// <summary>Stops every coroutine this behaviour runs.</summary>
+		public void StopAllCoroutines()
+		{
+			Host.StopCoroutines(c => c.m_owner == this);
+		}
+
 		/// <summary>Calls the method of that name after time seconds of game time (in Host.Frame), while this behaviour lives.</summary>
 		public void Invoke(string methodName, float time)
 		{
