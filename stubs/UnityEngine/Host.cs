@@ -226,7 +226,7 @@ namespace UnityEngine
 
 			if (!mb.m_gameObject.activeInHierarchy)
 			{
-				StopCoroutines(c => c.m_owner == mb);
+				mb.StopAllCoroutines();
 			}
 		}
 
