@@ -192,7 +192,7 @@ public class MailBoxDialog : DialogComponent
         // The top goods bar is created only once, even if this is called again.
         if (m_topGoodsBar == null)
         {
-            m_topGoodsBar = Instantiate(TopGoodsBarPrefeb) as TopGoodsBar;
+            m_topGoodsBar = Instantiate(TopGoodsBarPrefeb);
             m_topGoodsBar.transform.parent = transform;
             m_topGoodsBar.transform.localScale = Vector3.one;
             m_topGoodsBar.transform.localPosition = Vector3.zero;

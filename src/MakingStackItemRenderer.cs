@@ -73,7 +73,7 @@ public class MakingStackItemRenderer : MonoBehaviour
                 return ;
             }
 
-            m_equipSlot = GameObject.Instantiate(m_equipSlotPrefab) as InventoryEquipSlot ;
+            m_equipSlot = GameObject.Instantiate(m_equipSlotPrefab);
             m_equipSlot.transform.parent = m_itemSlotPos.transform ;
             m_equipSlot.transform.localPosition = Vector3.zero ;
             m_equipSlot.transform.localScale = Vector3.one ;

@@ -33,7 +33,7 @@ public class MakingTypeSelectDialog : DialogComponent
             if( infos.Length <= 0 )
                 continue ;
 
-            InventoryRenderer renderer = GameObject.Instantiate( inventoryRendererPrefab ) as InventoryRenderer ;
+            InventoryRenderer renderer = GameObject.Instantiate( inventoryRendererPrefab );
             renderer.transform.parent = uiGrid.transform ;
             renderer.transform.localPosition = Vector3.zero ;
             renderer.transform.localScale = Vector3.one ;

@@ -96,7 +96,7 @@ public class ShopMiniDialog : ShopBaseDialog
 		{
 			for ( int i = 0 ; i < m_shopItemInfos.Count ; ++i )
 			{
-				ShopRenderer renderer = ( ShopRenderer )Instantiate( _shopRenderer );
+				ShopRenderer renderer = Instantiate( _shopRenderer );
 				m_rendererList.Add( renderer );
 				renderer.name = "ShopRenderer" + i.ToString( "000" );
 				renderer.transform.parent = _scrollViewGrid.transform;

@@ -224,7 +224,7 @@ public class VillageTypeTopGoodsBar : TopGoodsBar
 		float ypos = target.transform.localPosition.y - 70f;
 		if (this.m_buffTooltipInstance == null)
 		{
-			this.m_buffTooltipInstance = (UnityEngine.Object.Instantiate(this.m_tooltipRanderer) as TooltipRenderer);
+			this.m_buffTooltipInstance = UnityEngine.Object.Instantiate(this.m_tooltipRanderer);
 			this.m_buffTooltipInstance.transform.parent = target.transform.parent;
 			this.m_buffTooltipInstance.transform.localScale = Vector3.one;
 			this.m_buffTooltipInstance.transform.localPosition = Vector3.zero;
@@ -247,7 +247,7 @@ public class VillageTypeTopGoodsBar : TopGoodsBar
 		{
 			return null;
 		}
-		BuffComponent buff = UnityEngine.Object.Instantiate(this.m_buffComponentRenderer) as BuffComponent;
+		BuffComponent buff = UnityEngine.Object.Instantiate(this.m_buffComponentRenderer);
 		buff.SetSprite(id, iconURL, 0, toolTip);
 		buff.transform.parent = this.m_buffContainer.transform;
 		buff.transform.localPosition = Vector3.zero;

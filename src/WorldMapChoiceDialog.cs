@@ -27,7 +27,7 @@ public class WorldMapChoiceDialog : DialogComponent
 	private void Awake()
 	{
 		base.Awake();
-		this.m_worldMapLevelChoice = (UnityEngine.Object.Instantiate(this.m_worldmapLevelChoiceTogglePrefab) as WorldmapLevelSelectToggle);
+		this.m_worldMapLevelChoice = UnityEngine.Object.Instantiate(this.m_worldmapLevelChoiceTogglePrefab);
 		this.m_worldMapLevelChoice.transform.parent = base.transform;
 		this.m_worldMapLevelChoice.transform.localScale = Vector3.one;
 		this.m_worldMapLevelChoice.transform.localPosition = this.m_levelChoicePrefabPosition;
@@ -45,7 +45,7 @@ public class WorldMapChoiceDialog : DialogComponent
 		// The top bar is created once; later SetData calls only change selection and level.
 		if (this.m_topgoodsBar == null)
 		{
-			this.m_topgoodsBar = (UnityEngine.Object.Instantiate(this.m_topGoodsBarPrefab) as TopGoodsBar);
+			this.m_topgoodsBar = UnityEngine.Object.Instantiate(this.m_topGoodsBarPrefab);
 			this.m_topgoodsBar.transform.parent = base.transform;
 			this.m_topgoodsBar.transform.localScale = Vector3.one;
 			this.m_topgoodsBar.transform.localPosition = Vector3.zero;
