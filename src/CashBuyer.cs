@@ -332,7 +332,7 @@ public class CashBuyer : MonoBehaviour
 
     private void CreateDialog(string info, Action onConfirm = null)
     {
-        Engine.Instance.UIContainer.CreateNoticeDialog(0,
+        Engine.Instance.UIContainer.CreateNoticeDialog(NoticeType.OK,
             UIStringDatas.GetStringData(UIStringDatas.StringData.Notice),
             UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm),
             info, onConfirm);

@@ -121,7 +121,7 @@ public class DivisionDownloadDialog : DialogComponent
         if (m_selectedList.Count == 0)
         {
             Assets.Script.Engine.Engine.Instance.UIContainer
-                  .CreateNoticeDialog(0, UIStringDatas.GetStringData(UIStringDatas.StringData.Notice),
+                  .CreateNoticeDialog(NoticeType.OK, UIStringDatas.GetStringData(UIStringDatas.StringData.Notice),
                                       UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm), UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm));
             return false;
         }

@@ -288,8 +288,8 @@ public class MailBoxDialog : DialogComponent
             }
 
             // 티켓
-            bool hasTicket = tabContainer.selectedTabbuttonIndex == 1;
-            if (netTicket > 0 && hasTicket)
+            bool isTicketsTab = tabContainer.selectedTabbuttonIndex == (int)MailBoxCategory.Tickets;
+            if (netTicket > 0 && isTicketsTab)
             {
                 m_rewardElements.Enqueue(new RewardInfo(RewardType.RewardTicketCount, netTicket));
             }

@@ -243,7 +243,7 @@ public class PVPResultScene : MonoBehaviour
         {
             if (Assets.Script.Engine.Engine.Instance.AutoGameMode != AutoGameMode.None)	//증명의 탑 자동플레이 진행중.
             {
-                Assets.Script.Engine.Engine.Instance.UIContainer.CreateNoticeDialog(0,
+                Assets.Script.Engine.Engine.Instance.UIContainer.CreateNoticeDialog(NoticeType.OK,
                     UIStringDatas.GetStringData(UIStringDatas.StringData.Notice),
                     UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm),
                     UIStringDatas.GetStringData(UIStringDatas.StringData.LinkAutoPlayFailed));
@@ -270,7 +270,7 @@ public class PVPResultScene : MonoBehaviour
         // continuous-battle-finished notice is shown.
         if (mapInfo == null || mapInfo.SpendTicket > Assets.Script.Engine.Engine.Instance.TicketManager.GetTicketCount(ticketType))
         {
-            Assets.Script.Engine.Engine.Instance.UIContainer.CreateNoticeDialog(0,
+            Assets.Script.Engine.Engine.Instance.UIContainer.CreateNoticeDialog(NoticeType.OK,
                 UIStringDatas.GetStringData(UIStringDatas.StringData.Notice),
                 UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm),
                 UIStringDatas.GetStringData(UIStringDatas.StringData.ContinuousBattleFinished));
@@ -289,7 +289,7 @@ public class PVPResultScene : MonoBehaviour
             var remainInventory = totalInventory - usingInventory;
             if (remainInventory < requireInventoryCount)
             {
-                Assets.Script.Engine.Engine.Instance.UIContainer.CreateNoticeDialog(0,
+                Assets.Script.Engine.Engine.Instance.UIContainer.CreateNoticeDialog(NoticeType.OK,
                     UIStringDatas.GetStringData(UIStringDatas.StringData.Notice),
                     UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm),
                     UIStringDatas.GetStringData(UIStringDatas.StringData.ContinuousBattleFinished));
@@ -557,7 +557,7 @@ public class PVPResultScene : MonoBehaviour
         Assets.Script.Engine.Engine.Instance.FriendsManager.Add(Assets.Script.FriendListType.InvitedFriendList, new Assets.Script.WarppedFriendInfo(boomerang.receivedPacket.FriendInfo));
 
         UIContainer uiComponent = Assets.Script.Engine.Engine.Instance.UIContainer;
-        uiComponent.CreateNoticeDialog(0,
+        uiComponent.CreateNoticeDialog(NoticeType.OK,
             UIStringDatas.GetStringData(UIStringDatas.StringData.Notice),
             UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm),
             UIStringDatas.GetStringData(UIStringDatas.StringData.SendFriendRequestInResultScene));

@@ -90,7 +90,7 @@ public class PacketBoomerangForGameServer<TRequest, TConfirm> where TRequest : I
 			}
 			else if (showRetryUI || showFailNotice)
 			{
-				uiContainer.CreateNoticeDialog(0,
+				uiContainer.CreateNoticeDialog(NoticeType.OK,
 					UIStringDatas.GetStringData(UIStringDatas.StringData.Notice),
 					UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm),
 					GetMessage());

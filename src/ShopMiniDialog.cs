@@ -171,7 +171,7 @@ public class ShopMiniDialog : ShopBaseDialog
 		if ( resultProduct.MailBoxInfos.Length > 0 )
 		{
 			Engine.Instance.UIContainer.CreateNoticeDialog( 
-				0 , 
+				NoticeType.OK , 
 				UIStringDatas.GetStringData( UIStringDatas.StringData.Notice ) , 
 				UIStringDatas.GetStringData( UIStringDatas.StringData.Confirm ) , 
 				UIStringDatas.GetStringData( UIStringDatas.StringData.ResultSendToMailBox ) , 

@@ -10,8 +10,7 @@ using UnityEngine;
 public class VillageTypeTopGoodsBar : TopGoodsBar
 {
 	/// <summary>
-	/// Declared spacing between buff icons; BuffIconSort uses the literal 40, so both must change
-	/// together.
+	/// Spacing between buff icons in BuffIconSort.
 	/// </summary>
 	private const int m_buffIconWidth = 40;
 	public GameObject m_characterObj;
@@ -343,7 +342,7 @@ public class VillageTypeTopGoodsBar : TopGoodsBar
 	{
 		for (int i = 0; i < this.m_buffComponentList.Count; i++)
 		{
-			this.m_buffComponentList[i].transform.localPosition = new Vector3((float)(40 * i), 0f, 0f);
+			this.m_buffComponentList[i].transform.localPosition = new Vector3((float)(m_buffIconWidth * i), 0f, 0f);
 		}
 	}
 }

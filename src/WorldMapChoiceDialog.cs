@@ -167,7 +167,7 @@ public class WorldMapChoiceDialog : DialogComponent
 		string stageString = MapTable.GetNotClearStageString(mapInfo);
 		// The title array is read at type minus one: NormalStage1's title is the first.
 		string notice = string.Format(UIStringDatas.GetStringData(UIStringDatas.StringData.NotEnougClearStage), this.WorldMapChoiceTitles[(int)type - 1], stageString);
-		engine.UIContainer.CreateNoticeDialog(0, UIStringDatas.GetStringData(UIStringDatas.StringData.Notice), UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm), notice, null, -1f, string.Empty, true, false, false);
+		engine.UIContainer.CreateNoticeDialog(NoticeType.OK, UIStringDatas.GetStringData(UIStringDatas.StringData.Notice), UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm), notice, null, -1f, string.Empty, true, false, false);
 	}
 	/// <summary>
 	/// Re-runs SetData with the current area so the renderers refresh for the new level.

@@ -17,7 +17,7 @@ namespace Assets.Script.Engine
 				return;
 
 			NewBoxCount = 0;
-			Engine.Instance.UIContainer.CreateNoticeDialog(0,
+			Engine.Instance.UIContainer.CreateNoticeDialog(NoticeType.OK,
 				UIStringDatas.GetStringData(UIStringDatas.StringData.TreasureBoxGetTitle),
 				UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm),
 				UIStringDatas.GetStringData(UIStringDatas.StringData.TreasureBoxGetTip));
