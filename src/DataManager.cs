@@ -607,8 +607,7 @@ public class DataManager : MonoBehaviour
 			string str = "WorldmapNormalStageInfo" + j;
 			// Enum.Parse throws ArgumentException when StringData has no member with this name.
 			// Every index up to the length therefore needs a matching enum entry.
-			string item = UIStringTable.Get((UIStringDatas.StringData)((int)Enum.Parse(typeof(UIStringDatas.StringData), str)));
-			list.Add(item);
+			list.Add(UIStringTable.Get((UIStringDatas.StringData)Enum.Parse(typeof(UIStringDatas.StringData), str)));
 		}
 		return list.ToArray();
 	}

@@ -620,8 +620,7 @@ public class MailBoxDialog : DialogComponent
         }
         else
         {
-            UIContainer engineUiContainer = Engine.Instance.UIContainer;
-            engineUiContainer.CreateNoticeDialog(NoticeType.OK, UIStringDatas.GetStringData(UIStringDatas.StringData.Failed),
+            Engine.Instance.UIContainer.CreateNoticeDialog(NoticeType.OK, UIStringDatas.GetStringData(UIStringDatas.StringData.Failed),
                 UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm), UIStringDatas.GetStringData(UIStringDatas.StringData.MailAllReceiveFailed), null, -1.0f, string.Empty, true);
         }
     }
@@ -638,8 +637,7 @@ public class MailBoxDialog : DialogComponent
         }
 
         RewardInfo info = m_rewardElements.Dequeue();
-        UIContainer ui = Engine.Instance.UIContainer;
-        NoticeWindow window = ui.CreateRewardNotice(info);
+        NoticeWindow window = Engine.Instance.UIContainer.CreateRewardNotice(info);
         window.DestroyComplete += ShowReward;
     }
 
@@ -722,9 +720,6 @@ public class MailBoxDialog : DialogComponent
         Engine.Instance.UIContainer.DisableDimmer();
         if (packet.IsSuccess == true)
         {
-            MailBoxCategory category = (MailBoxCategory)tabContainer.selectedTabbuttonIndex;
-
-            UIContainer uiContainer = Engine.Instance.UIContainer;
             InventoryManager inventoryManager = Engine.Instance.InventoryManager;
 
             int parentScrollViewDepth = m_scrollViewTarget != null ? m_scrollViewTarget.transform.parent.GetComponent<UIPanel>().depth + 50 : 0;

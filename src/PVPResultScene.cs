@@ -556,8 +556,7 @@ public class PVPResultScene : MonoBehaviour
         Assets.Script.Engine.Engine.Instance.FriendsManager.Remove(Assets.Script.FriendListType.RandomList,new Assets.Script.WarppedFriendInfo(target));
         Assets.Script.Engine.Engine.Instance.FriendsManager.Add(Assets.Script.FriendListType.InvitedFriendList, new Assets.Script.WarppedFriendInfo(boomerang.receivedPacket.FriendInfo));
 
-        UIContainer uiComponent = Assets.Script.Engine.Engine.Instance.UIContainer;
-        uiComponent.CreateNoticeDialog(NoticeType.OK,
+        Assets.Script.Engine.Engine.Instance.UIContainer.CreateNoticeDialog(NoticeType.OK,
             UIStringDatas.GetStringData(UIStringDatas.StringData.Notice),
             UIStringDatas.GetStringData(UIStringDatas.StringData.Confirm),
             UIStringDatas.GetStringData(UIStringDatas.StringData.SendFriendRequestInResultScene));

@@ -89,9 +89,7 @@ public class ShopMileagePanel : MonoBehaviour
 
 		float currentMileagePoint = ShopDataManager.GetMileagePoint();
 
-		float rewardValue = currentMileagePoint / maxMileagePoint;
-
-		this.m_gaugeSlier.value = rewardValue;
+		this.m_gaugeSlier.value = currentMileagePoint / maxMileagePoint;
 	}
 
 	/// <summary>
@@ -99,7 +97,7 @@ public class ShopMileagePanel : MonoBehaviour
 	/// </summary>
 	private void SetMileageGaugePosition()
 	{
-		int maxStep = (int)FormulaTable.Get(FormulaDataTitle.Max_Mileage_RewardStep).Value;
+		int maxStep = FormulaTable.Get(FormulaDataTitle.Max_Mileage_RewardStep).Value;
 
 		float maxMileagePoint = MileageTable.Get(maxStep).m_mileagePoint;
 
@@ -148,7 +146,7 @@ public class ShopMileagePanel : MonoBehaviour
 		int currentPoint = ShopDataManager.GetMileagePoint();
 		int currentStep = ShopDataManager.GetMileageStep();
 
-		int maxStep = (int)FormulaTable.Get(FormulaDataTitle.Max_Mileage_RewardStep).Value;
+		int maxStep = FormulaTable.Get(FormulaDataTitle.Max_Mileage_RewardStep).Value;
 		for (int i = 0; i < maxStep; ++i)
 		{
 			int tempCurrentStep = i + 1;

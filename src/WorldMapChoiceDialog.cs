@@ -81,8 +81,7 @@ public class WorldMapChoiceDialog : DialogComponent
 		int totalCount;
 		MapTable.GetNormalStageTotalStarCount(type, level, out clearCount, out totalCount);
 		// Produces text like "12/30" for cleared over total stars at that level.
-		string returnValue = string.Format("{0}/{1}", clearCount, totalCount);
-		return returnValue;
+		return string.Format("{0}/{1}", clearCount, totalCount);
 	}
 	/// <summary>
 	/// Buttons 0-3 map to NormalStage1-4; the first has no unlock check. Any other target closes
