@@ -30,11 +30,11 @@ public partial class UIContainer : MonoBehaviour
         m_bundleLoader.OnLoadFromAssetBundle<QuestMapDialog>(assetBundleType, dialog => { });
     }
 
-    public void RoyalRankSkillSelectDialog(RoyalRankInfo info, Action<int> type)
+    public void RoyalRankSkillSelectDialog(RoyalRankInfo info, Action<int> onSelect)
     {
         m_bundleLoader.OnLoadFromAssetBundle<RoyalRankSkillSelectDialog>(UIBundleType.MissionDialogs_RoyalRankSkillSelectDialog, dialog =>
         {
-            dialog.SetData(info, type);
+            dialog.SetData(info, onSelect);
         });
     }
 

@@ -222,14 +222,14 @@ public class BootingSceneUI : MonoBehaviour
 				break;
 		}
 
-		SetLogicButtons(state);
+		SetLoginButtons(state);
 	}
 
 	/// <summary>
 	/// The ID field and PC login button show only in LoginPc, and the TelraNix button only in
 	/// LoginGoogle or LoginGamecenter; the other login buttons are always hidden.
 	/// </summary>
-	private void SetLogicButtons(State state)
+	private void SetLoginButtons(State state)
 	{
 		m_pcVersionLoginID.gameObject.SetActive(state == State.LoginPc);
 		m_pcVersionLoginButton.gameObject.SetActive(state == State.LoginPc);

@@ -248,8 +248,8 @@ public class CashBuyer : MonoBehaviour
 
             if (rewardInfo.RewardType == RewardType.RewardMailBox)
             {
-                var packet = Engine.Instance.UIContainer.CreateRewardNotice(rewardInfo, shopItemName);
-                packet.DestroyComplete = nextCall;
+                var noticeWindow = Engine.Instance.UIContainer.CreateRewardNotice(rewardInfo, shopItemName);
+                noticeWindow.DestroyComplete = nextCall;
             }
             else
             {

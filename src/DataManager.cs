@@ -600,7 +600,7 @@ public class DataManager : MonoBehaviour
 	public string[] GetMapNames()
 	{
 		List<string> list = new List<string>();
-		for (int i = Engine.Instance.DataManager.m_worldmapNamesLength, j = 1; j <= i; j++)
+		for (int nameCount = Engine.Instance.DataManager.m_worldmapNamesLength, j = 1; j <= nameCount; j++)
 		{
 			// For example, a length of 3 produces the keys "WorldmapNormalStageInfo1",
 			// "WorldmapNormalStageInfo2" and "WorldmapNormalStageInfo3".

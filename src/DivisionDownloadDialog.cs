@@ -142,36 +142,34 @@ public class DivisionDownloadDialog : DialogComponent
             return;
         }
 
-        bool isSameAction = false;
-        bool checkActionFlag = false;
+        bool isMixedSelection = false;
+        bool isFirstInstalled = false;
 
         for (int i = 0; i < m_selectedList.Count; i++)
         {
             if (i == 0)
             {
-                checkActionFlag = InstallState.IsInstalled(m_selectedList[i]);
+                isFirstInstalled = InstallState.IsInstalled(m_selectedList[i]);
             }
             else
             {
-                if (checkActionFlag != InstallState.IsInstalled(m_selectedList[i]))
+                if (isFirstInstalled != InstallState.IsInstalled(m_selectedList[i]))
                 {
-                    // Despite its name, this flag is set when the selection mixes installed and
-                    // not installed areas.
-                    isSameAction = true;
+                    isMixedSelection = true;
                     break;
                 }
             }
         }
 
-        if (isSameAction)
+        if (isMixedSelection)
         {
             m_selectDownloadButton.isEnabled = true;
             m_selectDeleteButton.isEnabled = true;
         }
         else
         {
-            m_selectDownloadButton.isEnabled = !checkActionFlag;
-            m_selectDeleteButton.isEnabled = checkActionFlag;
+            m_selectDownloadButton.isEnabled = !isFirstInstalled;
+            m_selectDeleteButton.isEnabled = isFirstInstalled;
         }
     }
 

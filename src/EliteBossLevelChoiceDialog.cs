@@ -21,22 +21,22 @@ public class EliteBossLevelChoiceDialog : DialogComponent
 
     private int m_halfRenderersWidth = 93;
 
-    public void setData(EliteBossMapData[] arguments, Action<MapID> clickEvnet)
+    public void setData(EliteBossMapData[] levels, Action<MapID> clickEvnet)
     {
         // With 3 levels half is 96, rows sit at y 64, 0 and -64, and the background is 256 tall.
-        int half = (m_rendererHeight * arguments.Length) / 2;
+        int half = (m_rendererHeight * levels.Length) / 2;
         int startY = half - 32;
 
-        m_levelData = arguments;
+        m_levelData = levels;
 
-        for (int i = 0; i < arguments.Length; ++i)
+        for (int i = 0; i < levels.Length; ++i)
         {
-            var data = Instantiate(m_renderer);
-            data.transform.parent = transform;
-            data.transform.localScale = Vector3.one;
-            data.transform.localPosition = new Vector3(0, startY - (m_rendererHeight * i), 0);
+            var row = Instantiate(m_renderer);
+            row.transform.parent = transform;
+            row.transform.localScale = Vector3.one;
+            row.transform.localPosition = new Vector3(0, startY - (m_rendererHeight * i), 0);
             // The row index is passed as the id, and buttonEvent maps it back through m_levelData.
-            data.setRendererData(i, arguments[i].AddSceneName, buttonEvent);
+            row.setRendererData(i, levels[i].AddSceneName, buttonEvent);
         }
 
         m_closeButton.transform.localPosition = new Vector3(170, half, 0);

@@ -137,19 +137,19 @@ public class GrownSuccessDialog : DialogComponent {
         if (newLevelDotExp != null)
             newDotCount = (int)newLevelDotExp;
 
-        bool isGetDot = newDotCount == oldDotCount;
+        bool isSameDotCount = newDotCount == oldDotCount;
 
 
         m_kingdomStoneTitleLabel.text = UIStringDatas.GetStringData(UIStringDatas.StringData.ReceiveKingdomStone);
         m_kingdomStoneTexture.SetTextureName(info.IconURL);
 
-        m_kingdomStoneInfoLabel.text = !isGetDot ? "Lv." + newLevel + " " + info.Name + UIStringDatas.GetStringData(UIStringDatas.StringData.ReceiveComplete) :
+        m_kingdomStoneInfoLabel.text = !isSameDotCount ? "Lv." + newLevel + " " + info.Name + UIStringDatas.GetStringData(UIStringDatas.StringData.ReceiveComplete) :
                                                    "Lv." + newLevel + " " + info.Name + UIStringDatas.GetStringData(UIStringDatas.StringData.AcquireItemNotice);
 
         // The bar animates only when both exp values are supplied.
         if (m_progressbar != null && newLevelDotExp != null && oldLevelDotExp != null)
         {
-            if (isGetDot)
+            if (isSameDotCount)
                 m_kingdomStoneTitleLabel.text = UIStringDatas.GetStringData(UIStringDatas.StringData.GetExpNotice);
 
             m_progressbar.gameObject.SetActive(true);

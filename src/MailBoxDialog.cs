@@ -449,10 +449,10 @@ public class MailBoxDialog : DialogComponent
     }
 
 
-    public void setData(MailBoxInfo[] _arguments)
+    public void setData(MailBoxInfo[] mailInfos)
     {
         RefreshRenderers();
-        scrollViewWrap.SetDatas(_arguments, false);
+        scrollViewWrap.SetDatas(mailInfos, false);
         if (m_scrollViewTarget == null)
         {
             m_scrollViewTarget = scrollViewWrap.transform.parent.GetComponent<UIScrollView>();

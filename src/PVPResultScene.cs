@@ -497,11 +497,11 @@ public class PVPResultScene : MonoBehaviour
 
     public void OnProofTowerNextMapSelect()
     {
-        int StartFloor = LocalFormulaTable.Get(LocalFormulaDataTitle.ProofTowerStartMapID).Value;
+        int startMapID = LocalFormulaTable.Get(LocalFormulaDataTitle.ProofTowerStartMapID).Value;
         int maxFloor = LocalFormulaTable.Get(LocalFormulaDataTitle.ProofTowerMaxFloorCount).Value;
         // The floor is counted from the start map ID; if the start ID is 5000 and the current map
         // is 5003, this is floor 3.
-        int currentFloor = Assets.Script.Engine.Engine.Instance.MapID.RawValue - StartFloor;
+        int currentFloor = Assets.Script.Engine.Engine.Instance.MapID.RawValue - startMapID;
 
         if(m_isWin)
         {

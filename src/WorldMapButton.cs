@@ -10,12 +10,12 @@ public class WorldMapButton : MonoBehaviour
 	private void Start()
 	{
 		// Badge is wanted once area 2 is unlocked but its badge flag is not yet enabled.
-		bool isLockNewBadgeCheckBox = MapTable.CheckGameModeUnLock(WorldMapDisplayType.NormalStage2) && !MapTable.CheckGameModeBadgeEnable(WorldMapDisplayType.NormalStage2);
+		bool showNewBadge = MapTable.CheckGameModeUnLock(WorldMapDisplayType.NormalStage2) && !MapTable.CheckGameModeBadgeEnable(WorldMapDisplayType.NormalStage2);
 		bool isLock = LocalFormulaTable.Get(LocalFormulaDataTitle.NormalStageArea2Lock).Value > 0;
 		// When the lock setting is zero the badge keeps its scene state untouched.
 		if (isLock)
 		{
-			this.NewBadge.SetActive(isLockNewBadgeCheckBox);
+			this.NewBadge.SetActive(showNewBadge);
 		}
 	}
 }

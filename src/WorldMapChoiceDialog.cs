@@ -119,9 +119,9 @@ public class WorldMapChoiceDialog : DialogComponent
 		}
 		if (target == this.m_buttons[2].gameObject)
 		{
-			bool canEnter2 = MapTable.CheckGameModeUnLock(WorldMapDisplayType.NormalStage3);
-			IEngine engine2 = Engine.Instance;
-			if (canEnter2)
+			bool canEnter = MapTable.CheckGameModeUnLock(WorldMapDisplayType.NormalStage3);
+			IEngine engine = Engine.Instance;
+			if (canEnter)
 			{
 				WorldMapCategorySelector.SetMapDisplayData(WorldMapDisplayType.NormalStage3, WorldMapCategorySelector.GetMapDisplayData(WorldMapDisplayType.NormalStage3).MapInfoKey.Category, this.m_worldMapLevelChoice.SelectedToggleIndex, false);
 				if (this.CreateWorldMap != null)
@@ -131,15 +131,15 @@ public class WorldMapChoiceDialog : DialogComponent
 			}
 			else
 			{
-				this.CreateNotEnoughDialog(WorldMapDisplayType.NormalStage3, engine2);
+				this.CreateNotEnoughDialog(WorldMapDisplayType.NormalStage3, engine);
 			}
 			return;
 		}
 		if (target == this.m_buttons[3].gameObject)
 		{
-			bool canEnter3 = MapTable.CheckGameModeUnLock(WorldMapDisplayType.NormalStage4);
-			IEngine engine3 = Engine.Instance;
-			if (canEnter3)
+			bool canEnter = MapTable.CheckGameModeUnLock(WorldMapDisplayType.NormalStage4);
+			IEngine engine = Engine.Instance;
+			if (canEnter)
 			{
 				WorldMapCategorySelector.SetMapDisplayData(WorldMapDisplayType.NormalStage4, WorldMapCategorySelector.GetMapDisplayData(WorldMapDisplayType.NormalStage4).MapInfoKey.Category, this.m_worldMapLevelChoice.SelectedToggleIndex, false);
 				if (this.CreateWorldMap != null)
@@ -149,7 +149,7 @@ public class WorldMapChoiceDialog : DialogComponent
 			}
 			else
 			{
-				this.CreateNotEnoughDialog(WorldMapDisplayType.NormalStage4, engine3);
+				this.CreateNotEnoughDialog(WorldMapDisplayType.NormalStage4, engine);
 			}
 			return;
 		}
